@@ -217,6 +217,7 @@ namespace Mon
                 catch { MessageBox.Show("Directory " + DirComboBox.Text.ToString() + " could not be created"); }
             }
 
+            MonForm1.SaveSettings();
             Close();
 
         }

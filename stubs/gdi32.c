@@ -1,0 +1,215 @@
+/*
+ * Stand-in for the Windows gdi32.dll under Mono: the gdi32 functions that Mon's drawing code
+ * calls (CreatePen, SelectObject, DeleteObject, MoveToEx, LineTo, SetTextColor, TextOut,
+ * CreateFont, GetDeviceCaps), drawn through libgdiplus. App.config maps gdi32.dll to this
+ * library (libgdi32.so).
+ *
+ * Under Mono an HDC from Graphics.GetHdc() is the GpGraphics pointer itself; while it is held,
+ * GDI+ answers ObjectBusy, so each drawing call releases it, draws, and takes it again.
+ * A COLORREF is 0x00BBGGRR.
+ */
+#include <stdint.h>
+#include <stdlib.h>
+#include <string.h>
+
+typedef void GpGraphics, GpPen, GpFont, GpFontFamily, GpBrush;
+typedef struct { float X, Y, Width, Height; } RectF;
+typedef uint16_t WCHAR;
+
+int GdipGetDC(GpGraphics *g, void **hdc);
+int GdipReleaseDC(GpGraphics *g, void *hdc);
+int GdipCreatePen1(uint32_t argb, float width, int unit, GpPen **pen);
+int GdipSetPenDashStyle(GpPen *pen, int style);
+int GdipDeletePen(GpPen *pen);
+int GdipDrawLineI(GpGraphics *g, GpPen *pen, int x1, int y1, int x2, int y2);
+int GdipCreateFontFamilyFromName(const WCHAR *name, void *collection, GpFontFamily **family);
+int GdipGetGenericFontFamilySansSerif(GpFontFamily **family);
+int GdipCreateFont(const GpFontFamily *family, float size, int style, int unit, GpFont **font);
+int GdipDeleteFont(GpFont *font);
+int GdipCreateSolidFill(uint32_t argb, GpBrush **brush);
+int GdipDeleteBrush(GpBrush *brush);
+int GdipDrawString(GpGraphics *g, const WCHAR *s, int length, const GpFont *font, const RectF *rect, const void *format, const GpBrush *brush);
+int GdipGetVisibleClipBounds(GpGraphics *g, RectF *rect);
+int GdipGetPageUnit(GpGraphics *g, int *unit);
+int GdipGetDpiX(GpGraphics *g, float *dpi);
+void *cairo_get_target(void *cr);
+void cairo_clip_extents(void *cr, double *x1, double *y1, double *x2, double *y2);
+
+enum { PEN = 1, FONT = 2 };
+typedef struct { int kind; int style, width; uint32_t color; int height, weight; char face[64]; } Object;
+typedef struct Dc { void *hdc; Object *pen, *font; int x, y; uint32_t textcolor; struct Dc *next; } Dc;
+static Dc *dcs;
+
+static Dc *dc_of(void *hdc)
+{
+	Dc *d;
+	for (d = dcs; d; d = d->next)
+		if (d->hdc == hdc)
+			return d;
+	d = calloc(1, sizeof(Dc));
+	d->hdc = hdc;
+	d->next = dcs;
+	dcs = d;
+	return d;
+}
+
+static uint32_t argb(uint32_t colorref)
+{
+	return 0xFF000000u | ((colorref & 0xFF) << 16) | (colorref & 0xFF00) | ((colorref >> 16) & 0xFF);
+}
+
+void *CreatePen(int style, int width, int color)
+{
+	Object *o = calloc(1, sizeof(Object));
+	o->kind = PEN;
+	o->style = style;
+	o->width = width < 1 ? 1 : width;
+	o->color = (uint32_t)color;
+	return o;
+}
+
+void *CreateFontA(int height, int width, int esc, int orient, int weight, int italic, int underline, int strike,
+	int charset, int outprec, int clipprec, int quality, int pitch, const char *face)
+{
+	Object *o = calloc(1, sizeof(Object));
+	o->kind = FONT;
+	o->height = height < 0 ? -height : height;
+	o->weight = weight;
+	strncpy(o->face, face && *face ? face : "Arial", sizeof(o->face) - 1);
+	return o;
+}
+
+void *CreateFont(int height, int width, int esc, int orient, int weight, int italic, int underline, int strike,
+	int charset, int outprec, int clipprec, int quality, int pitch, const char *face)
+{
+	return CreateFontA(height, width, esc, orient, weight, italic, underline, strike, charset, outprec, clipprec, quality, pitch, face);
+}
+
+/* Returns the object of the same kind that was selected before. */
+void *SelectObject(void *hdc, Object *o)
+{
+	Dc *d = dc_of(hdc);
+	Object *old = NULL;
+	if (!o)
+		return NULL;
+	if (o->kind == PEN) { old = d->pen; d->pen = o; }
+	if (o->kind == FONT) { old = d->font; d->font = o; }
+	return old;
+}
+
+int DeleteObject(Object *o)
+{
+	Dc *d;
+	if (!o)
+		return 0;
+	for (d = dcs; d; d = d->next) {
+		if (d->pen == o) d->pen = NULL;
+		if (d->font == o) d->font = NULL;
+	}
+	free(o);
+	return 1;
+}
+
+void *MoveToEx(void *hdc, int x, int y, int *old)
+{
+	Dc *d = dc_of(hdc);
+	if (old) { old[0] = d->x; old[1] = d->y; }
+	d->x = x;
+	d->y = y;
+	return (void *)1;
+}
+
+int LineTo(void *hdc, int x, int y)
+{
+	Dc *d = dc_of(hdc);
+	GpPen *pen;
+	void *h;
+	GdipReleaseDC(hdc, hdc);
+	GdipCreatePen1(argb(d->pen ? d->pen->color : 0), d->pen ? d->pen->width : 1, 0, &pen);
+	if (d->pen && d->pen->style == 2)
+		GdipSetPenDashStyle(pen, 2);
+	GdipDrawLineI(hdc, pen, d->x, d->y, x, y);
+	GdipDeletePen(pen);
+	GdipGetDC(hdc, &h);
+	d->x = x;
+	d->y = y;
+	return 1;
+}
+
+int SetTextColor(void *hdc, int color)
+{
+	Dc *d = dc_of(hdc);
+	int old = (int)d->textcolor;
+	d->textcolor = (uint32_t)color;
+	return old;
+}
+
+/* UTF-8 (how Mono passes the string) to UTF-16, at most count characters. */
+static int widen(const char *s, int count, WCHAR *out)
+{
+	const unsigned char *p = (const unsigned char *)s;
+	int n = 0;
+	while (*p && n < count) {
+		if (*p < 0x80) out[n++] = *p++;
+		else if ((*p & 0xE0) == 0xC0 && p[1]) { out[n++] = ((p[0] & 0x1F) << 6) | (p[1] & 0x3F); p += 2; }
+		else if ((*p & 0xF0) == 0xE0 && p[1] && p[2]) { out[n++] = ((p[0] & 0x0F) << 12) | ((p[1] & 0x3F) << 6) | (p[2] & 0x3F); p += 3; }
+		else p++;
+	}
+	return n;
+}
+
+/* The string's first count characters with their top-left at x, y, in the selected font. */
+int TextOutA(void *hdc, int x, int y, const char *s, int count)
+{
+	Dc *d = dc_of(hdc);
+	WCHAR name[64], *text = calloc(count + 1, sizeof(WCHAR));
+	GpFontFamily *family = NULL;
+	GpFont *font = NULL;
+	GpBrush *brush;
+	RectF rect = { (float)x, (float)y, 0, 0 };
+	void *h;
+	int n = widen(s, count, text);
+	name[widen(d->font ? d->font->face : "Arial", 63, name)] = 0;
+	GdipReleaseDC(hdc, hdc);
+	if (GdipCreateFontFamilyFromName(name, NULL, &family) != 0)
+		GdipGetGenericFontFamilySansSerif(&family);
+	GdipCreateFont(family, d->font && d->font->height ? (float)d->font->height : 16.0f, d->font && d->font->weight >= 600 ? 1 : 0, 0, &font);
+	GdipCreateSolidFill(argb(d->textcolor), &brush);
+	GdipDrawString(hdc, text, n, font, &rect, NULL, brush);
+	GdipDeleteBrush(brush);
+	GdipDeleteFont(font);
+	GdipGetDC(hdc, &h);
+	free(text);
+	return 1;
+}
+
+int TextOut(void *hdc, int x, int y, const char *s, int count)
+{
+	return TextOutA(hdc, x, y, s, count);
+}
+
+/*
+ * HORZRES (8) and VERTRES (10): the drawable size in the units LineTo draws in. A bitmap or a
+ * window has GDI+ clip bounds; a printer page has none, so its size comes from the extents of
+ * the graphics' cairo surface (points), converted to the page unit.
+ */
+int GetDeviceCaps(void *hdc, int index)
+{
+	RectF r = { 0, 0, 0, 0 };
+	void *h;
+	int unit = 2;
+	float dpi = 96;
+	double x1, y1, x2, y2, perInch[] = { 96, 100, 96, 72, 1, 300, 25.4 };
+	if (index != 8 && index != 10)
+		return 0;
+	GdipReleaseDC(hdc, hdc);
+	GdipGetVisibleClipBounds(hdc, &r);
+	GdipGetPageUnit(hdc, &unit);
+	GdipGetDpiX(hdc, &dpi);
+	GdipGetDC(hdc, &h);
+	if (r.Width > 0 && r.Width < 1e6)
+		return (int)(index == 8 ? r.Width : r.Height);
+	cairo_clip_extents(*(void **)((char *)hdc + 8), &x1, &y1, &x2, &y2);
+	perInch[2] = dpi;
+	return (int)((index == 8 ? x2 - x1 : y2 - y1) / 72.0 * perInch[unit >= 0 && unit <= 6 ? unit : 2]);
+}

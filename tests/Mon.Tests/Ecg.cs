@@ -1,0 +1,126 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using Mon;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Mon.Tests
+{
+	/// <summary>
+	/// A computed ECG in the .MON layout, and helpers to drive the forms as a user would.
+	/// Waves are Gaussian: P at -160 ms (sd 20), Q -25 (8), R 0 (10), S +25 (8), T +280 ms (40)
+	/// around each R peak; 187 counts make 1 mV and a falling count is a positive deflection.
+	/// </summary>
+	static class Ecg
+	{
+		public static double[] LeadI = { 0.10, -0.05, 0.60, -0.15, 0.20 }, LeadII = { 0.15, -0.05, 1.20, -0.25, 0.35 };
+
+		static double Wave(double t, double c, double s) { return Math.Exp(-(t - c) * (t - c) / (2 * s * s)); }
+
+		/// <summary>Millivolts at t seconds from the R peak; st is added between 50 and 200 ms.</summary>
+		public static double Beat(double t, double[] a, double st)
+		{
+			return a[0] * Wave(t, -0.16, 0.02) + a[1] * Wave(t, -0.025, 0.008) + a[2] * Wave(t, 0, 0.01)
+				+ a[3] * Wave(t, 0.025, 0.008) + a[4] * Wave(t, 0.28, 0.04) + (t > 0.05 && t < 0.2 ? st * Math.Min(1, Math.Min(t - 0.05, 0.2 - t) / 0.02) : 0);
+		}
+
+		/// <summary>Samples of one lead; the first R peak comes 0.5 s in.</summary>
+		public static int[] Lead(int n, double rate, double[] a, double st = 0, int start = 0)
+		{
+			double rr = 60.0 / rate;
+			int[] A = new int[n];
+			for (int i = 0; i < n; i++)
+			{
+				double t = (start + i) / 300.0 - 0.5;
+				t -= Math.Round(t / rr) * rr;
+				A[i] = (int)Math.Round(2048 - 187 * Beat(t, a, st));
+			}
+			return A;
+		}
+
+		/// <summary>Loads a computed ECG into MonForm1 as LoadMon would.</summary>
+		public static void Load(double rate, double[] I, double[] II, double st = 0)
+		{
+			Array.Copy(Lead(9000, rate, I, st), MonForm1.A1, 9000);
+			Array.Copy(Lead(9000, rate, II, st), MonForm1.A2, 9000);
+			for (int z = 0; z < 9000; z++)
+			{
+				MonForm1.A3[z] = MonForm1.A2[z] + 4096 - MonForm1.A1[z];
+				MonForm1.A4[z] = (4096 - MonForm1.A1[z] + (4096 - MonForm1.A2[z])) / 2;
+				MonForm1.A5[z] = (4096 + 2 * MonForm1.A1[z] - MonForm1.A2[z]) / 2;
+				MonForm1.A6[z] = (4096 + 2 * MonForm1.A2[z] - MonForm1.A1[z]) / 2;
+			}
+		}
+
+		/// <summary>A recording of some 30 s blocks in the layout RecordForm.Savings writes.</summary>
+		public static string Write(string file, int blocks, double rate, int[] aip, params string[] header)
+		{
+			using (BinaryWriter f = new BinaryWriter(File.Create(file)))
+				for (int b = 0; b < blocks; b++)
+				{
+					long start = f.BaseStream.Position;
+					foreach (int v in Lead(9000, rate, LeadI, 0, b * 9000)) f.Write((ushort)v);
+					foreach (int v in Lead(9000, rate, LeadII, 0, b * 9000)) f.Write((ushort)v);
+					for (int z = 0; z < 300; z++) f.Write((ushort)(z % 150 < 75 ? 60 : 250));
+					if (b == 0)
+					{
+						foreach (int p in aip) f.Write(p);
+						int[] at = { 36700, 36750, 36800, 36810, 36820, 36840, 36890, 36920, 37000 };
+						for (int k = 0; k < header.Length; k++)
+						{
+							while (f.BaseStream.Position < at[k]) f.Write((byte)10);
+							f.Write(Encoding.UTF8.GetBytes(header[k]));
+						}
+					}
+					while (f.BaseStream.Position < start + 40000) f.Write((byte)10);
+				}
+			return file;
+		}
+
+		public static string TempDir()
+		{
+			string d = Path.Combine(Path.GetTempPath(), "montest-" + Guid.NewGuid().ToString("N").Substring(0, 8));
+			Directory.CreateDirectory(d);
+			MonForm1.WorkDir = d;
+			return d;
+		}
+
+		public static object Call(object o, string method, params object[] args)
+		{
+			return o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(o, args);
+		}
+
+		public static T Get<T>(object o, string field)
+		{
+			return (T)o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
+		}
+
+		/// <summary>
+		/// Runs a form-opening call that waits (ShowDialog or a DoEvents loop) and meanwhile, from
+		/// timer ticks inside that wait, hands the newest open form of type T to each step in turn.
+		/// </summary>
+		public static void During<T>(Action open, params Action<T>[] steps) where T : Form
+		{
+			int k = 0;
+			Exception fout = null;
+			Timer timer = new Timer { Interval = 300 };
+			timer.Tick += (s, e) =>
+			{
+				T form = null;
+				foreach (Form f in Application.OpenForms)
+					if (f is T && f.Visible) form = (T)f;
+				if (form == null || k >= steps.Length) return;
+				timer.Stop();
+				try { steps[k++](form); } catch (Exception ex) { fout = fout ?? ex; k = steps.Length; form.Close(); }
+				if (k < steps.Length || form.Visible) timer.Start();
+			};
+			timer.Start();
+			open();
+			timer.Stop();
+			if (fout != null) throw new Exception("step failed", fout);
+		}
+	}
+}
