@@ -222,7 +222,7 @@ namespace Mon
 				begin--;
 			while (eind < r + 45 && (Math.Abs(A[eind + 1] - A[eind - 1]) >= drempel || Math.Abs(A[eind + 2] - A[eind]) >= drempel))
 				eind++;
-			int iso = A[begin];
+			int iso = A[begin - 2];
 
 			// T: the largest deviation from the baseline between 80 ms after the QRS and 55% of
 			// the RR interval; its ends where the deviation falls under 10% (onset: 20% from the
@@ -265,7 +265,7 @@ namespace Mon
 		/// <summary>
 		/// From the AIP points, for each lead n: QQQQn (Q depth), RRRRn (R height), SSSSn (S depth)
 		/// in counts, SSSTn (ST level 60 ms after the QRS, in tenths of a millimetre at 10 mm/mV)
-		/// and TTTTn (signed T amplitude in counts), all measured from the QRS onset level.
+		/// and TTTTn (signed T amplitude in counts), all measured from the level just before the QRS onset.
 		/// </summary>
 		public static void LocalProtocol()
 		{
@@ -275,7 +275,7 @@ namespace Mon
 			for (int n = 1; n <= 6; n++)
 			{
 				int[] A = Afleiding(n);
-				int iso = A[b];
+				int iso = A[Math.Max(0, b - 2)];
 				int top = b;
 				for (int i = b; i <= e; i++)
 					if (iso - A[i] > iso - A[top])

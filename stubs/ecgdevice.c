@@ -31,7 +31,7 @@ int main(int argc, char **argv)
 {
 	const char *link = argc > 1 ? argv[1] : "/dev/ttyUSB0";
 	double rate = argc > 2 ? atof(argv[2]) : 72, rr = 60.0 / rate;
-	static const double I[] = { 0.10, -0.05, 0.60, -0.15, 0.20 }, II[] = { 0.15, -0.05, 1.20, -0.25, 0.35 };
+	static const double I[] = { 0.10, -0.05, 0.90, -0.15, 0.20 }, II[] = { 0.15, -0.05, 1.20, -0.25, 0.35 };
 	struct termios raw;
 	struct timespec next;
 	long n;

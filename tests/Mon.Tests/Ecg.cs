@@ -16,7 +16,7 @@ namespace Mon.Tests
 	/// </summary>
 	static class Ecg
 	{
-		public static double[] LeadI = { 0.10, -0.05, 0.60, -0.15, 0.20 }, LeadII = { 0.15, -0.05, 1.20, -0.25, 0.35 };
+		public static double[] LeadI = { 0.10, -0.05, 0.90, -0.15, 0.20 }, LeadII = { 0.15, -0.05, 1.20, -0.25, 0.35 };
 
 		static double Wave(double t, double c, double s) { return Math.Exp(-(t - c) * (t - c) / (2 * s * s)); }
 
