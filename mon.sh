@@ -8,7 +8,7 @@ here=$PWD
 
 install() {
 	local missing="" p
-	for p in mono-devel libgdiplus xvfb xauth openbox cups printer-driver-cups-pdf fonts-dejavu-core poppler-utils gcc; do
+	for p in mono-devel libgdiplus xvfb xauth openbox xcompmgr cups printer-driver-cups-pdf fonts-dejavu-core poppler-utils gcc; do
 		dpkg -s "$p" >/dev/null 2>&1 || missing="$missing $p"
 	done
 	if [ -n "$missing" ]; then
@@ -38,7 +38,7 @@ printer
 export LD_PRELOAD="$here/stubs/bin/libptyioctl.so"
 case "${1:-}" in
 test)
-	xvfb-run -a -s "-screen 0 1280x800x24" bash -c 'openbox >/dev/null 2>&1 & dotnet test tests/Mon.Tests --no-build -nologo'
+	xvfb-run -a -s "-screen 0 1280x800x24" bash -c 'openbox >/dev/null 2>&1 & xcompmgr >/dev/null 2>&1 & dotnet test tests/Mon.Tests --no-build -nologo'
 	;;
 start)
 	if [ -z "${DISPLAY:-}" ]; then
@@ -46,6 +46,7 @@ start)
 		export DISPLAY=:99
 		sleep 1
 		openbox >/dev/null 2>&1 &
+		xcompmgr >/dev/null 2>&1 &
 	fi
 	if [ "${2:-}" = --device ]; then
 		stubs/bin/ecgdevice /dev/ttyUSB0 "${3:-72}" &

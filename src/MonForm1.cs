@@ -91,9 +91,7 @@ namespace Mon
 			if (SplitterDistRec == 0)
 				SplitterDistRec = Screen.PrimaryScreen.WorkingArea.Width / 2;
 
-			Width = 560;
-			Height = 240;
-			StartPosition = FormStartPosition.CenterScreen;
+			WindowState = FormWindowState.Maximized;
 			RecordButton = Knop(10, RecordButton_Click);
 			SimButton = Knop(115, SimButton_Click);
 			ViewButton = Knop(220, ViewButton_Click);

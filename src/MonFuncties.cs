@@ -101,20 +101,19 @@ namespace Mon
 
 		/// <summary>
 		/// Removes baseline drift in place over [b, e) with a first-order high-pass whose time
-		/// constant is gelijkmaker / 90 seconds; the trace keeps the level of A[b].
+		/// constant is gelijkmaker / 90 seconds; the result is centred on zero.
 		/// </summary>
 		public static int[] StressFilter(ref int[] A, int gelijkmaker, int b, int e)
 		{
 			double tau = gelijkmaker / 90.0;
 			double a = tau / (tau + 1.0 / 300.0);
 			double y = 0;
-			int niveau = A[b];
 			int vorige = A[b];
 			for (int i = b; i < e; i++)
 			{
 				y = a * (y + A[i] - vorige);
 				vorige = A[i];
-				A[i] = niveau + (int)Math.Round(y);
+				A[i] = (int)Math.Round(y);
 			}
 			return A;
 		}
@@ -127,7 +126,7 @@ namespace Mon
 		{
 			int n = e - b;
 			double[] d = new double[n];
-			double max = 0;
+			System.Collections.Generic.List<double> maxima = new System.Collections.Generic.List<double>();
 			for (int i = 0; i < n; i++)
 			{
 				int van = Math.Max(0, i - 30), tot = Math.Min(n - 1, i + 30);
@@ -135,14 +134,20 @@ namespace Mon
 				for (int j = van; j <= tot; j++)
 					som += A[b + j];
 				d[i] = Math.Abs(A[b + i] - (double)som / (tot - van + 1));
-				if (d[i] > max)
-					max = d[i];
+				if (i % 300 == 0)
+					maxima.Add(0);
+				maxima[maxima.Count - 1] = Math.Max(maxima[maxima.Count - 1], d[i]);
 			}
-			double drempel = max * (100 - MonForm1.FREQSENS) / 100.0;
+			// The typical beat is the median of the per-second maxima that hold a signal, so an
+			// empty stretch or a jump in level (blocks of a recording in progress) does not set it.
+			maxima.RemoveAll(m => m == 0);
+			maxima.Sort();
+			double typisch = maxima.Count > 0 ? maxima[maxima.Count / 2] : 0;
+			double drempel = typisch * (100 - MonForm1.FREQSENS) / 100.0;
 			System.Collections.Generic.List<int> toppen = new System.Collections.Generic.List<int>();
 			for (int i = 1; i < n - 1; i++)
 			{
-				if (d[i] < drempel || d[i] == 0 || d[i] < d[i - 1] || d[i] < d[i + 1])
+				if (d[i] < drempel || d[i] == 0 || d[i] > 4 * typisch || d[i] < d[i - 1] || d[i] < d[i + 1])
 					continue;
 				if (toppen.Count > 0 && i - (toppen[toppen.Count - 1] - b) < 75)
 				{
@@ -263,9 +268,10 @@ namespace Mon
 		}
 
 		/// <summary>
-		/// From the AIP points, for each lead n: QQQQn (Q depth), RRRRn (R height), SSSSn (S depth)
-		/// in counts, SSSTn (ST level 60 ms after the QRS, in tenths of a millimetre at 10 mm/mV)
-		/// and TTTTn (signed T amplitude in counts), all measured from the level just before the QRS onset.
+		/// From the AIP points, for each lead n: QQQQn (depth of the negative wave before the R),
+		/// RRRRn (R height) and SSSSn (deepest negative deflection of the QRS) in counts, SSSTn
+		/// (ST level 60 ms after the QRS, in tenths of a millimetre at 10 mm/mV) and TTTTn (signed
+		/// T amplitude in counts), all measured from the level just before the QRS onset.
 		/// </summary>
 		public static void LocalProtocol()
 		{
@@ -283,7 +289,7 @@ namespace Mon
 				r[n] = iso - A[top];
 				for (int i = b; i < top; i++)
 					q[n] = Math.Max(q[n], A[i] - iso);
-				for (int i = top; i <= e; i++)
+				for (int i = b; i <= e; i++)
 					s[n] = Math.Max(s[n], A[i] - iso);
 				st[n] = (iso - A[stPunt]) * 100 / TellenPerMillivolt;
 				for (int i = MonForm1.AIP[4]; i <= MonForm1.AIP[5]; i++)

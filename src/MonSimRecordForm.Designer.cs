@@ -483,7 +483,9 @@ namespace Mon
       this.Controls.Add(this.NewTimeLabel);
       this.Controls.Add(this.StartButton);
       this.Controls.Add(this.FreqLabel);
-      this.Controls.Add(this.splitContainer1);
+      // Mono gives the split panels of a form that is not shown yet no size, and the constructor
+      // places the rows from those sizes: the container joins on Load.
+      this.Load += (s, e) => this.Controls.Add(this.splitContainer1);
       this.Controls.Add(this.checkBox1);
       this.Controls.Add(this.QuitButton);
       this.Margin = new System.Windows.Forms.Padding(4);

@@ -102,8 +102,10 @@ int DeleteObject(Object *o)
 	Dc *d;
 	if (!o)
 		return 0;
+	/* The drawing code ends each use of a DC by deleting its pen; the next use starts clean at
+	   0,0, as a DC that Windows hands out anew. */
 	for (d = dcs; d; d = d->next) {
-		if (d->pen == o) d->pen = NULL;
+		if (d->pen == o) { d->pen = NULL; d->x = d->y = 0; }
 		if (d->font == o) d->font = NULL;
 	}
 	free(o);

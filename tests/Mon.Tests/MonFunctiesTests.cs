@@ -100,15 +100,15 @@ namespace Mon.Tests
 		}
 
 		[Fact]
-		public void DriftFilterRemovesABaselineStepAndKeepsTheLevel()
+		public void DriftFilterRemovesABaselineStepAndCentresOnZero()
 		{
 			int[] A = Ecg.Lead(3000, 72, Ecg.LeadII);
 			for (int i = 1000; i < 3000; i++) A[i] += 300;
 			int[] B = MonFuncties.StressFilter(ref A, 90, 0, 3000);
 			Assert.Same(A, B);
 			int[] clean = Ecg.Lead(3000, 72, Ecg.LeadII);
-			Assert.InRange(A[2740] - clean[2740], -25, 25);
-			Assert.InRange(A[5] - clean[5], -3, 3);
+			Assert.InRange(A[2740] - (clean[2740] - 2048), -25, 25);
+			Assert.InRange(A[5], -3, 3);
 		}
 	}
 }
