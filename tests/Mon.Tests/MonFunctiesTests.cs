@@ -107,8 +107,8 @@ namespace Mon.Tests
 			int[] B = MonFuncties.StressFilter(ref A, 90, 0, 3000);
 			Assert.Same(A, B);
 			int[] clean = Ecg.Lead(3000, 72, Ecg.LeadII);
-			Assert.InRange(A[2740] - (clean[2740] - 2048), -25, 25);
-			Assert.InRange(A[5], -3, 3);
+			Assert.InRange(A[2740] - (clean[2740] - clean[0]), -25, 25);
+			Assert.InRange(A[5] - (clean[5] - clean[0]), -3, 3);
 		}
 	}
 }
