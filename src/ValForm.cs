@@ -35,7 +35,7 @@ namespace Mon
 				s += "PQ " + MonForm1.PQtime + " msec\r\n";
 			s += "QRS " + MonForm1.QRStime + " msec\r\nQT " + MonForm1.QTtime + " msec\r\nQTc " + MonForm1.QTcTime.ToString("0") + " msec\r\n";
 			s += "Axe P " + MonForm1.Paxis + "°  QRS " + MonForm1.QRSaxis + "°  T " + MonForm1.Taxis + "°\r\n";
-			ValuesBox = new TextBox { Name = "ValuesBox", Multiline = true, ReadOnly = true, Left = 10, Top = 10, Width = 480, Height = 290, Font = new Font(FontFamily.GenericMonospace, 10f), Text = s };
+			ValuesBox = new TextBox { Name = "ValuesBox", Multiline = true, ReadOnly = true, TabStop = false, Left = 10, Top = 10, Width = 480, Height = 290, Font = new Font(FontFamily.GenericMonospace, 10f), Text = s };
 			Button QuitButton = new Button { Text = MonForm1.S70, Left = 405, Top = 310, Width = 85, BackColor = MonFuncties.kleur(MonForm1.IconColor) };
 			QuitButton.Click += (o, e) => Close();
 			Controls.AddRange(new Control[] { ValuesBox, QuitButton });

@@ -21,7 +21,7 @@ int GdipReleaseDC(GpGraphics *g, void *hdc);
 int GdipCreatePen1(uint32_t argb, float width, int unit, GpPen **pen);
 int GdipSetPenDashStyle(GpPen *pen, int style);
 int GdipDeletePen(GpPen *pen);
-int GdipDrawLineI(GpGraphics *g, GpPen *pen, int x1, int y1, int x2, int y2);
+int GdipDrawLine(GpGraphics *g, GpPen *pen, float x1, float y1, float x2, float y2);
 int GdipCreateFontFamilyFromName(const WCHAR *name, void *collection, GpFontFamily **family);
 int GdipGetGenericFontFamilySansSerif(GpFontFamily **family);
 int GdipCreateFont(const GpFontFamily *family, float size, int style, int unit, GpFont **font);
@@ -37,7 +37,7 @@ void cairo_clip_extents(void *cr, double *x1, double *y1, double *x2, double *y2
 
 enum { PEN = 1, FONT = 2 };
 typedef struct { int kind; int style, width; uint32_t color; int height, weight; char face[64]; } Object;
-typedef struct Dc { void *hdc; Object *pen, *font; int x, y; uint32_t textcolor; struct Dc *next; } Dc;
+typedef struct Dc { void *hdc; Object *pen, *font; int x, y; uint32_t textcolor; float scale; struct Dc *next; } Dc;
 static Dc *dcs;
 
 static Dc *dc_of(void *hdc)
@@ -56,6 +56,30 @@ static Dc *dc_of(void *hdc)
 static uint32_t argb(uint32_t colorref)
 {
 	return 0xFF000000u | ((colorref & 0xFF) << 16) | (colorref & 0xFF00) | ((colorref >> 16) & 0xFF);
+}
+
+/*
+ * Device units per page unit, asked while the graphics is released. A bitmap or a window draws
+ * in pixels (1). A printer page has no GDI+ clip bounds; there the DC works in device dots, as a
+ * Windows printer DC does, and they are scaled to the page unit: the page size comes from the
+ * extents of the graphics' cairo surface (points).
+ */
+static float page_scale(void *g, Dc *d, double *width, double *height)
+{
+	RectF r = { 0, 0, 0, 0 };
+	int unit = 2;
+	float dpi = 96;
+	double x1, y1, x2, y2, perInch[] = { 96, 100, 96, 72, 1, 300, 25.4 };
+	GdipGetVisibleClipBounds(g, &r);
+	if (r.Width > 0 && r.Width < 1e6) {
+		if (width) { *width = r.Width; *height = r.Height; }
+		return 1;
+	}
+	GdipGetPageUnit(g, &unit);
+	GdipGetDpiX(g, &dpi);
+	cairo_clip_extents(*(void **)((char *)g + 8), &x1, &y1, &x2, &y2);
+	if (width) { *width = (x2 - x1) / 72.0 * dpi; *height = (y2 - y1) / 72.0 * dpi; }
+	return (float)(perInch[unit >= 0 && unit <= 6 ? unit : 2] / dpi);
 }
 
 void *CreatePen(int style, int width, int color)
@@ -105,7 +129,7 @@ int DeleteObject(Object *o)
 	/* The drawing code ends each use of a DC by deleting its pen; the next use starts clean at
 	   0,0, as a DC that Windows hands out anew. */
 	for (d = dcs; d; d = d->next) {
-		if (d->pen == o) { d->pen = NULL; d->x = d->y = 0; }
+		if (d->pen == o) { d->pen = NULL; d->x = d->y = 0; d->scale = 0; }
 		if (d->font == o) d->font = NULL;
 	}
 	free(o);
@@ -127,10 +151,12 @@ int LineTo(void *hdc, int x, int y)
 	GpPen *pen;
 	void *h;
 	GdipReleaseDC(hdc, hdc);
-	GdipCreatePen1(argb(d->pen ? d->pen->color : 0), d->pen ? d->pen->width : 1, 0, &pen);
+	if (!d->scale)
+		d->scale = page_scale(hdc, d, NULL, NULL);
+	GdipCreatePen1(argb(d->pen ? d->pen->color : 0), (d->pen ? d->pen->width : 1) * d->scale, 0, &pen);
 	if (d->pen && d->pen->style == 2)
 		GdipSetPenDashStyle(pen, 2);
-	GdipDrawLineI(hdc, pen, d->x, d->y, x, y);
+	GdipDrawLine(hdc, pen, d->x * d->scale, d->y * d->scale, x * d->scale, y * d->scale);
 	GdipDeletePen(pen);
 	GdipGetDC(hdc, &h);
 	d->x = x;
@@ -168,14 +194,23 @@ int TextOutA(void *hdc, int x, int y, const char *s, int count)
 	GpFontFamily *family = NULL;
 	GpFont *font = NULL;
 	GpBrush *brush;
-	RectF rect = { (float)x, (float)y, 0, 0 };
+	RectF rect;
 	void *h;
+	float place = 1;
 	int n = widen(s, count, text);
 	name[widen(d->font ? d->font->face : "Arial", 63, name)] = 0;
 	GdipReleaseDC(hdc, hdc);
+	if (!d->scale)
+		d->scale = page_scale(hdc, d, NULL, NULL);
+	/* On a printer page libgdiplus places strings at 96 per inch where lines take 72. */
+	if (d->scale != 1)
+		place = 0.75f;
+	rect.X = x * d->scale * place;
+	rect.Y = y * d->scale * place;
+	rect.Width = rect.Height = 0;
 	if (GdipCreateFontFamilyFromName(name, NULL, &family) != 0)
 		GdipGetGenericFontFamilySansSerif(&family);
-	GdipCreateFont(family, d->font && d->font->height ? (float)d->font->height : 16.0f, d->font && d->font->weight >= 600 ? 1 : 0, 0, &font);
+	GdipCreateFont(family, place * (d->font && d->font->height ? d->font->height * d->scale : 16), d->font && d->font->weight >= 600 ? 1 : 0, 0, &font);
 	GdipCreateSolidFill(argb(d->textcolor), &brush);
 	GdipDrawString(hdc, text, n, font, &rect, NULL, brush);
 	GdipDeleteBrush(brush);
@@ -190,28 +225,15 @@ int TextOut(void *hdc, int x, int y, const char *s, int count)
 	return TextOutA(hdc, x, y, s, count);
 }
 
-/*
- * HORZRES (8) and VERTRES (10): the drawable size in the units LineTo draws in. A bitmap or a
- * window has GDI+ clip bounds; a printer page has none, so its size comes from the extents of
- * the graphics' cairo surface (points), converted to the page unit.
- */
+/* HORZRES (8) and VERTRES (10): the drawable size in the units LineTo draws in. */
 int GetDeviceCaps(void *hdc, int index)
 {
-	RectF r = { 0, 0, 0, 0 };
+	double width = 0, height = 0;
 	void *h;
-	int unit = 2;
-	float dpi = 96;
-	double x1, y1, x2, y2, perInch[] = { 96, 100, 96, 72, 1, 300, 25.4 };
 	if (index != 8 && index != 10)
 		return 0;
 	GdipReleaseDC(hdc, hdc);
-	GdipGetVisibleClipBounds(hdc, &r);
-	GdipGetPageUnit(hdc, &unit);
-	GdipGetDpiX(hdc, &dpi);
+	page_scale(hdc, dc_of(hdc), &width, &height);
 	GdipGetDC(hdc, &h);
-	if (r.Width > 0 && r.Width < 1e6)
-		return (int)(index == 8 ? r.Width : r.Height);
-	cairo_clip_extents(*(void **)((char *)hdc + 8), &x1, &y1, &x2, &y2);
-	perInch[2] = dpi;
-	return (int)((index == 8 ? x2 - x1 : y2 - y1) / 72.0 * perInch[unit >= 0 && unit <= 6 ? unit : 2]);
+	return (int)(index == 8 ? width : height);
 }
