@@ -466,6 +466,7 @@ namespace Mon
     if(RbBMP.Checked)MonForm1.ImgType = 2;
     if(RbTIFF.Checked)MonForm1.ImgType = 3;
     if(RbGIF.Checked)MonForm1.ImgType = 4;
+    Extension = MonForm1.ImgType + 1;
     this.SetImageName(sender,e);
   }
 
@@ -492,7 +493,7 @@ namespace Mon
     if( this.radioButton3.Checked )this.PrintCondens(hdc,comboBox1.SelectedIndex);
     graphics.ReleaseHdc(hdc);
     graphics.Dispose();
-    string FN = MonForm1.InstallationDir + "\\" + this.FileNameTextBox.Text;
+    string FN = MonForm1.InstallationDir + System.IO.Path.DirectorySeparatorChar + this.FileNameTextBox.Text;
     switch(Extension)
       {
       case 1:
@@ -505,10 +506,10 @@ namespace Mon
 	VirtualBitmap.Save(FN, System.Drawing.Imaging.ImageFormat.Bmp);
 	break;
       case 4:
-	VirtualBitmap.Save(FN, System.Drawing.Imaging.ImageFormat.Gif);
+	VirtualBitmap.Save(FN, System.Drawing.Imaging.ImageFormat.Tiff);
 	break;
       case 5:
-	VirtualBitmap.Save(FN, System.Drawing.Imaging.ImageFormat.Tiff);
+	VirtualBitmap.Save(FN, System.Drawing.Imaging.ImageFormat.Gif);
 	break;
       default:
 	VirtualBitmap.Save(FN, System.Drawing.Imaging.ImageFormat.Png);

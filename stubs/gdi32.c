@@ -36,9 +36,28 @@ void *cairo_get_target(void *cr);
 void cairo_clip_extents(void *cr, double *x1, double *y1, double *x2, double *y2);
 
 enum { PEN = 1, FONT = 2 };
-typedef struct { int kind; int style, width; uint32_t color; int height, weight; char face[64]; } Object;
+typedef struct Object { int kind; int style, width; uint32_t color; int height, weight; char face[64]; struct Object *next; } Object;
 typedef struct Dc { void *hdc; Object *pen, *font; int x, y; uint32_t textcolor; float scale; struct Dc *next; } Dc;
 static Dc *dcs;
+static Object *live; /* GDI ignores handles that are not (or no longer) objects */
+
+static Object *new_object(int kind)
+{
+	Object *o = calloc(1, sizeof(Object));
+	o->kind = kind;
+	o->next = live;
+	live = o;
+	return o;
+}
+
+static int is_live(Object *o)
+{
+	Object *p;
+	for (p = live; p; p = p->next)
+		if (p == o)
+			return 1;
+	return 0;
+}
 
 static Dc *dc_of(void *hdc)
 {
@@ -84,8 +103,7 @@ static float page_scale(void *g, Dc *d, double *width, double *height)
 
 void *CreatePen(int style, int width, int color)
 {
-	Object *o = calloc(1, sizeof(Object));
-	o->kind = PEN;
+	Object *o = new_object(PEN);
 	o->style = style;
 	o->width = width < 1 ? 1 : width;
 	o->color = (uint32_t)color;
@@ -95,8 +113,7 @@ void *CreatePen(int style, int width, int color)
 void *CreateFontA(int height, int width, int esc, int orient, int weight, int italic, int underline, int strike,
 	int charset, int outprec, int clipprec, int quality, int pitch, const char *face)
 {
-	Object *o = calloc(1, sizeof(Object));
-	o->kind = FONT;
+	Object *o = new_object(FONT);
 	o->height = height < 0 ? -height : height;
 	o->weight = weight;
 	strncpy(o->face, face && *face ? face : "Arial", sizeof(o->face) - 1);
@@ -114,7 +131,7 @@ void *SelectObject(void *hdc, Object *o)
 {
 	Dc *d = dc_of(hdc);
 	Object *old = NULL;
-	if (!o)
+	if (!is_live(o))
 		return NULL;
 	if (o->kind == PEN) { old = d->pen; d->pen = o; }
 	if (o->kind == FONT) { old = d->font; d->font = o; }
@@ -124,8 +141,12 @@ void *SelectObject(void *hdc, Object *o)
 int DeleteObject(Object *o)
 {
 	Dc *d;
-	if (!o)
+	Object **p;
+	for (p = &live; *p && *p != o; p = &(*p)->next)
+		;
+	if (!*p)
 		return 0;
+	*p = o->next;
 	/* The drawing code ends each use of a DC by deleting its pen; the next use starts clean at
 	   0,0, as a DC that Windows hands out anew. */
 	for (d = dcs; d; d = d->next) {
