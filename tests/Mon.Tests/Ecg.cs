@@ -4,6 +4,7 @@ using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using Mon;
+using Xunit;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
@@ -58,12 +59,17 @@ namespace Mon.Tests
 		/// <summary>A recording of some 30 s blocks in the layout RecordForm.Savings writes.</summary>
 		public static string Write(string file, int blocks, double rate, int[] aip, params string[] header)
 		{
+			return WriteSt(file, blocks, rate, 0, aip, header);
+		}
+
+		public static string WriteSt(string file, int blocks, double rate, double st, int[] aip, params string[] header)
+		{
 			using (BinaryWriter f = new BinaryWriter(File.Create(file)))
 				for (int b = 0; b < blocks; b++)
 				{
 					long start = f.BaseStream.Position;
-					foreach (int v in Lead(9000, rate, LeadI, 0, b * 9000)) f.Write((ushort)v);
-					foreach (int v in Lead(9000, rate, LeadII, 0, b * 9000)) f.Write((ushort)v);
+					foreach (int v in Lead(9000, rate, LeadI, st, b * 9000)) f.Write((ushort)v);
+					foreach (int v in Lead(9000, rate, LeadII, st, b * 9000)) f.Write((ushort)v);
 					for (int z = 0; z < 300; z++) f.Write((ushort)(z % 150 < 75 ? 60 : 250));
 					if (b == 0)
 					{
@@ -100,9 +106,10 @@ namespace Mon.Tests
 
 		/// <summary>
 		/// Runs a form-opening call that waits (ShowDialog or a DoEvents loop) and meanwhile, from
-		/// timer ticks inside that wait, hands the newest open form of type T to each step in turn.
+		/// timer ticks inside that wait, hands the newest visible form of type T to each step in
+		/// turn; a step returns false to be asked again at the next tick.
 		/// </summary>
-		public static void During<T>(Action open, params Action<T>[] steps) where T : Form
+		public static void During<T>(Action open, params Func<T, bool>[] steps) where T : Form
 		{
 			int k = 0;
 			Exception fout = null;
@@ -114,13 +121,37 @@ namespace Mon.Tests
 					if (f is T && f.Visible) form = (T)f;
 				if (form == null || k >= steps.Length) return;
 				timer.Stop();
-				try { steps[k++](form); } catch (Exception ex) { fout = fout ?? ex; k = steps.Length; form.Close(); }
-				if (k < steps.Length || form.Visible) timer.Start();
+				try { if (steps[k](form)) k++; } catch (Exception ex) { fout = fout ?? ex; k = steps.Length; form.Close(); }
+				timer.Start();
 			};
 			timer.Start();
 			open();
 			timer.Stop();
 			if (fout != null) throw new Exception("step failed", fout);
+			Assert.Equal(steps.Length, k);
+		}
+
+		/// <summary>The main window as the program starts it, with its own settings file.</summary>
+		public static MonForm1 Main()
+		{
+			string work = MonForm1.WorkDir;
+			MonForm1.SettingsFile = Path.Combine(TempDir(), "Mon.ini");
+			MonForm1.WorkDir = work;
+			MonForm1 main = new MonForm1();
+			main.Show();
+			DateTime t = DateTime.Now;
+			while (Form.ActiveForm == null && DateTime.Now - t < TimeSpan.FromSeconds(5))
+				Application.DoEvents();
+			return main;
+		}
+
+		/// <summary>The repository folder (it holds stubs/).</summary>
+		public static string Root()
+		{
+			string d = AppDomain.CurrentDomain.BaseDirectory;
+			while (!Directory.Exists(Path.Combine(d, "stubs")))
+				d = Path.GetDirectoryName(d.TrimEnd('/'));
+			return d;
 		}
 	}
 }

@@ -1,0 +1,141 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Mon.Tests
+{
+	public class ViewTests
+	{
+		static readonly int[] Points = { 90, 114, 136, 164, 210, 258 };
+
+		static string Items(ViewForm v)
+		{
+			return string.Join("|", Ecg.Get<ListBox>(v, "listBox1").Items.Cast<object>());
+		}
+
+		[Fact]
+		public void ViewingShowsTheMeasurementsAndQuitSavesTheFileAndTheProtocol()
+		{
+			string dir = Ecg.TempDir();
+			string file = Ecg.Write(Path.Combine(dir, "v.MON"), 3, 72, Points);
+			MonForm1 main = Ecg.Main();
+			Ecg.During<ViewForm>(() => main.View(file),
+				v => Ecg.Get<Label>(v, "FreqLabel").Text != "",
+				v =>
+				{
+					Assert.Equal("FR 72", Ecg.Get<Label>(v, "FreqLabel").Text);
+					Assert.Equal("QRS93", Ecg.Get<Label>(v, "QRSLabel").Text);
+					Assert.Equal("PQ153", Ecg.Get<Label>(v, "PQLabel").Text);
+					Assert.Equal("No abnormal Q,ST or T detected", Items(v));
+					Ecg.Get<TextBox>(v, "TtextBox2").Text = "second note";
+					Ecg.Call(v, "QuitButton_Click", null, EventArgs.Empty);
+					return true;
+				});
+			main.Close();
+			Assert.Contains("Freq 72", File.ReadAllText(Path.Combine(dir, "protocol.txt")));
+			Assert.Contains("<QRS>93</QRS>", File.ReadAllText(Path.Combine(dir, "Protocol.xml")));
+			// Empty patient boxes are stored as "_" and the sex as "M"; the notes go into the file.
+			MonForm1.LoadMon(file, 0);
+			Assert.Equal("_", MonForm1.PatientName);
+			Assert.Equal("M", MonForm1.PatientSex);
+			Assert.Equal("second note", MonForm1.SG10);
+			Assert.Equal(Points, MonForm1.AIP);
+		}
+
+		[Fact]
+		public void FindingsFlagSTDepressionAndCopyIntoTheNotes()
+		{
+			string file = Ecg.WriteSt(Path.Combine(Ecg.TempDir(), "st.MON"), 1, 72, -0.2, Points);
+			MonForm1 main = Ecg.Main();
+			Ecg.During<ViewForm>(() => main.View(file),
+				v => Items(v) != "",
+				v =>
+				{
+					Assert.Contains(MonForm1.S714 + " I neg", Items(v));
+					Assert.Contains(MonForm1.S714 + " II neg", Items(v));
+					Ecg.Get<ListBox>(v, "listBox1").SelectedIndex = 1;
+					Ecg.Call(v, "ArrowLabel_Click", null, EventArgs.Empty);
+					Assert.Equal(Ecg.Get<ListBox>(v, "listBox1").Items[1], Ecg.Get<TextBox>(v, "TtextBox1").Text);
+					Ecg.Call(v, "CancelButton_Click", null, EventArgs.Empty);
+					return true;
+				});
+			main.Close();
+		}
+
+		[Fact]
+		public void ExtractionWritesABlockThatLoadMonReadsBack()
+		{
+			string dir = Ecg.TempDir();
+			string file = Ecg.Write(Path.Combine(dir, "x.MON"), 3, 72, Points, "Smit", "Jan");
+			MonForm1 main = Ecg.Main();
+			Ecg.During<ViewForm>(() => main.View(file),
+				v => Items(v) != "",
+				v =>
+				{
+					Ecg.Get<HScrollBar>(v, "hScrollBar1").Value = 13;
+					Ecg.Call(v, "Extraction", null, EventArgs.Empty);
+					Ecg.Call(v, "CancelButton_Click", null, EventArgs.Empty);
+					return true;
+				});
+			main.Close();
+			string extract = Directory.GetFiles(dir, "*.MON").Single(f => f != file);
+			Assert.Equal(1, MonForm1.LoadMon(file, 1));
+			int[] block = (int[])MonForm1.A2.Clone();
+			Assert.Equal(1, MonForm1.LoadMon(extract, 0));
+			Assert.Equal(block, MonForm1.A2);
+			Assert.Equal("Smit", MonForm1.PatientName);
+			Assert.Equal(Points, MonForm1.AIP);
+		}
+
+		[Fact]
+		public void ReferencePointsMovedInRefFormAreKeptInTheFile()
+		{
+			string file = Ecg.Write(Path.Combine(Ecg.TempDir(), "r.MON"), 1, 72, Points);
+			MonForm1 main = Ecg.Main();
+			Ecg.During<ViewForm>(() => main.View(file),
+				v => Items(v) != "",
+				v =>
+				{
+					Ecg.During<RefForm>(() => Ecg.Call(v, "button4_Click", null, EventArgs.Empty),
+						r =>
+						{
+							// QRS end moved to sample 194; the panel shows 450 samples from sample 1.
+							Panel beat = Ecg.Get<Panel>(r, "BeatPanel");
+							Ecg.Call(r, "BeatPanel_MouseDown", beat, new MouseEventArgs(MouseButtons.Left, 1, ((194 - 1) * beat.Width + 449) / 450, 10, 0));
+							Ecg.Call(r, "OkButton_Click", null, EventArgs.Empty);
+							return true;
+						});
+					Assert.Equal("QRS193", Ecg.Get<Label>(v, "QRSLabel").Text);
+					Ecg.Call(v, "CancelButton_Click", null, EventArgs.Empty);
+					return true;
+				});
+			main.Close();
+			MonForm1.LoadMon(file, 0);
+			Assert.Equal(new[] { 90, 114, 136, 194, 210, 258 }, MonForm1.AIP);
+		}
+
+		[Fact]
+		public void ValuesShowTheLocalProtocolOfTheLoadedRecording()
+		{
+			string file = Ecg.Write(Path.Combine(Ecg.TempDir(), "val.MON"), 1, 72, Points);
+			MonForm1 main = Ecg.Main();
+			Ecg.During<ViewForm>(() => main.View(file),
+				v => Items(v) != "",
+				v =>
+				{
+					Ecg.Call(v, "Vals", null, EventArgs.Empty);
+					ValForm f = Application.OpenForms.OfType<ValForm>().Single();
+					MonFuncties.LocalProtocol();
+					string text = Ecg.Get<TextBox>(f, "ValuesBox").Text;
+					Assert.Contains(string.Format("{0,-5}{1,7}{2,7}{3,7}{4,9}{5,7}", "II", MonForm1.QQQQ2, MonForm1.RRRR2, MonForm1.SSSS2, MonForm1.SSST2, MonForm1.TTTT2), text);
+					Assert.Contains("QRS 93 msec", text);
+					f.Close();
+					Ecg.Call(v, "CancelButton_Click", null, EventArgs.Empty);
+					return true;
+				});
+			main.Close();
+		}
+	}
+}
