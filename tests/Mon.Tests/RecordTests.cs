@@ -1,0 +1,71 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Mon.Tests
+{
+	public class RecordTests
+	{
+		[Fact]
+		public void RecordingFromTheDeviceStandInWritesABlockWithTheHeader()
+		{
+			string dir = Ecg.TempDir();
+			MonForm1 main = Ecg.Main();
+			MonForm1.CMPRT = "/dev/ttyUSB9";
+			MonForm1.User = "Dr R";
+			MonForm1.PatientName = "Rec";
+			Array.Clear(MonForm1.AIP, 0, 6);
+			using (Process device = Process.Start(new ProcessStartInfo(Path.Combine(Ecg.Root(), "stubs/bin/ecgdevice"), "/dev/ttyUSB9 72") { UseShellExecute = false, RedirectStandardOutput = true }))
+			{
+				device.StandardOutput.ReadLine();
+				DateTime start = DateTime.MinValue;
+				Ecg.During<Form>(() => Ecg.Call(main, "RecordButton_Click", null, EventArgs.Empty),
+					r => { if (!(r is RecordForm)) return false; Ecg.Call(r, "StartButton_Click", null, EventArgs.Empty); start = DateTime.Now; return true; },
+					r => DateTime.Now - start > TimeSpan.FromSeconds(33),
+					r =>
+					{
+						Assert.Equal("8.7 V", Ecg.Get<Label>(r, "BatLabel").Text);
+						Ecg.Call(r, "QuitButton_Click", null, EventArgs.Empty);
+						return true;
+					},
+					// The main window then offers the viewer: No.
+					m => { if (m is RecordForm || m is MonForm1) return false; m.Close(); return true; });
+				device.Kill();
+			}
+			main.Close();
+			Assert.Equal(1, MonForm1.Recorded);
+			MonForm1.OldMonFileName = "";
+			Assert.Equal(Path.Combine(dir, Path.GetFileName(MonForm1.MonFileName)), MonForm1.MonFileName);
+			Assert.Equal(1, MonForm1.LoadMon(MonForm1.MonFileName, 0));
+			Assert.InRange(MonFuncties.FrequentieBepalen(), 70, 74);
+			Assert.True(MonForm1.AIP[3] > 100);
+			Assert.Equal("Dr R", MonForm1.SG15);
+			Assert.Equal("Rec", MonForm1.PatientName);
+		}
+
+		[Fact]
+		public void SimulatedRecordReplaysTheLoadedRecording()
+		{
+			string file = Ecg.Write(Path.Combine(Ecg.TempDir(), "sim.MON"), 1, 90, new int[6]);
+			MonForm1 main = Ecg.Main();
+			MonForm1.Recorded = 0;
+			Ecg.During<Form>(() => Ecg.Call(main, "SimButton_Click", null, EventArgs.Empty),
+				// The file dialog: the recording is chosen.
+				d => { if (d is MonSimRecordForm || d is MonForm1) return false; d.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = file; d.AcceptButton.PerformClick(); return true; },
+				// Start runs the replay again in a loop of its own, so the click is posted.
+				r => { r.BeginInvoke(new Action(() => Ecg.Call(r, "StartButton_Click", null, EventArgs.Empty))); return true; },
+				r => Ecg.Get<Label>(r, "FreqLabel").Text.EndsWith("/min"),
+				r =>
+				{
+					Assert.Equal("90/min", Ecg.Get<Label>(r, "FreqLabel").Text);
+					Ecg.Call(r, "QuitButton_Click", null, EventArgs.Empty);
+					return true;
+				});
+			main.Close();
+			Assert.Equal(1, MonForm1.Recorded);
+		}
+	}
+}
