@@ -1,0 +1,107 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Mon.Tests
+{
+	public class ReportTests
+	{
+		static readonly int[] Points = { 90, 114, 136, 164, 210, 258 };
+
+		static string Run(string program, string arguments)
+		{
+			using (Process p = Process.Start(new ProcessStartInfo(program, arguments) { UseShellExecute = false, RedirectStandardOutput = true }))
+			{
+				string output = p.StandardOutput.ReadToEnd();
+				p.WaitForExit();
+				return output;
+			}
+		}
+
+		/// <summary>Views a computed recording and runs one step in the viewer.</summary>
+		static void InViewer(Func<ViewForm, bool> step)
+		{
+			string file = Ecg.Write(Path.Combine(Ecg.TempDir(), "rep.MON"), 1, 72, Points, "Peeters", "Eva");
+			MonForm1 main = Ecg.Main();
+			Ecg.During<ViewForm>(() => main.View(file),
+				v => Ecg.Get<ListBox>(v, "listBox1").Items.Count > 0,
+				v => { step(v); Ecg.Call(v, "CancelButton_Click", null, EventArgs.Empty); return true; });
+			main.Close();
+		}
+
+		[Fact]
+		public void PrintingOnThePdfQueueGivesALandscapePageWithTheTexts()
+		{
+			string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "PDF");
+			DateTime before = DateTime.Now;
+			InViewer(v =>
+			{
+				Ecg.During<PrintForm>(() => Ecg.Call(v, "PrintButton_Click", null, EventArgs.Empty),
+					p => { Assert.Equal("PDF", Ecg.Get<ListBox>(p, "listBox1").SelectedItem); Ecg.Call(p, "OkButton_Click", null, EventArgs.Empty); return true; });
+				return true;
+			});
+			string pdf = null;
+			for (int i = 0; i < 60 && pdf == null; i++, Thread.Sleep(500))
+				pdf = Directory.Exists(folder) ? Directory.GetFiles(folder, "*.pdf").FirstOrDefault(f => File.GetLastWriteTime(f) >= before.AddSeconds(-1)) : null;
+			Assert.NotNull(pdf);
+			Thread.Sleep(1000);
+			Assert.Contains("Page size:       841 x 595", Run("pdfinfo", pdf).Replace("842", "841"));
+			string text = Run("pdftotext", pdf + " -");
+			Assert.Contains("Peeters Eva", text);
+			Assert.Contains("Freq 72", text);
+			Assert.Contains("QRS 93 msec", text);
+		}
+
+		[Fact]
+		public void ImageIsSavedInEachChosenFormat()
+		{
+			string[] buttons = { "RbPNG", "RbJPG", "RbBMP", "RbTIFF", "RbGIF" };
+			string[] magic = { "89504E47", "FFD8FF", "424D", "49492A00", "47494638" };
+			InViewer(v =>
+			{
+				Ecg.During<MonImageForm>(() => Ecg.Call(v, "ImageButton_Click", null, EventArgs.Empty),
+					m =>
+					{
+						Ecg.Get<CheckBox>(m, "checkBoxLaunch").Checked = false;
+						for (int k = 0; k < 5; k++)
+						{
+							Ecg.Get<RadioButton>(m, buttons[k]).Checked = true;
+							Ecg.Call(m, "StartButton_Click", null, EventArgs.Empty);
+							string file = Path.Combine(MonForm1.InstallationDir, Ecg.Get<TextBox>(m, "FileNameTextBox").Text);
+							Assert.StartsWith(magic[k], BitConverter.ToString(File.ReadAllBytes(file), 0, 4).Replace("-", ""));
+						}
+						Ecg.Call(m, "QuitButton_Click", null, EventArgs.Empty);
+						return true;
+					});
+				return true;
+			});
+		}
+
+		[Fact]
+		public void PdfReportHoldsTheTextsAndOnePage()
+		{
+			string file = null;
+			InViewer(v =>
+			{
+				Ecg.During<PDFForm>(() => Ecg.Call(v, "PdfButton_Click", null, EventArgs.Empty),
+					p =>
+					{
+						Ecg.Call(p, "StartButton_Click", null, EventArgs.Empty);
+						file = Path.Combine(MonForm1.InstallationDir, Ecg.Get<TextBox>(p, "FileNameTextBox").Text);
+						p.Hide();
+						return true;
+					});
+				return true;
+			});
+			Assert.Contains("Pages:           1", Run("pdfinfo", file));
+			string text = Run("pdftotext", file + " -");
+			Assert.Contains("Peeters Eva", text);
+			Assert.Contains("Freq 72/min", text);
+			Assert.Contains("QRS 93", text);
+		}
+	}
+}
