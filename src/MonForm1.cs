@@ -73,6 +73,7 @@ namespace Mon
 
 		Button RecordButton, SimButton, ViewButton, SetupButton, QuitButton;
 		Label InfoLabel;
+		bool OpeningRecord;
 
 		[STAThread]
 		public static void Main()
@@ -252,12 +253,22 @@ namespace Mon
 			Directory.CreateDirectory(WorkDir);
 			MonFileName = Path.Combine(WorkDir, DateTime.Now.ToString("yyyy_MM_dd_HH_mm_ss") + ".MON");
 			Recorded = 0;
+			// A port that cannot be opened makes RecordForm's constructor report it and close the
+			// active form, which is this window then: it stays, and the record form is not shown.
+			OpeningRecord = true;
 			RecordForm f = new RecordForm(SplitterDistRec);
-			if (!f.IsDisposed)
+			OpeningRecord = false;
+			if (f.serialPort1.IsOpen)
 				f.ShowDialog(this);
 			ZetTeksten();
 			if (Recorded == 1 && File.Exists(MonFileName) && MessageBox.Show(StrLaunchFileViewer + " ?", S600, MessageBoxButtons.YesNo) == DialogResult.Yes)
 				View(MonFileName);
+		}
+
+		protected override void OnFormClosing(FormClosingEventArgs e)
+		{
+			e.Cancel = OpeningRecord;
+			base.OnFormClosing(e);
 		}
 
 		void SimButton_Click(object sender, EventArgs e)

@@ -47,6 +47,20 @@ namespace Mon.Tests
 		}
 
 		[Fact]
+		public void APortThatCannotBeOpenedIsReportedAndTheMainWindowStays()
+		{
+			Ecg.TempDir();
+			MonForm1 main = Ecg.Main();
+			MonForm1.CMPRT = "/dev/ttyUSB8";
+			Ecg.During<Form>(() => Ecg.Call(main, "RecordButton_Click", null, EventArgs.Empty),
+				m => { if (m is MonForm1) return false; Assert.IsNotType<RecordForm>(m); m.Close(); return true; });
+			Assert.False(main.IsDisposed);
+			Assert.True(main.Visible);
+			Assert.Empty(Application.OpenForms.OfType<RecordForm>().Where(f => f.Visible));
+			main.Close();
+		}
+
+		[Fact]
 		public void SimulatedRecordReplaysTheLoadedRecording()
 		{
 			string file = Ecg.Write(Path.Combine(Ecg.TempDir(), "sim.MON"), 1, 90, new int[6]);
