@@ -763,9 +763,10 @@ namespace Mon
             // Loads the block at Value/12 before filtering.
             MonForm1.LoadMon(MonForm1.MonFileName, ((hScrollBar1.Value)) /12);
             int FilterMode =0;
-            int N = 3000;
+            int N = 9000;
             // The drift filter runs only when GlobalDriftFilter > 0, and always before the general
-            // filter. All six leads and A14 are filtered over N = 3000 samples.
+            // filter. All six leads and A14 are filtered over the whole block, N = 9000 samples,
+            // which the 30-second layout prints.
             if (MonForm1.GlobalDriftFilter > 0)
             {
                 MonForm1.A1 = MonFuncties.StressFilter(ref MonForm1.A1, MonForm1.Gelijkmaker, FilterMode, N);

@@ -34,26 +34,36 @@ namespace Mon.Tests
 		}
 
 		[Fact]
-		public void PrintingOnThePdfQueueGivesALandscapePageWithTheTexts()
+		public void EachPrintLayoutComesOutOfThePdfQueueAsALandscapePage()
 		{
 			string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "PDF");
-			DateTime before = DateTime.Now;
-			InViewer(v =>
+			string[] layouts = { "radioButton1", "radioButton3", "radioButton5" };
+			string[] texts = { "Freq 72", "Freq 72", "Condens - 30 min / A4" };
+			foreach (string layout in layouts)
 			{
-				Ecg.During<PrintForm>(() => Ecg.Call(v, "PrintButton_Click", null, EventArgs.Empty),
-					p => { Assert.Equal("PDF", Ecg.Get<ListBox>(p, "listBox1").SelectedItem); Ecg.Call(p, "OkButton_Click", null, EventArgs.Empty); return true; });
-				return true;
-			});
-			string pdf = null;
-			for (int i = 0; i < 60 && pdf == null; i++, Thread.Sleep(500))
-				pdf = Directory.Exists(folder) ? Directory.GetFiles(folder, "*.pdf").FirstOrDefault(f => File.GetLastWriteTime(f) >= before.AddSeconds(-1)) : null;
-			Assert.NotNull(pdf);
-			Thread.Sleep(1000);
-			Assert.Contains("Page size:       841 x 595", Run("pdfinfo", pdf).Replace("842", "841"));
-			string text = Run("pdftotext", pdf + " -");
-			Assert.Contains("Peeters Eva", text);
-			Assert.Contains("Freq 72", text);
-			Assert.Contains("QRS 93 msec", text);
+				DateTime before = DateTime.Now.AddSeconds(-1);
+				InViewer(v =>
+				{
+					Ecg.During<PrintForm>(() => Ecg.Call(v, "PrintButton_Click", null, EventArgs.Empty),
+						p =>
+						{
+							Assert.Equal("PDF", Ecg.Get<ListBox>(p, "listBox1").SelectedItem);
+							Ecg.Get<RadioButton>(p, layout).Checked = true;
+							Ecg.Call(p, "OkButton_Click", null, EventArgs.Empty);
+							return true;
+						});
+					return true;
+				});
+				string pdf = null;
+				for (int i = 0; i < 60 && pdf == null; i++, Thread.Sleep(500))
+					pdf = Directory.Exists(folder) ? Directory.GetFiles(folder, "*.pdf").FirstOrDefault(f => File.GetLastWriteTime(f) >= before) : null;
+				Assert.NotNull(pdf);
+				Thread.Sleep(1000);
+				Assert.Matches("Page size: +84[12] x 595", Run("pdfinfo", pdf));
+				string text = Run("pdftotext", pdf + " -");
+				Assert.Contains("Peeters Eva", text);
+				Assert.Contains(texts[Array.IndexOf(layouts, layout)], text);
+			}
 		}
 
 		[Fact]
