@@ -48,6 +48,8 @@ namespace Mon.Tests
 						p =>
 						{
 							Assert.Equal("PDF", Ecg.Get<ListBox>(p, "listBox1").SelectedItem);
+							// The whole block is drift-filtered (centred on zero), as the 30 s layout prints it.
+							Assert.InRange(MonForm1.A2[8000], -300, 300);
 							Ecg.Get<RadioButton>(p, layout).Checked = true;
 							Ecg.Call(p, "OkButton_Click", null, EventArgs.Empty);
 							return true;
