@@ -38,7 +38,7 @@ printer
 export LD_PRELOAD="$here/stubs/bin/libptyioctl.so"
 case "${1:-}" in
 test)
-	xvfb-run -a -s "-screen 0 1280x800x24" bash -c 'openbox >/dev/null 2>&1 & xcompmgr >/dev/null 2>&1 & dotnet test tests/Mon.Tests --no-build -nologo'
+	xvfb-run -a -s "-screen 0 1280x800x24" bash -c 'openbox >/dev/null 2>&1 & xcompmgr >/dev/null 2>&1 & dotnet test tests/Mon.Tests --no-build -nologo --logger "console;verbosity=normal"'
 	;;
 start)
 	if [ -z "${DISPLAY:-}" ]; then

@@ -254,11 +254,14 @@ namespace Mon
 			MonFileName = Path.Combine(WorkDir, DateTime.Now.ToString("yyyy_MM_dd_HH_mm_ss") + ".MON");
 			Recorded = 0;
 			// A port that cannot be opened makes RecordForm's constructor report it and close the
-			// active form, which is this window then: it stays, and the record form is not shown.
+			// active form, which is this window then (or none yet): it stays, and the record form
+			// is not shown.
+			RecordForm f = null;
 			OpeningRecord = true;
-			RecordForm f = new RecordForm(SplitterDistRec);
+			try { f = new RecordForm(SplitterDistRec); }
+			catch (NullReferenceException) { }
 			OpeningRecord = false;
-			if (f.serialPort1.IsOpen)
+			if (f != null && f.serialPort1.IsOpen)
 				f.ShowDialog(this);
 			ZetTeksten();
 			if (Recorded == 1 && File.Exists(MonFileName) && MessageBox.Show(StrLaunchFileViewer + " ?", S600, MessageBoxButtons.YesNo) == DialogResult.Yes)

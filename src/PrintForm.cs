@@ -1578,8 +1578,6 @@ namespace Mon
 			f.DrawLine(Penn, xPage*3/6-1,0,xPage*3/6-1,yPage*90/100);
 			f.DrawLine(Penn, xPage*4/6-1,0,xPage*4/6-1,yPage*90/100);
 			f.DrawLine(Penn, xPage*5/6-1,0,xPage*5/6-1,yPage*90/100);
-
-				f.Dispose();
 		}
 
 

@@ -134,6 +134,9 @@ namespace Mon.Tests
 		/// <summary>The main window as the program starts it, with its own settings file.</summary>
 		public static MonForm1 Main()
 		{
+			// libgdiplus is not thread-safe: GDI+ objects left to the finalizer go first.
+			GC.Collect();
+			GC.WaitForPendingFinalizers();
 			string work = MonForm1.WorkDir;
 			MonForm1.SettingsFile = Path.Combine(TempDir(), "Mon.ini");
 			MonForm1.WorkDir = work;
