@@ -24,6 +24,7 @@ int GdipDeletePen(GpPen *pen);
 int GdipDrawLine(GpGraphics *g, GpPen *pen, float x1, float y1, float x2, float y2);
 int GdipCreateFontFamilyFromName(const WCHAR *name, void *collection, GpFontFamily **family);
 int GdipGetGenericFontFamilySansSerif(GpFontFamily **family);
+int GdipDeleteFontFamily(GpFontFamily *family);
 int GdipCreateFont(const GpFontFamily *family, float size, int style, int unit, GpFont **font);
 int GdipDeleteFont(GpFont *font);
 int GdipCreateSolidFill(uint32_t argb, GpBrush **brush);
@@ -32,7 +33,6 @@ int GdipDrawString(GpGraphics *g, const WCHAR *s, int length, const GpFont *font
 int GdipGetVisibleClipBounds(GpGraphics *g, RectF *rect);
 int GdipGetPageUnit(GpGraphics *g, int *unit);
 int GdipGetDpiX(GpGraphics *g, float *dpi);
-void *cairo_get_target(void *cr);
 void cairo_clip_extents(void *cr, double *x1, double *y1, double *x2, double *y2);
 
 enum { PEN = 1, FONT = 2 };
@@ -83,7 +83,7 @@ static uint32_t argb(uint32_t colorref)
  * Windows printer DC does, and they are scaled to the page unit: the page size comes from the
  * extents of the graphics' cairo surface (points).
  */
-static float page_scale(void *g, Dc *d, double *width, double *height)
+static float page_scale(void *g, double *width, double *height)
 {
 	RectF r = { 0, 0, 0, 0 };
 	int unit = 2;
@@ -173,7 +173,7 @@ int LineTo(void *hdc, int x, int y)
 	void *h;
 	GdipReleaseDC(hdc, hdc);
 	if (!d->scale)
-		d->scale = page_scale(hdc, d, NULL, NULL);
+		d->scale = page_scale(hdc, NULL, NULL);
 	GdipCreatePen1(argb(d->pen ? d->pen->color : 0), (d->pen ? d->pen->width : 1) * d->scale, 0, &pen);
 	if (d->pen && d->pen->style == 2)
 		GdipSetPenDashStyle(pen, 2);
@@ -222,20 +222,23 @@ int TextOutA(void *hdc, int x, int y, const char *s, int count)
 	name[widen(d->font ? d->font->face : "Arial", 63, name)] = 0;
 	GdipReleaseDC(hdc, hdc);
 	if (!d->scale)
-		d->scale = page_scale(hdc, d, NULL, NULL);
+		d->scale = page_scale(hdc, NULL, NULL);
 	/* On a printer page libgdiplus places strings at 96 per inch where lines take 72. */
 	if (d->scale != 1)
 		place = 0.75f;
 	rect.X = x * d->scale * place;
 	rect.Y = y * d->scale * place;
 	rect.Width = rect.Height = 0;
-	if (GdipCreateFontFamilyFromName(name, NULL, &family) != 0)
+	int named = GdipCreateFontFamilyFromName(name, NULL, &family) == 0;
+	if (!named)
 		GdipGetGenericFontFamilySansSerif(&family);
 	GdipCreateFont(family, place * (d->font && d->font->height ? d->font->height * d->scale : 16), d->font && d->font->weight >= 600 ? 1 : 0, 0, &font);
 	GdipCreateSolidFill(argb(d->textcolor), &brush);
 	GdipDrawString(hdc, text, n, font, &rect, NULL, brush);
 	GdipDeleteBrush(brush);
 	GdipDeleteFont(font);
+	if (named)
+		GdipDeleteFontFamily(family);
 	GdipGetDC(hdc, &h);
 	free(text);
 	return 1;
@@ -254,7 +257,7 @@ int GetDeviceCaps(void *hdc, int index)
 	if (index != 8 && index != 10)
 		return 0;
 	GdipReleaseDC(hdc, hdc);
-	page_scale(hdc, dc_of(hdc), &width, &height);
+	page_scale(hdc, &width, &height);
 	GdipGetDC(hdc, &h);
 	return (int)(index == 8 ? width : height);
 }
