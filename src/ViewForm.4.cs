@@ -509,7 +509,7 @@ namespace Mon
                 MonForm1.FondColor = (Blue << 16) + (Red << 8) + Green;
                 // The window background takes the same channel order as the stored value, with
                 // full alpha.
-                Form.ActiveForm.BackColor = Color.FromArgb(255, Blue, Red, Green);
+                this.BackColor = Color.FromArgb(255, Blue, Red, Green);
             }
             Done = 0;
             if (GlobalOne == 0)
