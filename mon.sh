@@ -22,7 +22,7 @@ build() {
 	gcc -shared -fPIC -O2 -o stubs/bin/libgdi32.so stubs/gdi32.c -lgdiplus -l:libcairo.so.2
 	gcc -shared -fPIC -O2 -o stubs/bin/libptyioctl.so stubs/ptyioctl.c -ldl
 	gcc -O2 -o stubs/bin/ecgdevice stubs/ecgdevice.c -lm
-	dotnet build tests/Mon.Tests -nologo -v q
+	dotnet build "$1" -nologo -v q
 }
 
 # The printer stand-in: CUPS with a cups-pdf queue named PDF; printed pages land in ~/PDF.
@@ -33,7 +33,7 @@ printer() {
 
 export MONO_IOMAP=all LD_LIBRARY_PATH="$here/stubs/bin"
 install
-build
+if [ "${1:-}" = test ]; then build tests/Mon.Tests; else build Mon.csproj; fi
 printer
 export LD_PRELOAD="$here/stubs/bin/libptyioctl.so"
 case "${1:-}" in
