@@ -42,8 +42,8 @@ namespace Mon
 		public static int[] AIP = new int[6], AfleidingGetal = new int[32], XA = new int[32], YA = new int[32], ZA = new int[32];
 		// Files, patient and notes.
 		public static string InstallationDir = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\');
-		public static string WorkDir = "", MonFileName = "", OldMonFileName = "", User = "", CMPRT = "", GlobalAttribuutString = "";
 		public static string WorkDir1 = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "EcgF12");
+		public static string WorkDir = WorkDir1, MonFileName = "", OldMonFileName = "", User = "", CMPRT = "COM1", GlobalAttribuutString = "";
 		public static string WorkDir2 = "", WorkDir3 = "", WorkDir4 = "", WorkDir5 = "", WorkDir6 = "", WorkDir7 = "", WorkDir8 = "", WorkDir9 = "", WorkDir10 = "", WorkDir11 = "", WorkDir12 = "";
 		public static string PatientName = "", PatientFirstName = "", PatientBirthDate = "", PatientBirthDay = "", PatientBirthMonth = "", PatientBirthYear = "", PatientDossier = "", PatientSex = "";
 		public static string SG9 = "", SG10 = "", SG11 = "", SG12 = "", SG13 = "", SG14 = "", SG15 = "";
@@ -85,6 +85,8 @@ namespace Mon
 		public MonForm1()
 		{
 			bool ingesteld = LoadSettings();
+			if (!ingesteld)
+				Directory.CreateDirectory(WorkDir);
 			LoadResources();
 			MonLanguage.Translate();
 			if (SplitterDist == 0)

@@ -376,6 +376,7 @@ namespace Mon
             BirthMonthBox.Text = MonForm1.PatientBirthMonth;
             BirthYearBox.Text = MonForm1.PatientBirthYear;
             IdBox.Text = MonForm1.PatientDossier;
+            SexBox.Text = MonForm1.PatientSex;
             textBox3.Text = MonForm1.GlobalAttribuutString;
             TtextBox1.Clear();
             TtextBox2.Clear();

@@ -18,8 +18,12 @@ namespace Mon.Tests
 		[Fact]
 		public void ViewingShowsTheMeasurementsAndQuitSavesTheFileAndTheProtocol()
 		{
-			string dir = Ecg.TempDir();
-			string file = Ecg.Write(Path.Combine(dir, "v.MON"), 3, 72, Points);
+			string file = Ecg.Write(Path.Combine(Ecg.TempDir(), "v.MON"), 3, 72, Points, "", "", "", "", "", "", "F");
+			// A new user: the program's defaults, no settings file, and a default work folder
+			// that does not exist yet.
+			typeof(MonForm1).TypeInitializer.Invoke(null, null);
+			Assert.Equal(MonForm1.WorkDir1, MonForm1.WorkDir);
+			string dir = MonForm1.WorkDir = MonForm1.WorkDir1 = Path.Combine(Path.GetTempPath(), "montest-" + Guid.NewGuid().ToString("N"));
 			MonForm1 main = Ecg.Main();
 			Ecg.During<ViewForm>(() => main.View(file),
 				v => Ecg.Get<Label>(v, "FreqLabel").Text != "",
@@ -36,10 +40,10 @@ namespace Mon.Tests
 			main.Close();
 			Assert.Contains("Freq 72", File.ReadAllText(Path.Combine(dir, "protocol.txt")));
 			Assert.Contains("<QRS>93</QRS>", File.ReadAllText(Path.Combine(dir, "Protocol.xml")));
-			// Empty patient boxes are stored as "_" and the sex as "M"; the notes go into the file.
+			// Empty patient boxes are stored as "_", the sex is kept; the notes go into the file.
 			MonForm1.LoadMon(file, 0);
 			Assert.Equal("_", MonForm1.PatientName);
-			Assert.Equal("M", MonForm1.PatientSex);
+			Assert.Equal("F", MonForm1.PatientSex);
 			Assert.Equal("second note", MonForm1.SG10);
 			Assert.Equal(Points, MonForm1.AIP);
 		}
