@@ -141,13 +141,13 @@ namespace Mon
 							NB5 = MonFuncties.StressFilter(ref NB5, MonForm1.Gelijkmaker, num10, num11);
 							NB6 = MonFuncties.StressFilter(ref NB6, MonForm1.Gelijkmaker, num10, num11);
 						}
-						meanPrev1 = MonFuncties.MeanBepalen(ref NB1, 10, 0x5c8, 2);
-						meanPrev2 = MonFuncties.MeanBepalen(ref NB2, 10, 0x5c8, 2);
-						meanPrev3 = MonFuncties.MeanBepalen(ref NB3, 10, 0x5c8, 2);
-						meanPrev4 = MonFuncties.MeanBepalen(ref NB4, 10, 0x5c8, 2);
-						meanPrev5 = MonFuncties.MeanBepalen(ref NB5, 10, 0x5c8, 2);
-						meanPrev6 = MonFuncties.MeanBepalen(ref NB6, 10, 0x5c8, 2);
 					}
+					meanPrev1 = MonFuncties.MeanBepalen(ref NB1, 10, 0x5c8, 2);
+					meanPrev2 = MonFuncties.MeanBepalen(ref NB2, 10, 0x5c8, 2);
+					meanPrev3 = MonFuncties.MeanBepalen(ref NB3, 10, 0x5c8, 2);
+					meanPrev4 = MonFuncties.MeanBepalen(ref NB4, 10, 0x5c8, 2);
+					meanPrev5 = MonFuncties.MeanBepalen(ref NB5, 10, 0x5c8, 2);
+					meanPrev6 = MonFuncties.MeanBepalen(ref NB6, 10, 0x5c8, 2);
 				}
 				// The drift filter runs before AllesFilteren, so the main filter works on already
 				// drift-corrected data.
@@ -336,7 +336,7 @@ namespace Mon
 				ptr = graphics.GetHdc();
 				ptr2 = CreatePen(PenStyles.PS_SOLID, MonForm1.SignalThickness, MonFuncties.intkleur(MonForm1.SignalColor));
 				SelectObject(ptr, ptr2);
-				// num17 is how many samples one pass draws: 1498, 2998 or 5998 for 5, 10 or 20
+				// num17 is how many samples one pass draws: 1498, 3002 or 5998 for 5, 10 or 20
 				// seconds, and 8990 for 30 or 60 seconds, which also forces the start to 0. For
 				// OverAllDimension 4 the start is capped at 3000 so index + num17 stays within
 				// 9000.
@@ -438,13 +438,13 @@ namespace Mon
 					ptr2 = CreatePen(PenStyles.PS_SOLID, MonForm1.SignalThickness, MonFuncties.intkleur(MonForm1.SignalColor1));
 					SelectObject(ptr, ptr2);
 					num6 = 0;
-					int num19 = 0;
+					// The overlay starts at the left edge with sample index, as the traces do.
+					int num19 = -(index * x) / (750 * OverAllDimension);
 					while (true)
 					{
 						num2 = index + 2;
-						// Reads up to NB[index + 8999]; with index 3000 or 6000 this needs the NB
-						// arrays to hold more than 9000 samples.
-						while (num2 < (index + 0x2328))
+						// The same samples as the traces of this view.
+						while (num2 < (index + num17 - 2))
 						{
 							num6 = -meanPrev1 * height / num4;
 							MoveToEx(ptr, num19 + (((num2 - 2) * x) / (750 * OverAllDimension)), (((NB1[(num2 - 2) + num15] * height) / num4) + (num8 / 2)) + num9 + num6, IntPtr.Zero);

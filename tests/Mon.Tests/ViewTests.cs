@@ -49,6 +49,35 @@ namespace Mon.Tests
 		}
 
 		[Fact]
+		public void PreviousRecordingLiesInTheLanesOfEveryPartWithTheFilterOff()
+		{
+			string dir = Ecg.TempDir();
+			string old = Ecg.Write(Path.Combine(dir, "old.MON"), 3, 60, Points);
+			string file = Ecg.Write(Path.Combine(dir, "new.MON"), 3, 72, Points);
+			MonForm1 main = Ecg.Main();
+			MonForm1.MonFileName = old;
+			MonForm1.GlobalFilter = MonForm1.GlobalDriftFilter = 0;
+			try
+			{
+				Ecg.During<ViewForm>(() => main.View(file),
+					v => Items(v) != "",
+					v =>
+					{
+						Ecg.Call(v, "PreviousButton_Click", null, EventArgs.Empty);
+						// 20-30 s: the overlay reads the last samples of the block.
+						Ecg.Get<HScrollBar>(v, "hScrollBar1").Value = 8;
+						Assert.Equal(1, Ecg.Get<int>(v, "Done"));
+						// Each overlay lead is drawn about its own level, so it stays in its lane.
+						Assert.InRange(Ecg.Get<int>(v, "meanPrev6"), MonForm1.B6.Min(), MonForm1.B6.Max());
+						Ecg.Call(v, "CancelButton_Click", null, EventArgs.Empty);
+						return true;
+					});
+			}
+			finally { MonForm1.GlobalFilter = MonForm1.GlobalDriftFilter = 1; }
+			main.Close();
+		}
+
+		[Fact]
 		public void FindingsFlagSTDepressionAndCopyIntoTheNotes()
 		{
 			string file = Ecg.WriteSt(Path.Combine(Ecg.TempDir(), "st.MON"), 1, 72, -0.2, Points);
