@@ -14,8 +14,7 @@ namespace Mon
     public class VectoForm : System.Windows.Forms.Form
     {
         /// <summary>
-        /// This is static, so the gain is shared by all instances and stays set after the form
-        /// closes.
+        /// The gain; each window sets it from its own scroll bar.
         /// </summary>
         public static int Versterking = 3 ;
         public static int Distance = 3;
@@ -64,7 +63,10 @@ namespace Mon
             toolTip1.SetToolTip(QuitButton, MonForm1.S70);  
             // The label shows the gain, not the raw scrollbar value: 11-8 gives "3".
             label1.Text = (11 - vScrollBar1.Value).ToString();
+            Versterking = 11 - vScrollBar1.Value;
             QuitButton.Text = MonForm1.S70;
+            // The panel is drawn whenever it paints, so the loops stand once the window is shown.
+            panel1.Paint += new PaintEventHandler(DrawVectors);
         }
 #endregion
 #region Buttons from dit form; all execpt close the form 
@@ -85,7 +87,7 @@ namespace Mon
         }
 #endregion 
         /// <summary>
-        /// Draws straight onto the panel with CreateGraphics, so nothing survives a repaint. Every
+        /// Draws straight onto the panel with CreateGraphics, also on each paint of the panel. Every
         /// setting change clears the panel and redraws all layers in order: axes, X-Y-Z traces,
         /// then P, QRS and T.
         /// </summary>

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -74,6 +75,50 @@ namespace Mon.Tests
 					});
 			}
 			finally { MonForm1.GlobalFilter = MonForm1.GlobalDriftFilter = 1; }
+			main.Close();
+		}
+
+		[Fact]
+		public void VectocardiogramDrawsTheQRSLoopOnOpeningWithTheGainItShows()
+		{
+			string file = Ecg.Write(Path.Combine(Ecg.TempDir(), "vec.MON"), 1, 72, Points);
+			// The gain an earlier window was closed with.
+			VectoForm.Versterking = 8;
+			MonForm1 main = Ecg.Main();
+			DateTime opened = DateTime.MaxValue;
+			Ecg.During<ViewForm>(() => main.View(file),
+				v => Items(v) != "",
+				v => { Ecg.Call(v, "Vector", null, EventArgs.Empty); opened = DateTime.Now; return true; },
+				v => DateTime.Now - opened > TimeSpan.FromSeconds(2),
+				v =>
+				{
+					VectoForm f = Application.OpenForms.OfType<VectoForm>().Single();
+					try
+					{
+						Assert.Equal("3", Ecg.Get<Label>(f, "label1").Text);
+						Assert.Equal(3, VectoForm.Versterking);
+						// The red QRS loop is on the screen, on the side of the QRS axis.
+						Panel panel = Ecg.Get<Panel>(f, "panel1");
+						Rectangle p = panel.RectangleToScreen(panel.ClientRectangle), r = Rectangle.Intersect(p, Screen.PrimaryScreen.Bounds);
+						double n = 0, sx = 0, sy = 0;
+						using (Bitmap b = new Bitmap(r.Width, r.Height))
+						{
+							using (Graphics g = Graphics.FromImage(b))
+								g.CopyFromScreen(r.Location, Point.Empty, r.Size);
+							for (int x = 0; x < r.Width; x += 2)
+								for (int y = 0; y < r.Height; y += 2)
+								{
+									Color c = b.GetPixel(x, y);
+									if (c.R > 200 && c.G < 80 && c.B < 80) { n++; sx += r.X + x - p.X - p.Width / 2; sy += r.Y + y - p.Y - p.Height / 2; }
+								}
+						}
+						Assert.True(n > 50, n + " red pixels");
+						Assert.InRange(Math.Atan2(sy, sx) * 57, MonForm1.QRSaxis - 25, MonForm1.QRSaxis + 25);
+					}
+					finally { f.Close(); }
+					Ecg.Call(v, "CancelButton_Click", null, EventArgs.Empty);
+					return true;
+				});
 			main.Close();
 		}
 
