@@ -6,8 +6,8 @@ namespace Mon
 {
 	/// <summary>
 	/// Asks for a work folder (SetupForm's + button). OK puts it into the first empty slot of
-	/// WorkDir1..12 and points WorkDirIndex at that slot, 1-based, the way PlusButton_Click reads
-	/// it afterwards. OK and Cancel both hide the form.
+	/// WorkDir1..12 and points WorkDirIndex at that slot (0 for WorkDir1). OK and Cancel close
+	/// the form.
 	/// </summary>
 	public class DialogForm : Form
 	{
@@ -23,7 +23,7 @@ namespace Mon
 			Button OkButton = new Button { Name = "OkButton", Text = "OK", Left = 250, Top = 45, Width = 85, BackColor = MonFuncties.kleur(MonForm1.IconColor) };
 			Button CancelButton = new Button { Text = MonForm1.S850, Left = 345, Top = 45, Width = 85, BackColor = OkButton.BackColor };
 			OkButton.Click += OkButton_Click;
-			CancelButton.Click += (s, e) => Hide();
+			CancelButton.Click += (s, e) => Close();
 			Controls.AddRange(new Control[] { DirTextBox, OkButton, CancelButton });
 			AcceptButton = OkButton;
 		}
@@ -37,11 +37,11 @@ namespace Mon
 				if ((string)slot.GetValue(null) == "")
 				{
 					slot.SetValue(null, dir);
-					MonForm1.WorkDirIndex = k;
+					MonForm1.WorkDirIndex = k - 1;
 					break;
 				}
 			}
-			Hide();
+			Close();
 		}
 	}
 }

@@ -60,7 +60,7 @@ namespace Mon
 				case 5: MonForm1.SignalThickness = Math.Max(1, MonForm1.SignalThickness - 1); break;
 				case 6: MonForm1.GridThickness = Math.Min(6, MonForm1.GridThickness + 1); break;
 				case 7: MonForm1.GridThickness = Math.Max(1, MonForm1.GridThickness - 1); break;
-				default: Hide(); return;
+				default: Close(); return;
 			}
 			ZetKleuren();
 		}

@@ -315,12 +315,12 @@ namespace Mon
         private void UserButton_Click(object sender, EventArgs e)
         {
             Users Users1 = new Users();
-            Users1.Show();
+            Users1.ShowDialog(this);
         }
         private void CalibrationButton_Click(object sender, EventArgs e)
         {
             HintsForm hntForm = new HintsForm();
-            hntForm.Show();
+            hntForm.ShowDialog(this);
   
         }
         private void ScreenButton_Click(object sender, EventArgs e)
@@ -345,11 +345,8 @@ namespace Mon
             }
 
             ScreenForm sForm = new ScreenForm(MonForm1.SplitterDist);
-            sForm.Show();
-            // Waits with a DoEvents loop instead of ShowDialog, so the code below runs only after
-            // the dialog is hidden. This form's own controls still take clicks meanwhile.
-            while (sForm.Visible) 
-                Application.DoEvents();
+            // The code below runs only after the dialog is closed.
+            sForm.ShowDialog(this);
             // Colours are reapplied from FondColor and IconColor after the dialog closes, so the
             // values set there show at once.
             Color kleur = MonFuncties.kleur(MonForm1.FondColor);
@@ -369,11 +366,8 @@ namespace Mon
         private void PlusButton_Click(object sender, EventArgs e)
         {
             DialogForm dForm = new DialogForm();
-            dForm.Show();
-            // Same DoEvents wait as for the screen dialog. The list is rebuilt only after
-            // DialogForm is hidden.
-            while (dForm.Visible)
-                Application.DoEvents();
+            // The list is rebuilt only after DialogForm is closed.
+            dForm.ShowDialog(this);
             // The list is rebuilt from the twelve slots with the same length-over-one rule as the
             // constructor.
             DirComboBox.Items.Clear();
@@ -391,7 +385,8 @@ namespace Mon
             if (MonForm1.WorkDir11.ToString().Length > 1) DirComboBox.Items.Add(MonForm1.WorkDir11);
             if (MonForm1.WorkDir12.ToString().Length > 1) DirComboBox.Items.Add(MonForm1.WorkDir12);
 
-            switch (MonForm1.WorkDirIndex)
+            // The cases count from 1, WorkDirIndex from 0 as everywhere else.
+            switch (MonForm1.WorkDirIndex + 1)
             {
                 
                 case 1: MonForm1.WorkDir = MonForm1.WorkDir1; break;

@@ -23,6 +23,10 @@ namespace Mon.Tests
 		public void PlusAddsAWorkFolderAndSelectsIt()
 		{
 			SetupForm setup = Setup();
+			// Closed with an empty box: the selected folder stays.
+			Ecg.During<DialogForm>(() => Ecg.Call(setup, "PlusButton_Click", null, EventArgs.Empty),
+				d => { Ecg.Call(d, "OkButton_Click", null, EventArgs.Empty); return true; });
+			Assert.Equal(MonForm1.WorkDir1, Ecg.Get<ComboBox>(setup, "DirComboBox").Text);
 			Ecg.During<DialogForm>(() => Ecg.Call(setup, "PlusButton_Click", null, EventArgs.Empty),
 				d => { Ecg.Get<TextBox>(d, "DirTextBox").Text = "/tmp/monwork2"; Ecg.Call(d, "OkButton_Click", null, EventArgs.Empty); return true; });
 			Assert.Equal("/tmp/monwork2", MonForm1.WorkDir2);
@@ -35,16 +39,12 @@ namespace Mon.Tests
 		public void UsersAndHintsSetTheirFields()
 		{
 			SetupForm setup = Setup();
-			Ecg.Call(setup, "UserButton_Click", null, EventArgs.Empty);
-			Users users = Application.OpenForms.OfType<Users>().Single();
-			Ecg.Get<TextBox>(users, "UserTextBox").Text = "Dr H";
-			Ecg.Call(users, "OkButton_Click", null, EventArgs.Empty);
+			Ecg.During<Users>(() => Ecg.Call(setup, "UserButton_Click", null, EventArgs.Empty),
+				u => { Ecg.Get<TextBox>(u, "UserTextBox").Text = "Dr H"; Ecg.Call(u, "OkButton_Click", null, EventArgs.Empty); return true; });
 			Assert.Equal("Dr H", MonForm1.User);
 
-			Ecg.Call(setup, "CalibrationButton_Click", null, EventArgs.Empty);
-			HintsForm hints = Application.OpenForms.OfType<HintsForm>().Single();
-			((NumericUpDown)hints.Controls.Find("ST_neg2", false)[0]).Value = 25;
-			Ecg.Call(hints, "OkButton_Click", null, EventArgs.Empty);
+			Ecg.During<HintsForm>(() => Ecg.Call(setup, "CalibrationButton_Click", null, EventArgs.Empty),
+				h => { ((NumericUpDown)h.Controls.Find("ST_neg2", false)[0]).Value = 25; Ecg.Call(h, "OkButton_Click", null, EventArgs.Empty); return true; });
 			Assert.Equal(25, MonForm1.ST_neg2);
 			MonForm1.ST_neg2 = 10;
 			setup.Close();
