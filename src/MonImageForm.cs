@@ -653,7 +653,7 @@ namespace Mon
     int Y = 2000;
     int C = 9000;
     int D = 2;
-    int E = 3000;
+    int E = 9000;
 
     int Frame = ( 3420 - X ) / 4;
     int HC=0;
@@ -670,8 +670,8 @@ namespace Mon
     
     HC = Frame;
     int avg = MonFuncties.MeanBepalen(ref MonForm1.A1, D+50, E-50, 2);
-    // This overrides the initial C = 9000. Because of it, the same 3000 samples span
-    // 2997*3000/9120 = 985 px instead of 2532 px.
+    // This overrides the initial C = 9000, as the 30 s print does: the 9000 samples span
+    // 8997*3000/9120 = 2960 px.
     C = 9120;
     YG = Y * 15 / 280;
     MoveToEx(hdc,Frame,YG + (MonForm1.A1[D]-avg)*Y/H, IntPtr.Zero);
@@ -1089,11 +1089,15 @@ namespace Mon
           // The second half is drawn only when segment N+1 also loads. Otherwise the row stops at
           // mid-width.
           if(MonForm1.LoadMon(MonForm1.MonFileName,N+1) == 1)
+          {
+            // The right half: the same lead of the block just loaded.
+            Arr = Lead >= 0 && Lead < 6 ? new[] { MonForm1.A1, MonForm1.A2, MonForm1.A3, MonForm1.A4, MonForm1.A5, MonForm1.A6 }[Lead] : MonForm1.A2;
             for(I=9001;I<18000;I++)
               {
                 int X2 = XS + X/2+(I-9000)*X/18000;
                 LineTo(hdc,X2,YS + Arr[I-9000]*Y/Yr);
               }	  
+          }
           S = N.ToString(); 
           TextOut(hdc,10,(Y/32)*(N+1),S,S.Length);
         }

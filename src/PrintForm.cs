@@ -729,7 +729,7 @@ namespace Mon
 				SetTextColor(hdc, 00);
 
 
-				TextOut(hdc, 100, yPage*25/34, MonForm1.PatientName.Trim()+" "+MonForm1.PatientFirstName.Trim()+"  "+MonForm1.PatientBirthDate +"  "+MonForm1.PatientDossier, (MonForm1.PatientName.Trim().Length+MonForm1.PatientFirstName.Trim().Length+MonForm1.PatientBirthDate.Trim().Length+MonForm1.PatientDossier.Trim().Length+3));
+				TextOut(hdc, 100, yPage*25/34, MonForm1.PatientName.Trim()+" "+MonForm1.PatientFirstName.Trim()+"  "+MonForm1.PatientBirthDate +"  "+MonForm1.PatientDossier, (MonForm1.PatientName.Trim().Length+MonForm1.PatientFirstName.Trim().Length+MonForm1.PatientBirthDate.Trim().Length+MonForm1.PatientDossier.Trim().Length+5));
 
 				int a=MonFuncties.FrequentieBepalen();
 				// A rate of 0 is replaced by 72, so the Freq line and the 60/a division further
@@ -997,7 +997,7 @@ namespace Mon
 				SetTextColor(hdc, 00);
 
 
-				TextOut(hdc, 100, yPage*25/34, MonForm1.PatientName.Trim()+" "+MonForm1.PatientFirstName.Trim()+"  "+MonForm1.PatientBirthDate +"  "+MonForm1.PatientDossier, (MonForm1.PatientName.Trim().Length+MonForm1.PatientFirstName.Trim().Length+MonForm1.PatientBirthDate.Trim().Length+MonForm1.PatientDossier.Trim().Length+3));
+				TextOut(hdc, 100, yPage*25/34, MonForm1.PatientName.Trim()+" "+MonForm1.PatientFirstName.Trim()+"  "+MonForm1.PatientBirthDate +"  "+MonForm1.PatientDossier, (MonForm1.PatientName.Trim().Length+MonForm1.PatientFirstName.Trim().Length+MonForm1.PatientBirthDate.Trim().Length+MonForm1.PatientDossier.Trim().Length+5));
 
 				int a=MonFuncties.FrequentieBepalen();
 				if (a==0){a=72;}
@@ -1515,6 +1515,8 @@ namespace Mon
 
 					if(MonForm1.LoadMon(MonForm1.MonFileName,j+1)==1)
 					{
+						// The right half: the same lead of the block just loaded.
+						tracebuffer = new[] { tracebuffer, MonForm1.A1, MonForm1.A2, MonForm1.A3, MonForm1.A4, MonForm1.A5, MonForm1.A6 }[lead];
 						for (i1=9001; i1<18000; i1++)
 						{
 							x2 = count + xPage/2 + (i1-9001) * xPage / 18000;

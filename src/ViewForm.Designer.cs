@@ -281,7 +281,7 @@ namespace Mon
 			
 			MonForm1.LoadMon(MonForm1.MonFileName, hScrollBar1.Value/12);
 			
-			int b1 = 0; int e1 = 3000;
+			int b1 = 0; int e1 = 9000;
 			if (MonForm1.GlobalDriftFilter > 0)
 			{
 				MonForm1.A1 = Mon.MonFuncties.StressFilter(ref MonForm1.A1, MonForm1.Gelijkmaker, b1, e1);
@@ -292,8 +292,8 @@ namespace Mon
 				MonForm1.A6 = Mon.MonFuncties.StressFilter(ref MonForm1.A6, MonForm1.Gelijkmaker, b1,e1);
 			}
 			
-			Mon.MonFuncties.AllesFilteren(ref MonForm1.A1, ref MonForm1.A2, ref MonForm1.A3, ref MonForm1.A4, ref MonForm1.A5, ref MonForm1.A6, MonForm1.GlobalFilter, 0, 3000);
-			Mon.MonFuncties.Filteren(ref MonForm1.A14, MonForm1.GlobalFilter, 0, 3000);
+			Mon.MonFuncties.AllesFilteren(ref MonForm1.A1, ref MonForm1.A2, ref MonForm1.A3, ref MonForm1.A4, ref MonForm1.A5, ref MonForm1.A6, MonForm1.GlobalFilter, 0, e1);
+			Mon.MonFuncties.Filteren(ref MonForm1.A14, MonForm1.GlobalFilter, 0, e1);
 			
 			MonImageForm MonImF = new MonImageForm();
 			MonImF.Show();

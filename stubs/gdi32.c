@@ -77,6 +77,15 @@ static uint32_t argb(uint32_t colorref)
 	return 0xFF000000u | ((colorref & 0xFF) << 16) | (colorref & 0xFF00) | ((colorref >> 16) & 0xFF);
 }
 
+/* Units per inch of the graphics' page unit. */
+static double per_inch(void *g)
+{
+	static const double perInch[] = { 96, 100, 96, 72, 1, 300, 25.4 };
+	int unit = 2;
+	GdipGetPageUnit(g, &unit);
+	return perInch[unit >= 0 && unit <= 6 ? unit : 2];
+}
+
 /*
  * Device units per page unit, asked while the graphics is released. A bitmap or a window draws
  * in pixels (1). A printer page has no GDI+ clip bounds; there the DC works in device dots, as a
@@ -86,19 +95,17 @@ static uint32_t argb(uint32_t colorref)
 static float page_scale(void *g, double *width, double *height)
 {
 	RectF r = { 0, 0, 0, 0 };
-	int unit = 2;
 	float dpi = 96;
-	double x1, y1, x2, y2, perInch[] = { 96, 100, 96, 72, 1, 300, 25.4 };
+	double x1, y1, x2, y2;
 	GdipGetVisibleClipBounds(g, &r);
 	if (r.Width > 0 && r.Width < 1e6) {
 		if (width) { *width = r.Width; *height = r.Height; }
 		return 1;
 	}
-	GdipGetPageUnit(g, &unit);
 	GdipGetDpiX(g, &dpi);
 	cairo_clip_extents(*(void **)((char *)g + 8), &x1, &y1, &x2, &y2);
 	if (width) { *width = (x2 - x1) / 72.0 * dpi; *height = (y2 - y1) / 72.0 * dpi; }
-	return (float)(perInch[unit >= 0 && unit <= 6 ? unit : 2] / dpi);
+	return (float)(per_inch(g) / dpi);
 }
 
 void *CreatePen(int style, int width, int color)
@@ -223,9 +230,9 @@ int TextOutA(void *hdc, int x, int y, const char *s, int count)
 	GdipReleaseDC(hdc, hdc);
 	if (!d->scale)
 		d->scale = page_scale(hdc, NULL, NULL);
-	/* On a printer page libgdiplus places strings at 96 per inch where lines take 72. */
+	/* On a printer page libgdiplus places strings in points (72 per inch), not in the page unit. */
 	if (d->scale != 1)
-		place = 0.75f;
+		place = (float)(72 / per_inch(hdc));
 	rect.X = x * d->scale * place;
 	rect.Y = y * d->scale * place;
 	rect.Width = rect.Height = 0;

@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -25,7 +26,7 @@ namespace Mon.Tests
 		/// <summary>Views a computed recording and runs one step in the viewer.</summary>
 		static void InViewer(Func<ViewForm, bool> step)
 		{
-			string file = Ecg.Write(Path.Combine(Ecg.TempDir(), "rep.MON"), 1, 72, Points, "Peeters", "Eva");
+			string file = Ecg.Write(Path.Combine(Ecg.TempDir(), "rep.MON"), 1, 72, Points, "Peeters", "Eva", "01", "02", "1950", "D-77");
 			MonForm1 main = Ecg.Main();
 			Ecg.During<ViewForm>(() => main.View(file),
 				v => Ecg.Get<ListBox>(v, "listBox1").Items.Count > 0,
@@ -38,10 +39,11 @@ namespace Mon.Tests
 		{
 			string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "PDF");
 			string[] layouts = { "radioButton1", "radioButton3", "radioButton5" };
-			string[] texts = { "Freq 72", "Freq 72", "Condens - 30 min / A4" };
+			// The bottom line of the 10 s and 30 s pages, and the title of the condensed one.
+			string[] texts = { "User:", "User:", "Condens - 30 min / A4" };
 			foreach (string layout in layouts)
 			{
-				DateTime before = DateTime.Now.AddSeconds(-1);
+				string[] before = Directory.Exists(folder) ? Directory.GetFiles(folder, "*.pdf") : new string[0];
 				InViewer(v =>
 				{
 					Ecg.During<PrintForm>(() => Ecg.Call(v, "PrintButton_Click", null, EventArgs.Empty),
@@ -58,12 +60,13 @@ namespace Mon.Tests
 				});
 				string pdf = null;
 				for (int i = 0; i < 60 && pdf == null; i++, Thread.Sleep(500))
-					pdf = Directory.Exists(folder) ? Directory.GetFiles(folder, "*.pdf").FirstOrDefault(f => File.GetLastWriteTime(f) >= before) : null;
+					pdf = Directory.Exists(folder) ? Directory.GetFiles(folder, "*.pdf").Except(before).FirstOrDefault() : null;
 				Assert.NotNull(pdf);
 				Thread.Sleep(1000);
 				Assert.Matches("Page size: +84[12] x 595", Run("pdfinfo", pdf));
 				string text = Run("pdftotext", pdf + " -");
 				Assert.Contains("Peeters Eva", text);
+				Assert.Contains("D-77", text);
 				Assert.Contains(texts[Array.IndexOf(layouts, layout)], text);
 			}
 		}
@@ -86,6 +89,11 @@ namespace Mon.Tests
 							string file = Path.Combine(MonForm1.InstallationDir, Ecg.Get<TextBox>(m, "FileNameTextBox").Text);
 							Assert.StartsWith(magic[k], BitConverter.ToString(File.ReadAllBytes(file), 0, 4).Replace("-", ""));
 						}
+						// The 30 s layout: lead I runs across the whole width.
+						Ecg.Get<RadioButton>(m, "radioButton2").Checked = true;
+						Ecg.Call(m, "StartButton_Click", null, EventArgs.Empty);
+						using (Bitmap b = new Bitmap(Path.Combine(MonForm1.InstallationDir, Ecg.Get<TextBox>(m, "FileNameTextBox").Text)))
+							Assert.Contains(Enumerable.Range(0, 200), y => b.GetPixel(2900, y).GetBrightness() < 0.3);
 						Ecg.Call(m, "QuitButton_Click", null, EventArgs.Empty);
 						return true;
 					});
