@@ -10,10 +10,9 @@ namespace Mon
 	}
 
 	/// <summary>
-	/// Brush styles of the gdi32 brush calls, with the Win32 values.
+	/// The brush style parameter of the gdi32 CreateSolidBrush declarations; no caller names a value.
 	/// </summary>
 	public enum BrushStyles
 	{
-		BS_SOLID = 0
 	}
 }

@@ -12,7 +12,6 @@ namespace Mon
 	{
 		static readonly string[] Limits = { "Q_sens", "ST_neg", "ST_pos", "T_neg", "T_pos" };
 		static readonly string[] Leads = { "I", "II", "III", "AVR", "AVL", "AVF" };
-		NumericUpDown[,] Values = new NumericUpDown[6, 5];
 
 		public HintsForm()
 		{
@@ -27,9 +26,10 @@ namespace Mon
 				Controls.Add(new Label { Text = Leads[n], Left = 10, Top = 40 + n * 28, Width = 45 });
 				for (int k = 0; k < 5; k++)
 				{
-					Values[n, k] = new NumericUpDown { Name = Limits[k] + (n + 1), Left = 60 + k * 85, Top = 38 + n * 28, Width = 75, Minimum = -1000, Maximum = 1000 };
-					Values[n, k].Value = (int)Veld(n, k).GetValue(null);
-					Controls.Add(Values[n, k]);
+					// AVR has no Q limit.
+					FieldInfo veld = typeof(MonForm1).GetField(Limits[k] + (n + 1));
+					if (veld != null)
+						Controls.Add(new NumericUpDown { Name = veld.Name, Tag = veld, Left = 60 + k * 85, Top = 38 + n * 28, Width = 75, Minimum = -1000, Maximum = 1000, Value = (int)veld.GetValue(null) });
 				}
 			}
 			Button OkButton = new Button { Name = "OkButton", Text = "OK", Left = 310, Top = 215, Width = 85, BackColor = MonFuncties.kleur(MonForm1.IconColor) };
@@ -39,16 +39,11 @@ namespace Mon
 			Controls.AddRange(new Control[] { OkButton, CancelButton });
 		}
 
-		static FieldInfo Veld(int lead, int limit)
-		{
-			return typeof(MonForm1).GetField(Limits[limit] + (lead + 1));
-		}
-
 		private void OkButton_Click(object sender, EventArgs e)
 		{
-			for (int n = 0; n < 6; n++)
-				for (int k = 0; k < 5; k++)
-					Veld(n, k).SetValue(null, (int)Values[n, k].Value);
+			foreach (Control c in Controls)
+				if (c is NumericUpDown)
+					((FieldInfo)c.Tag).SetValue(null, (int)((NumericUpDown)c).Value);
 			Close();
 		}
 	}

@@ -24,7 +24,7 @@ namespace Mon
 		public static int SplitterDist, SplitterDistRec, BatTensionMessage = 1, ShowRefPoints = 0;
 		public static int GlobalLocation, GlobalViewPosition, LeadSelector, ExtractionDone, Recorded;
 		// Hint limits: Q in % of R, ST in tenths of a millimetre, T in % of R.
-		public static int Q_sens1 = 25, Q_sens2 = 25, Q_sens3 = 25, Q_sens4 = 25, Q_sens5 = 25, Q_sens6 = 25;
+		public static int Q_sens1 = 25, Q_sens2 = 25, Q_sens3 = 25, Q_sens5 = 25, Q_sens6 = 25;
 		public static int ST_neg1 = 10, ST_neg2 = 10, ST_neg3 = 10, ST_neg4 = 10, ST_neg5 = 10, ST_neg6 = 10;
 		public static int ST_pos1 = 20, ST_pos2 = 20, ST_pos3 = 20, ST_pos4 = 20, ST_pos5 = 20, ST_pos6 = 20;
 		public static int T_neg1 = -10, T_neg2 = -10, T_neg3 = -10, T_neg4 = -10, T_neg5 = -10, T_neg6 = -10;
@@ -67,7 +67,7 @@ namespace Mon
 			"TAAL", "Interfacing", "CMPRT", "WorkDir", "WorkDirIndex", "WorkDir1", "WorkDir2", "WorkDir3", "WorkDir4", "WorkDir5", "WorkDir6",
 			"WorkDir7", "WorkDir8", "WorkDir9", "WorkDir10", "WorkDir11", "WorkDir12", "User",
 			"FondColor", "IconColor", "SignalColor", "GridColor", "SignalThickness", "GridThickness",
-			"Q_sens1", "Q_sens2", "Q_sens3", "Q_sens4", "Q_sens5", "Q_sens6", "ST_neg1", "ST_neg2", "ST_neg3", "ST_neg4", "ST_neg5", "ST_neg6",
+			"Q_sens1", "Q_sens2", "Q_sens3", "Q_sens5", "Q_sens6", "ST_neg1", "ST_neg2", "ST_neg3", "ST_neg4", "ST_neg5", "ST_neg6",
 			"ST_pos1", "ST_pos2", "ST_pos3", "ST_pos4", "ST_pos5", "ST_pos6", "T_neg1", "T_neg2", "T_neg3", "T_neg4", "T_neg5", "T_neg6",
 			"T_pos1", "T_pos2", "T_pos3", "T_pos4", "T_pos5", "T_pos6" };
 

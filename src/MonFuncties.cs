@@ -208,7 +208,8 @@ namespace Mon
 			int r = -1, rr = 240;
 			for (int k = 0; k < toppen.Length && r < 0; k++)
 			{
-				if (toppen[k] < 110)
+				// The P search reaches 145 samples before the R.
+				if (toppen[k] < 145)
 					continue;
 				rr = k + 1 < toppen.Length ? toppen[k + 1] - toppen[k] : (k > 0 ? toppen[k] - toppen[k - 1] : 240);
 				if (toppen[k] + Math.Min(rr, 180) < 3000)

@@ -91,7 +91,7 @@ namespace Mon
 			this.PrintButton.Click += new EventHandler(this.PrintButton_Click);
 			this.PdfButton.Text = "PDF";
 			this.PdfButton.Click += new EventHandler(this.PdfButton_Click);
-			this.ImageButton.Text = "Image";
+			this.ImageButton.Text = MonForm1.StrImage;
 			this.ImageButton.Click += new EventHandler(this.ImageButton_Click);
 			this.ActionButton.MouseClick += new MouseEventHandler(this.ActionButton_MouseClick);
 			this.PlusButton.Text = "+";
@@ -154,7 +154,6 @@ namespace Mon
 			// Mono gives the split panels of a form that is not shown yet no size, and the
 			// constructor places the controls from those sizes: the container joins on Load.
 			this.Load += (s, e) => this.Controls.Add(this.splitContainer1);
-			this.splitContainer1.Size = Screen.PrimaryScreen.WorkingArea.Size;
 			this.ControlBox = false;
 			this.WindowState = FormWindowState.Maximized;
 			this.Shown += new EventHandler(this.ViewForm_Shown_1);

@@ -41,12 +41,7 @@ namespace dbAutoTrack.PDFWriter
 		internal PDFPage(PdfPage page)
 		{
 			graphics = XGraphics.FromPdfPage(page);
-			Width = page.Width.Point;
-			Height = page.Height.Point;
 		}
-
-		public double Width { get; private set; }
-		public double Height { get; private set; }
 
 		/// <summary>
 		/// A polyline through the points; colour as 0xRRGGBB, width in points.
@@ -82,7 +77,7 @@ namespace dbAutoTrack.PDFWriter
 
 		public FontResolverInfo ResolveTypeface(string familyName, bool bold, bool italic)
 		{
-			return new FontResolverInfo(bold ? "DejaVuSans-Bold" : "DejaVuSans");
+			return new FontResolverInfo("DejaVuSans");
 		}
 
 		public byte[] GetFont(string faceName)

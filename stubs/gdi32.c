@@ -117,7 +117,7 @@ void *CreatePen(int style, int width, int color)
 	return o;
 }
 
-void *CreateFontA(int height, int width, int esc, int orient, int weight, int italic, int underline, int strike,
+void *CreateFont(int height, int width, int esc, int orient, int weight, int italic, int underline, int strike,
 	int charset, int outprec, int clipprec, int quality, int pitch, const char *face)
 {
 	Object *o = new_object(FONT);
@@ -125,12 +125,6 @@ void *CreateFontA(int height, int width, int esc, int orient, int weight, int it
 	o->weight = weight;
 	strncpy(o->face, face && *face ? face : "Arial", sizeof(o->face) - 1);
 	return o;
-}
-
-void *CreateFont(int height, int width, int esc, int orient, int weight, int italic, int underline, int strike,
-	int charset, int outprec, int clipprec, int quality, int pitch, const char *face)
-{
-	return CreateFontA(height, width, esc, orient, weight, italic, underline, strike, charset, outprec, clipprec, quality, pitch, face);
 }
 
 /* Returns the object of the same kind that was selected before. */
@@ -215,7 +209,7 @@ static int widen(const char *s, int count, WCHAR *out)
 }
 
 /* The string's first count characters with their top-left at x, y, in the selected font. */
-int TextOutA(void *hdc, int x, int y, const char *s, int count)
+int TextOut(void *hdc, int x, int y, const char *s, int count)
 {
 	Dc *d = dc_of(hdc);
 	WCHAR name[64], *text = calloc(count + 1, sizeof(WCHAR));
@@ -249,11 +243,6 @@ int TextOutA(void *hdc, int x, int y, const char *s, int count)
 	GdipGetDC(hdc, &h);
 	free(text);
 	return 1;
-}
-
-int TextOut(void *hdc, int x, int y, const char *s, int count)
-{
-	return TextOutA(hdc, x, y, s, count);
 }
 
 /* HORZRES (8) and VERTRES (10): the drawable size in the units LineTo draws in. */

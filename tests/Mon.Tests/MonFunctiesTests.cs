@@ -34,6 +34,16 @@ namespace Mon.Tests
 			MonFuncties.AutomaticRefPoints();
 			Assert.True(MonForm1.AIP[0] <= 10);
 			Assert.InRange(MonForm1.AIP[2], 130, 142);
+
+			// A first R at sample 115 with a 300 ms wide QRS: the P search would start before
+			// sample 0, so the next beat (R at 355) is measured.
+			for (int i = 0; i < 9000; i++)
+			{
+				int k = Math.Abs((i + 5) % 240 - 120);
+				MonForm1.A2[i] = k <= 50 ? 1448 + 12 * k : 2048;
+			}
+			MonFuncties.AutomaticRefPoints();
+			Assert.InRange(MonForm1.AIP[2], 300, 320);
 		}
 
 		[Fact]
