@@ -310,6 +310,11 @@ namespace Mon
 				OldMonFileName = MonFileName;
 			MonFileName = file;
 			LoadMon(file, 0);
+			// The viewer reads Form.ActiveForm while it is built. Under Mono this window is active
+			// again only once the window manager has handled the dialog that just closed.
+			Activate();
+			for (DateTime t = DateTime.Now; ActiveForm == null && DateTime.Now - t < TimeSpan.FromSeconds(2);)
+				Application.DoEvents();
 			new ViewForm(SplitterDist).ShowDialog(this);
 			ZetTeksten();
 		}
