@@ -671,7 +671,7 @@ namespace Mon
     HC = Frame;
     int avg = MonFuncties.MeanBepalen(ref MonForm1.A1, D+50, E-50, 2);
     // This overrides the initial C = 9000, as the 30 s print does: the 9000 samples span
-    // 8997*3000/9120 = 2960 px.
+    // 8997*3000/9120 = 2960 px from Frame (105), so the last 65 px lie past the 3000 px bitmap.
     C = 9120;
     YG = Y * 15 / 280;
     MoveToEx(hdc,Frame,YG + (MonForm1.A1[D]-avg)*Y/H, IntPtr.Zero);
