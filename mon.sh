@@ -50,8 +50,9 @@ start)
 	fi
 	if [ "${2:-}" = --device ]; then
 		stubs/bin/ecgdevice /dev/ttyUSB0 "${3:-72}" &
+		trap "kill $!" EXIT
 	fi
-	exec mono bin/Debug/net48/Mon.exe
+	mono bin/Debug/net48/Mon.exe
 	;;
 *)
 	echo "usage: bash mon.sh test | bash mon.sh start [--device [bpm]]" >&2

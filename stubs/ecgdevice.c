@@ -12,11 +12,17 @@
 #define _DEFAULT_SOURCE
 #include <fcntl.h>
 #include <math.h>
+#include <signal.h>
 #include <stdio.h>
 #include <stdlib.h>
 #include <termios.h>
 #include <time.h>
 #include <unistd.h>
+
+static const char *port;
+
+/* Ended, the stand-in takes its port name with it, as an unplugged recorder does. */
+static void stop(int sig) { unlink(port); _exit(0); }
 
 static double wave(double t, double c, double s) { return exp(-(t - c) * (t - c) / (2 * s * s)); }
 
@@ -43,6 +49,8 @@ int main(int argc, char **argv)
 	tcsetattr(slave, TCSANOW, &raw);
 	unlink(link);
 	if (symlink(ptsname(master), link)) { perror(link); return 1; }
+	port = link;
+	signal(SIGTERM, stop); signal(SIGINT, stop); signal(SIGHUP, stop);
 	fcntl(master, F_SETFL, O_NONBLOCK);
 	printf("ECG device stand-in on %s (%s), %.0f/min\n", link, ptsname(master), rate);
 	fflush(stdout);

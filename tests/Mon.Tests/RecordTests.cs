@@ -34,6 +34,8 @@ namespace Mon.Tests
 					// The main window then offers the viewer: No.
 					m => { if (m is RecordForm || m is MonForm1) return false; m.Close(); return true; });
 				device.Kill();
+				device.WaitForExit();
+				File.Delete("/dev/ttyUSB9");
 			}
 			main.Close();
 			Assert.Equal(1, MonForm1.Recorded);
