@@ -510,6 +510,7 @@ namespace Mon
                 // The window background takes the same channel order as the stored value, with
                 // full alpha.
                 this.BackColor = Color.FromArgb(255, Blue, Red, Green);
+                Application.DoEvents();
             }
             Done = 0;
             if (GlobalOne == 0)

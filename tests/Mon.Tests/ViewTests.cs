@@ -16,6 +16,16 @@ namespace Mon.Tests
 			return string.Join("|", Ecg.Get<ListBox>(v, "listBox1").Items.Cast<object>());
 		}
 
+		/// <summary>What the screen shows of a control, clipped to the screen; r is where that lies.</summary>
+		static Bitmap Shot(Control c, out Rectangle r)
+		{
+			r = Rectangle.Intersect(c.RectangleToScreen(c.ClientRectangle), Screen.PrimaryScreen.Bounds);
+			Bitmap b = new Bitmap(r.Width, r.Height);
+			using (Graphics g = Graphics.FromImage(b))
+				g.CopyFromScreen(r.Location, Point.Empty, r.Size);
+			return b;
+		}
+
 		[Fact]
 		public void ViewingShowsTheMeasurementsAndQuitSavesTheFileAndTheProtocol()
 		{
@@ -99,12 +109,10 @@ namespace Mon.Tests
 						Assert.Equal(3, VectoForm.Versterking);
 						// The red QRS loop is on the screen, on the side of the QRS axis.
 						Panel panel = Ecg.Get<Panel>(f, "panel1");
-						Rectangle p = panel.RectangleToScreen(panel.ClientRectangle), r = Rectangle.Intersect(p, Screen.PrimaryScreen.Bounds);
+						Rectangle p = panel.RectangleToScreen(panel.ClientRectangle), r;
 						double n = 0, sx = 0, sy = 0;
-						using (Bitmap b = new Bitmap(r.Width, r.Height))
+						using (Bitmap b = Shot(panel, out r))
 						{
-							using (Graphics g = Graphics.FromImage(b))
-								g.CopyFromScreen(r.Location, Point.Empty, r.Size);
 							for (int x = 0; x < r.Width; x += 2)
 								for (int y = 0; y < r.Height; y += 2)
 								{
@@ -119,6 +127,55 @@ namespace Mon.Tests
 					Ecg.Call(v, "CancelButton_Click", null, EventArgs.Empty);
 					return true;
 				});
+			main.Close();
+		}
+
+		[Fact]
+		public void BackgroundColourRedrawsTheTracesOnTheNewColour()
+		{
+			string file = Ecg.Write(Path.Combine(Ecg.TempDir(), "bg.MON"), 1, 72, Points);
+			int fond = MonForm1.FondColor;
+			MonForm1 main = Ecg.Main();
+			DateTime chosen = DateTime.MaxValue;
+			try
+			{
+				Ecg.During<Form>(() => main.View(file),
+					v => v is ViewForm && Items((ViewForm)v) != "",
+					// The menu item waits in the colour dialog, so its click is posted.
+					v => { v.BeginInvoke(new Action(() => Ecg.Call(v, "BackColorButton_Click", null, EventArgs.Empty))); return true; },
+					d =>
+					{
+						if (d is ViewForm || d is MonForm1) return false;
+						ViewForm v = Application.OpenForms.OfType<ViewForm>().Single();
+						Ecg.Get<ColorDialog>(v, "colorDialog1").Color = Color.FromArgb(255, 255, 128);
+						d.Controls.OfType<Button>().Concat(d.Controls.Cast<Control>().SelectMany(c => c.Controls.OfType<Button>())).First(b => b.Text == "OK").PerformClick();
+						chosen = DateTime.Now;
+						return true;
+					},
+					v => v is ViewForm && DateTime.Now - chosen > TimeSpan.FromSeconds(1),
+					v =>
+					{
+						// The lead panel shows the new colour, and the traces on it above the scale line.
+						Panel panel = Ecg.Get<SplitContainer>(v, "splitContainer1").Panel1;
+						Rectangle r;
+						int fondPixels = 0, dark = 0;
+						using (Bitmap b = Shot(panel, out r))
+						{
+							for (int x = 0; x < r.Width; x += 2)
+								for (int y = 0; y < r.Height; y += 2)
+								{
+									Color c = b.GetPixel(x, y);
+									if (c.R == 255 && c.G == 255 && c.B == 128) fondPixels++;
+									if (c.R < 80 && c.G < 80 && c.B < 80 && y < r.Height * 3 / 4) dark++;
+								}
+						}
+						Assert.True(fondPixels > r.Width * r.Height / 8, fondPixels + " pixels of the new colour");
+						Assert.True(dark > 200, dark + " trace pixels");
+						Ecg.Call(v, "CancelButton_Click", null, EventArgs.Empty);
+						return true;
+					});
+			}
+			finally { MonForm1.FondColor = fond; }
 			main.Close();
 		}
 
