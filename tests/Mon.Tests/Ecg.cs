@@ -148,6 +148,19 @@ namespace Mon.Tests
 			return main;
 		}
 
+		/// <summary>
+		/// Views a recording from a new main window: once the findings are listed, look runs on the
+		/// viewer, and Cancel closes it.
+		/// </summary>
+		public static void Viewing(string file, Action<ViewForm> look)
+		{
+			MonForm1 main = Main();
+			During<ViewForm>(() => main.View(file),
+				v => Get<ListBox>(v, "listBox1").Items.Count > 0,
+				v => { look(v); Call(v, "CancelButton_Click", null, EventArgs.Empty); return true; });
+			main.Close();
+		}
+
 		/// <summary>The repository folder (it holds stubs/).</summary>
 		public static string Root()
 		{

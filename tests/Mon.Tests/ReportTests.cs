@@ -24,14 +24,9 @@ namespace Mon.Tests
 		}
 
 		/// <summary>Views a computed recording and runs one step in the viewer.</summary>
-		static void InViewer(Func<ViewForm, bool> step)
+		static void InViewer(Action<ViewForm> step)
 		{
-			string file = Ecg.Write(Path.Combine(Ecg.TempDir(), "rep.MON"), 1, 72, Points, "Peeters", "Eva", "01", "02", "1950", "D-77");
-			MonForm1 main = Ecg.Main();
-			Ecg.During<ViewForm>(() => main.View(file),
-				v => Ecg.Get<ListBox>(v, "listBox1").Items.Count > 0,
-				v => { step(v); Ecg.Call(v, "CancelButton_Click", null, EventArgs.Empty); return true; });
-			main.Close();
+			Ecg.Viewing(Ecg.Write(Path.Combine(Ecg.TempDir(), "rep.MON"), 1, 72, Points, "Peeters", "Eva", "01", "02", "1950", "D-77"), step);
 		}
 
 		[Fact]
@@ -56,7 +51,6 @@ namespace Mon.Tests
 							Ecg.Call(p, "OkButton_Click", null, EventArgs.Empty);
 							return true;
 						});
-					return true;
 				});
 				string pdf = null;
 				for (int i = 0; i < 60 && pdf == null; i++, Thread.Sleep(500))
@@ -97,7 +91,6 @@ namespace Mon.Tests
 						Ecg.Call(m, "QuitButton_Click", null, EventArgs.Empty);
 						return true;
 					});
-				return true;
 			});
 		}
 
@@ -115,7 +108,6 @@ namespace Mon.Tests
 						p.Hide();
 						return true;
 					});
-				return true;
 			});
 			Assert.Contains("Pages:           1", Run("pdfinfo", file));
 			string text = Run("pdftotext", file + " -");

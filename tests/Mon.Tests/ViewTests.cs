@@ -65,27 +65,21 @@ namespace Mon.Tests
 			string dir = Ecg.TempDir();
 			string old = Ecg.Write(Path.Combine(dir, "old.MON"), 3, 60, Points);
 			string file = Ecg.Write(Path.Combine(dir, "new.MON"), 3, 72, Points);
-			MonForm1 main = Ecg.Main();
 			MonForm1.MonFileName = old;
 			MonForm1.GlobalFilter = MonForm1.GlobalDriftFilter = 0;
 			try
 			{
-				Ecg.During<ViewForm>(() => main.View(file),
-					v => Items(v) != "",
-					v =>
-					{
-						Ecg.Call(v, "PreviousButton_Click", null, EventArgs.Empty);
-						// 20-30 s: the overlay reads the last samples of the block.
-						Ecg.Get<HScrollBar>(v, "hScrollBar1").Value = 8;
-						Assert.Equal(1, Ecg.Get<int>(v, "Done"));
-						// Each overlay lead is drawn about its own level, so it stays in its lane.
-						Assert.InRange(Ecg.Get<int>(v, "meanPrev6"), MonForm1.B6.Min(), MonForm1.B6.Max());
-						Ecg.Call(v, "CancelButton_Click", null, EventArgs.Empty);
-						return true;
-					});
+				Ecg.Viewing(file, v =>
+				{
+					Ecg.Call(v, "PreviousButton_Click", null, EventArgs.Empty);
+					// 20-30 s: the overlay reads the last samples of the block.
+					Ecg.Get<HScrollBar>(v, "hScrollBar1").Value = 8;
+					Assert.Equal(1, Ecg.Get<int>(v, "Done"));
+					// Each overlay lead is drawn about its own level, so it stays in its lane.
+					Assert.InRange(Ecg.Get<int>(v, "meanPrev6"), MonForm1.B6.Min(), MonForm1.B6.Max());
+				});
 			}
 			finally { MonForm1.GlobalFilter = MonForm1.GlobalDriftFilter = 1; }
-			main.Close();
 		}
 
 		[Fact]
@@ -183,20 +177,14 @@ namespace Mon.Tests
 		public void FindingsFlagSTDepressionAndCopyIntoTheNotes()
 		{
 			string file = Ecg.WriteSt(Path.Combine(Ecg.TempDir(), "st.MON"), 1, 72, -0.2, Points);
-			MonForm1 main = Ecg.Main();
-			Ecg.During<ViewForm>(() => main.View(file),
-				v => Items(v) != "",
-				v =>
-				{
-					Assert.Contains(MonForm1.S714 + " I neg", Items(v));
-					Assert.Contains(MonForm1.S714 + " II neg", Items(v));
-					Ecg.Get<ListBox>(v, "listBox1").SelectedIndex = 1;
-					Ecg.Call(v, "ArrowLabel_Click", null, EventArgs.Empty);
-					Assert.Equal(Ecg.Get<ListBox>(v, "listBox1").Items[1], Ecg.Get<TextBox>(v, "TtextBox1").Text);
-					Ecg.Call(v, "CancelButton_Click", null, EventArgs.Empty);
-					return true;
-				});
-			main.Close();
+			Ecg.Viewing(file, v =>
+			{
+				Assert.Contains(MonForm1.S714 + " I neg", Items(v));
+				Assert.Contains(MonForm1.S714 + " II neg", Items(v));
+				Ecg.Get<ListBox>(v, "listBox1").SelectedIndex = 1;
+				Ecg.Call(v, "ArrowLabel_Click", null, EventArgs.Empty);
+				Assert.Equal(Ecg.Get<ListBox>(v, "listBox1").Items[1], Ecg.Get<TextBox>(v, "TtextBox1").Text);
+			});
 		}
 
 		[Fact]
@@ -204,17 +192,11 @@ namespace Mon.Tests
 		{
 			string dir = Ecg.TempDir();
 			string file = Ecg.Write(Path.Combine(dir, "x.MON"), 3, 72, Points, "Smit", "Jan");
-			MonForm1 main = Ecg.Main();
-			Ecg.During<ViewForm>(() => main.View(file),
-				v => Items(v) != "",
-				v =>
-				{
-					Ecg.Get<HScrollBar>(v, "hScrollBar1").Value = 13;
-					Ecg.Call(v, "Extraction", null, EventArgs.Empty);
-					Ecg.Call(v, "CancelButton_Click", null, EventArgs.Empty);
-					return true;
-				});
-			main.Close();
+			Ecg.Viewing(file, v =>
+			{
+				Ecg.Get<HScrollBar>(v, "hScrollBar1").Value = 13;
+				Ecg.Call(v, "Extraction", null, EventArgs.Empty);
+			});
 			string extract = Directory.GetFiles(dir, "*.MON").Single(f => f != file);
 			Assert.Equal(1, MonForm1.LoadMon(file, 1));
 			int[] block = (int[])MonForm1.A2.Clone();
@@ -228,25 +210,19 @@ namespace Mon.Tests
 		public void ReferencePointsMovedInRefFormAreKeptInTheFile()
 		{
 			string file = Ecg.Write(Path.Combine(Ecg.TempDir(), "r.MON"), 1, 72, Points);
-			MonForm1 main = Ecg.Main();
-			Ecg.During<ViewForm>(() => main.View(file),
-				v => Items(v) != "",
-				v =>
-				{
-					Ecg.During<RefForm>(() => Ecg.Call(v, "button4_Click", null, EventArgs.Empty),
-						r =>
-						{
-							// QRS end moved to sample 194; the panel shows 450 samples from sample 1.
-							Panel beat = Ecg.Get<Panel>(r, "BeatPanel");
-							Ecg.Call(r, "BeatPanel_MouseDown", beat, new MouseEventArgs(MouseButtons.Left, 1, ((194 - 1) * beat.Width + 449) / 450, 10, 0));
-							Ecg.Call(r, "OkButton_Click", null, EventArgs.Empty);
-							return true;
-						});
-					Assert.Equal("QRS193", Ecg.Get<Label>(v, "QRSLabel").Text);
-					Ecg.Call(v, "CancelButton_Click", null, EventArgs.Empty);
-					return true;
-				});
-			main.Close();
+			Ecg.Viewing(file, v =>
+			{
+				Ecg.During<RefForm>(() => Ecg.Call(v, "button4_Click", null, EventArgs.Empty),
+					r =>
+					{
+						// QRS end moved to sample 194; the panel shows 450 samples from sample 1.
+						Panel beat = Ecg.Get<Panel>(r, "BeatPanel");
+						Ecg.Call(r, "BeatPanel_MouseDown", beat, new MouseEventArgs(MouseButtons.Left, 1, ((194 - 1) * beat.Width + 449) / 450, 10, 0));
+						Ecg.Call(r, "OkButton_Click", null, EventArgs.Empty);
+						return true;
+					});
+				Assert.Equal("QRS193", Ecg.Get<Label>(v, "QRSLabel").Text);
+			});
 			MonForm1.LoadMon(file, 0);
 			Assert.Equal(new[] { 90, 114, 136, 194, 210, 258 }, MonForm1.AIP);
 		}
@@ -255,22 +231,16 @@ namespace Mon.Tests
 		public void ValuesShowTheLocalProtocolOfTheLoadedRecording()
 		{
 			string file = Ecg.Write(Path.Combine(Ecg.TempDir(), "val.MON"), 1, 72, Points);
-			MonForm1 main = Ecg.Main();
-			Ecg.During<ViewForm>(() => main.View(file),
-				v => Items(v) != "",
-				v =>
-				{
-					Ecg.Call(v, "Vals", null, EventArgs.Empty);
-					ValForm f = Application.OpenForms.OfType<ValForm>().Single();
-					MonFuncties.LocalProtocol();
-					string text = Ecg.Get<TextBox>(f, "ValuesBox").Text;
-					Assert.Contains(string.Format("{0,-5}{1,7}{2,7}{3,7}{4,9}{5,7}", "II", MonForm1.QQQQ2, MonForm1.RRRR2, MonForm1.SSSS2, MonForm1.SSST2, MonForm1.TTTT2), text);
-					Assert.Contains("QRS 93 msec", text);
-					f.Close();
-					Ecg.Call(v, "CancelButton_Click", null, EventArgs.Empty);
-					return true;
-				});
-			main.Close();
+			Ecg.Viewing(file, v =>
+			{
+				Ecg.Call(v, "Vals", null, EventArgs.Empty);
+				ValForm f = Application.OpenForms.OfType<ValForm>().Single();
+				MonFuncties.LocalProtocol();
+				string text = Ecg.Get<TextBox>(f, "ValuesBox").Text;
+				Assert.Contains(string.Format("{0,-5}{1,7}{2,7}{3,7}{4,9}{5,7}", "II", MonForm1.QQQQ2, MonForm1.RRRR2, MonForm1.SSSS2, MonForm1.SSST2, MonForm1.TTTT2), text);
+				Assert.Contains("QRS 93 msec", text);
+				f.Close();
+			});
 		}
 	}
 }
