@@ -318,6 +318,7 @@ namespace Mon
   /// </summary>
   private void Paint (object sender, System.EventArgs e)
   {
+    Application.DoEvents();
     int I=0,J=0;
     float X=0, Y=0;
     float H = panel1.Width;

@@ -1585,6 +1585,7 @@ namespace Mon
 
 		private void Paint(object sender, System.EventArgs e)
 		{
+			Application.DoEvents();
 			int i, j;
 			int x3, y3;
 

@@ -505,6 +505,7 @@ namespace Mon
 
 		void timer1_Tick(object sender, EventArgs e)
 		{
+			Application.DoEvents();
 			FlowCanvas(sender,e);
 			timer1.Enabled = false;
 		}

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Reflection;
 using System.Text;
@@ -159,6 +160,28 @@ namespace Mon.Tests
 				v => Get<ListBox>(v, "listBox1").Items.Count > 0,
 				v => { look(v); Call(v, "CancelButton_Click", null, EventArgs.Empty); return true; });
 			main.Close();
+		}
+
+		/// <summary>What the screen shows of a control, clipped to the screen; r is where that lies.</summary>
+		public static Bitmap Shot(Control c, out Rectangle r)
+		{
+			r = Rectangle.Intersect(c.RectangleToScreen(c.ClientRectangle), Screen.PrimaryScreen.Bounds);
+			Bitmap b = new Bitmap(r.Width, r.Height);
+			using (Graphics g = Graphics.FromImage(b))
+				g.CopyFromScreen(r.Location, Point.Empty, r.Size);
+			return b;
+		}
+
+		/// <summary>How many of every other pixel of a control, as the screen shows it, are of a kind.</summary>
+		public static int Pixels(Control c, Func<Color, bool> kind)
+		{
+			Rectangle r;
+			int n = 0;
+			using (Bitmap b = Shot(c, out r))
+				for (int x = 0; x < r.Width; x += 2)
+					for (int y = 0; y < r.Height; y += 2)
+						if (kind(b.GetPixel(x, y))) n++;
+			return n;
 		}
 
 		/// <summary>The repository folder (it holds stubs/).</summary>

@@ -29,6 +29,12 @@ namespace Mon.Tests
 			Ecg.Viewing(Ecg.Write(Path.Combine(Ecg.TempDir(), "rep.MON"), 1, 72, Points, "Peeters", "Eva", "01", "02", "1950", "D-77"), step);
 		}
 
+		/// <summary>The pixels of the form's preview panel, as it shows without input, that are not its background.</summary>
+		static int Preview(Form f)
+		{
+			return Ecg.Pixels(Ecg.Get<Panel>(f, "panel1"), c => c.R + c.G + c.B < 700);
+		}
+
 		[Fact]
 		public void EachPrintLayoutComesOutOfThePdfQueueAsALandscapePage()
 		{
@@ -41,9 +47,13 @@ namespace Mon.Tests
 				string[] before = Directory.Exists(folder) ? Directory.GetFiles(folder, "*.pdf") : new string[0];
 				InViewer(v =>
 				{
+					DateTime shown = DateTime.MaxValue;
 					Ecg.During<PrintForm>(() => Ecg.Call(v, "PrintButton_Click", null, EventArgs.Empty),
+						p => { shown = DateTime.Now; return true; },
+						p => DateTime.Now - shown > TimeSpan.FromSeconds(1),
 						p =>
 						{
+							Assert.True(Preview(p) > 500, "print preview");
 							Assert.Equal("PDF", Ecg.Get<ListBox>(p, "listBox1").SelectedItem);
 							// The whole block is drift-filtered (centred on zero), as the 30 s layout prints it.
 							Assert.InRange(MonForm1.A2[8000], -300, 300);
@@ -72,9 +82,13 @@ namespace Mon.Tests
 			string[] magic = { "89504E47", "FFD8FF", "424D", "49492A00", "47494638" };
 			InViewer(v =>
 			{
+				DateTime shown = DateTime.MaxValue;
 				Ecg.During<MonImageForm>(() => Ecg.Call(v, "ImageButton_Click", null, EventArgs.Empty),
+					m => { shown = DateTime.Now; return true; },
+					m => DateTime.Now - shown > TimeSpan.FromSeconds(1),
 					m =>
 					{
+						Assert.True(Preview(m) > 500, "image preview");
 						Ecg.Get<CheckBox>(m, "checkBoxLaunch").Checked = false;
 						for (int k = 0; k < 5; k++)
 						{

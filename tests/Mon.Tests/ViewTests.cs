@@ -16,16 +16,6 @@ namespace Mon.Tests
 			return string.Join("|", Ecg.Get<ListBox>(v, "listBox1").Items.Cast<object>());
 		}
 
-		/// <summary>What the screen shows of a control, clipped to the screen; r is where that lies.</summary>
-		static Bitmap Shot(Control c, out Rectangle r)
-		{
-			r = Rectangle.Intersect(c.RectangleToScreen(c.ClientRectangle), Screen.PrimaryScreen.Bounds);
-			Bitmap b = new Bitmap(r.Width, r.Height);
-			using (Graphics g = Graphics.FromImage(b))
-				g.CopyFromScreen(r.Location, Point.Empty, r.Size);
-			return b;
-		}
-
 		[Fact]
 		public void ViewingShowsTheMeasurementsAndQuitSavesTheFileAndTheProtocol()
 		{
@@ -36,10 +26,18 @@ namespace Mon.Tests
 			Assert.Equal(MonForm1.WorkDir1, MonForm1.WorkDir);
 			string dir = MonForm1.WorkDir = MonForm1.WorkDir1 = Path.Combine(Path.GetTempPath(), "montest-" + Guid.NewGuid().ToString("N"));
 			MonForm1 main = Ecg.Main();
+			DateTime shown = DateTime.MaxValue;
 			Ecg.During<ViewForm>(() => main.View(file),
-				v => Ecg.Get<Label>(v, "FreqLabel").Text != "",
+				v => { shown = DateTime.Now; return true; },
+				v => DateTime.Now - shown > TimeSpan.FromSeconds(2),
 				v =>
 				{
+					// With no input after it opens, the lead panel shows the grid and the traces,
+					// and the vector box its loop.
+					Panel panel = Ecg.Get<SplitContainer>(v, "splitContainer1").Panel1;
+					Assert.True(Ecg.Pixels(panel, c => c.R == 255 && c.G == 176) > 5000, "grid");
+					Assert.True(Ecg.Pixels(panel, c => c.GetBrightness() < 0.3) > 500, "traces");
+					Assert.True(Ecg.Pixels(Ecg.Get<Panel>(v, "VecPanel"), c => c.GetBrightness() < 0.3) > 50, "vector loop");
 					Assert.Equal("FR 72", Ecg.Get<Label>(v, "FreqLabel").Text);
 					Assert.Equal("QRS93", Ecg.Get<Label>(v, "QRSLabel").Text);
 					Assert.Equal("PQ153", Ecg.Get<Label>(v, "PQLabel").Text);
@@ -105,7 +103,7 @@ namespace Mon.Tests
 						Panel panel = Ecg.Get<Panel>(f, "panel1");
 						Rectangle p = panel.RectangleToScreen(panel.ClientRectangle), r;
 						double n = 0, sx = 0, sy = 0;
-						using (Bitmap b = Shot(panel, out r))
+						using (Bitmap b = Ecg.Shot(panel, out r))
 						{
 							for (int x = 0; x < r.Width; x += 2)
 								for (int y = 0; y < r.Height; y += 2)
@@ -153,7 +151,7 @@ namespace Mon.Tests
 						Panel panel = Ecg.Get<SplitContainer>(v, "splitContainer1").Panel1;
 						Rectangle r;
 						int fondPixels = 0, dark = 0;
-						using (Bitmap b = Shot(panel, out r))
+						using (Bitmap b = Ecg.Shot(panel, out r))
 						{
 							for (int x = 0; x < r.Width; x += 2)
 								for (int y = 0; y < r.Height; y += 2)
