@@ -132,6 +132,17 @@ namespace Mon.Tests
 			Assert.Equal(steps.Length, k);
 		}
 
+		/// <summary>A step for During that holds the next ones until seconds have passed since it was first asked.</summary>
+		public static Func<T, bool> Wait<T>(double seconds)
+		{
+			DateTime first = DateTime.MaxValue;
+			return f =>
+			{
+				if (first == DateTime.MaxValue) first = DateTime.Now;
+				return DateTime.Now - first > TimeSpan.FromSeconds(seconds);
+			};
+		}
+
 		/// <summary>The main window as the program starts it, with its own settings file.</summary>
 		public static MonForm1 Main()
 		{

@@ -47,10 +47,8 @@ namespace Mon.Tests
 				string[] before = Directory.Exists(folder) ? Directory.GetFiles(folder, "*.pdf") : new string[0];
 				InViewer(v =>
 				{
-					DateTime shown = DateTime.MaxValue;
 					Ecg.During<PrintForm>(() => Ecg.Call(v, "PrintButton_Click", null, EventArgs.Empty),
-						p => { shown = DateTime.Now; return true; },
-						p => DateTime.Now - shown > TimeSpan.FromSeconds(1),
+						Ecg.Wait<PrintForm>(1),
 						p =>
 						{
 							Assert.True(Preview(p) > 500, "print preview");
@@ -82,10 +80,8 @@ namespace Mon.Tests
 			string[] magic = { "89504E47", "FFD8FF", "424D", "49492A00", "47494638" };
 			InViewer(v =>
 			{
-				DateTime shown = DateTime.MaxValue;
 				Ecg.During<MonImageForm>(() => Ecg.Call(v, "ImageButton_Click", null, EventArgs.Empty),
-					m => { shown = DateTime.Now; return true; },
-					m => DateTime.Now - shown > TimeSpan.FromSeconds(1),
+					Ecg.Wait<MonImageForm>(1),
 					m =>
 					{
 						Assert.True(Preview(m) > 500, "image preview");

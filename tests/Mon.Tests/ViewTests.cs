@@ -26,10 +26,8 @@ namespace Mon.Tests
 			Assert.Equal(MonForm1.WorkDir1, MonForm1.WorkDir);
 			string dir = MonForm1.WorkDir = MonForm1.WorkDir1 = Path.Combine(Path.GetTempPath(), "montest-" + Guid.NewGuid().ToString("N"));
 			MonForm1 main = Ecg.Main();
-			DateTime shown = DateTime.MaxValue;
 			Ecg.During<ViewForm>(() => main.View(file),
-				v => { shown = DateTime.Now; return true; },
-				v => DateTime.Now - shown > TimeSpan.FromSeconds(2),
+				Ecg.Wait<ViewForm>(2),
 				v =>
 				{
 					// With no input after it opens, the lead panel shows the grid and the traces,
@@ -87,11 +85,10 @@ namespace Mon.Tests
 			// The gain an earlier window was closed with.
 			VectoForm.Versterking = 8;
 			MonForm1 main = Ecg.Main();
-			DateTime opened = DateTime.MaxValue;
 			Ecg.During<ViewForm>(() => main.View(file),
 				v => Items(v) != "",
-				v => { Ecg.Call(v, "Vector", null, EventArgs.Empty); opened = DateTime.Now; return true; },
-				v => DateTime.Now - opened > TimeSpan.FromSeconds(2),
+				v => { Ecg.Call(v, "Vector", null, EventArgs.Empty); return true; },
+				Ecg.Wait<ViewForm>(2),
 				v =>
 				{
 					VectoForm f = Application.OpenForms.OfType<VectoForm>().Single();
