@@ -73,7 +73,6 @@ namespace Mon
 
 		Button RecordButton, SimButton, ViewButton, SetupButton, QuitButton;
 		Label InfoLabel;
-		bool OpeningRecord;
 
 		[STAThread]
 		public static void Main()
@@ -256,24 +255,13 @@ namespace Mon
 			MonFileName = Path.Combine(WorkDir, DateTime.Now.ToString("yyyy_MM_dd_HH_mm_ss") + ".MON");
 			Recorded = 0;
 			// A port that cannot be opened makes RecordForm's constructor report it and close the
-			// active form, which is this window then (or none yet): it stays, and the record form
-			// is not shown.
-			RecordForm f = null;
-			OpeningRecord = true;
-			try { f = new RecordForm(SplitterDistRec); }
-			catch (NullReferenceException) { }
-			OpeningRecord = false;
-			if (f != null && f.serialPort1.IsOpen)
+			// record form: it is not shown.
+			RecordForm f = new RecordForm(SplitterDistRec);
+			if (f.serialPort1.IsOpen)
 				f.ShowDialog(this);
 			ZetTeksten();
 			if (Recorded == 1 && File.Exists(MonFileName) && MessageBox.Show(StrLaunchFileViewer + " ?", S600, MessageBoxButtons.YesNo) == DialogResult.Yes)
 				View(MonFileName);
-		}
-
-		protected override void OnFormClosing(FormClosingEventArgs e)
-		{
-			e.Cancel = OpeningRecord;
-			base.OnFormClosing(e);
 		}
 
 		void SimButton_Click(object sender, EventArgs e)
@@ -310,11 +298,6 @@ namespace Mon
 				OldMonFileName = MonFileName;
 			MonFileName = file;
 			LoadMon(file, 0);
-			// The viewer reads Form.ActiveForm while it is built. Under Mono this window is active
-			// again only once the window manager has handled the dialog that just closed.
-			Activate();
-			for (DateTime t = DateTime.Now; ActiveForm == null && DateTime.Now - t < TimeSpan.FromSeconds(2);)
-				Application.DoEvents();
 			new ViewForm(SplitterDist).ShowDialog(this);
 			ZetTeksten();
 		}

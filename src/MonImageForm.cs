@@ -122,6 +122,9 @@ namespace Mon
     if(MonForm1.ImageGridStyle == 2)GridRadioButtonC.Checked = true;
     if(MonForm1.ImageGridStyle == 3)GridRadioButtonD.Checked = true;
     if(MonForm1.ImageGridStyle == 4)GridRadioButtonE.Checked = true;
+    // The format buttons rebuild the name and store the pattern index before the combo box has
+    // items: the stored pattern is kept here for the end of the constructor.
+    int NamePattern = MonForm1.PDFIndex;
     if(MonForm1.ImgType == 0)RbPNG.Checked = true;
     if(MonForm1.ImgType == 1)RbJPG.Checked = true;
     if(MonForm1.ImgType == 2)RbBMP.Checked = true;
@@ -212,9 +215,9 @@ namespace Mon
     comboBox3.Items.Add(MonForm1.S840);
     comboBox3.Items.Add(MonForm1.S841);
     comboBox3.Items.Add(MonForm1.S842);
-    // PDFIndex must be -1..2, or this throws. Any other value differs from the -1 left by
+    // The stored pattern must be -1..2, or this throws. Any other value differs from the -1 left by
     // Items.Clear, so the change event fires and sets the final file name.
-    comboBox3.SelectedIndex = MonForm1.PDFIndex;
+    comboBox3.SelectedIndex = NamePattern;
   }
 
 
@@ -244,6 +247,7 @@ namespace Mon
     S = S.Replace(".MON","");
     S = S.Replace(".mon","");
     S1 = MonForm1.PatientName.Trim() + "_" + MonForm1.PatientFirstName.Trim();
+    S1 = S1.Replace("/","_");
     S2 = MonForm1.PatientName.Trim() + "_" + MonForm1.PatientFirstName.Trim() + "_" + S;
     S2 = S2.Replace("/","_");
     switch (MonForm1.ImgType){
@@ -518,7 +522,7 @@ namespace Mon
       }
 
       System.IO.FileInfo Input = new System.IO.FileInfo(FN);
-      SizeLabel.Text = "Filesize " + Input.Length.ToString() + " kb";
+      SizeLabel.Text = "Filesize " + (Input.Length / 1024).ToString() + " kb";
       SizeLabel.Visible = true;
       // Process.Start on the file path opens it in the viewer associated with its extension.
       if(checkBoxLaunch.Checked){
@@ -570,7 +574,7 @@ namespace Mon
     
     int icolor = MonFuncties.intkleur(MonForm1.ImageSignalColor);
     IntPtr pen1 = CreatePen(PenStyles.PS_SOLID, MonForm1.ImageSignalThickness, icolor);
-    SelectObject(hdc, pen1);
+    IntPtr old = SelectObject(hdc, pen1);
     
     HC = Frame;
     // The returned value is subtracted from every sample of the lead. That sets where the trace
@@ -642,6 +646,7 @@ namespace Mon
     }
     // Resolution 1 selects the 25 mm/sec caption.
     TextOutPut(hdc,1);
+    SelectObject(hdc, old);
     DeleteObject(pen1);
   }
   
@@ -667,7 +672,7 @@ namespace Mon
 
     int icolor = MonFuncties.intkleur(MonForm1.ImageSignalColor);
     IntPtr pen1 = CreatePen(PenStyles.PS_SOLID, MonForm1.ImageSignalThickness, icolor);
-    SelectObject(hdc, pen1);
+    IntPtr old = SelectObject(hdc, pen1);
     
     HC = Frame;
     int avg = MonFuncties.MeanBepalen(ref MonForm1.A1, D+50, E-50, 2);
@@ -733,6 +738,7 @@ namespace Mon
       }
     }
     TextOutPut(hdc,3);
+    SelectObject(hdc, old);
     DeleteObject(pen1);
   }
 
@@ -883,8 +889,8 @@ namespace Mon
     TextOut(hdc,(int)1480,957,"AVL",3);
     TextOut(hdc,(int)1480,1178,"AVF",3);
     
+    SelectObject(hdc,ptd2);
     DeleteObject(HFont);
-    DeleteObject(ptd2); 
   }
   
   /// <summary>
@@ -901,7 +907,7 @@ namespace Mon
 
     int Frame = ( 3420 - X ) / 4;
     IntPtr pen1 = CreatePen(PenStyles.PS_SOLID, MonForm1.ImageGridThickness, Icolor);
-    SelectObject(hdc, pen1);
+    IntPtr old = SelectObject(hdc, pen1);
 
     Len = 1;
     if(GridRadioButtonB.Checked)
@@ -918,6 +924,7 @@ namespace Mon
         MoveToEx(hdc,0,y,IntPtr.Zero);
         LineTo(hdc,3000,y);
       }
+      SelectObject(hdc, old);
       DeleteObject(pen1);
       // This draws a 300 px wide white band centred on y 1460 across the full width.
       Icolor = 0xFFFFFF;
@@ -925,6 +932,7 @@ namespace Mon
       SelectObject(hdc, pen1);
       MoveToEx(hdc,0,1460,IntPtr.Zero);
       LineTo(hdc,3000,1460);
+      SelectObject(hdc, old);
       DeleteObject(pen1);
     }
     
@@ -965,6 +973,7 @@ namespace Mon
 	  }
         }
       }
+      SelectObject(hdc, old);
       DeleteObject(pen1);
       Icolor = 0xFFFFFF;
       pen1 = CreatePen(PenStyles.PS_SOLID,20, Icolor);
@@ -979,6 +988,7 @@ namespace Mon
         LineTo(hdc,(int)Frame-20*I,(int)2000);
       }
     }
+    SelectObject(hdc, old);
     DeleteObject(pen1);
   }
   
@@ -992,7 +1002,7 @@ namespace Mon
     int Icolor = MonFuncties.intkleur(MonForm1.ImageGridColor);
 
     IntPtr pen1 = CreatePen(PenStyles.PS_SOLID, MonForm1.ImageGridThickness, Icolor);
-    SelectObject(hdc, pen1);
+    IntPtr old = SelectObject(hdc, pen1);
 
       for(I=0;I<60;I++){
 	x = ( I * 3000 ) / 60;
@@ -1006,12 +1016,13 @@ namespace Mon
       }
       MoveToEx(hdc,1500,1523,IntPtr.Zero);
       LineTo(hdc,3000,1523);
+      SelectObject(hdc, old);
       DeleteObject(pen1);
   }
   
   /// <summary>
-  /// Draws 30 rows, one per segment N, of the lead picked by index (0..5 = I, II, III, AVR, AVL,
-  /// AVF). It reloads the recording through LoadMon for each row.
+  /// Draws 30 rows, segments 2N and 2N+1 in row N, of the lead picked by index (0..5 = I, II, III,
+  /// AVR, AVL, AVF). It reloads the recording through LoadMon for each row.
   /// </summary>
   private void PrintCondens(IntPtr hdc,int Lead)
   {
@@ -1044,7 +1055,7 @@ namespace Mon
 
     int ic = MonFuncties.intkleur(MonForm1.ImageSignalColor);
     IntPtr pen1 = CreatePen(PenStyles.PS_SOLID, MonForm1.ImageSignalThickness, ic);
-    SelectObject(hdc, pen1);
+    IntPtr old = SelectObject(hdc, pen1);
 
     int XS = 0;
     int YS = Y/34;
@@ -1052,9 +1063,9 @@ namespace Mon
       {
         // Rows whose segment fails to load stay blank, but YS still advances, so later rows keep
         // their place.
-        if(MonForm1.LoadMon(MonForm1.MonFileName,N) == 1)
+        if(MonForm1.LoadMon(MonForm1.MonFileName,2*N) == 1)
         {
-          // Arr is filled right after LoadMon(N) succeeds, from whichever lead array it selected.
+          // Arr is filled right after LoadMon(2N) succeeds, from whichever lead array it selected.
           switch (Lead){
           case 0:
             for(I=0;I<9000;I++)Arr[I] = MonForm1.A1[I];
@@ -1087,9 +1098,9 @@ namespace Mon
               int X2 = XS + I*X/18000;
               LineTo(hdc,X2,YS + Arr[I]*Y/Yr);
             }
-          // The second half is drawn only when segment N+1 also loads. Otherwise the row stops at
+          // The second half is drawn only when segment 2N+1 also loads. Otherwise the row stops at
           // mid-width.
-          if(MonForm1.LoadMon(MonForm1.MonFileName,N+1) == 1)
+          if(MonForm1.LoadMon(MonForm1.MonFileName,2*N+1) == 1)
           {
             // The right half: the same lead of the block just loaded.
             Arr = Lead >= 0 && Lead < 6 ? new[] { MonForm1.A1, MonForm1.A2, MonForm1.A3, MonForm1.A4, MonForm1.A5, MonForm1.A6 }[Lead] : MonForm1.A2;
@@ -1100,7 +1111,7 @@ namespace Mon
               }	  
           }
           S = N.ToString(); 
-          TextOut(hdc,10,(Y/32)*(N+1),S,S.Length);
+          TextOut(hdc,10,(Y/34)*(N+1),S,S.Length);
         }
         // Rows are Y/34 = 58 px apart.
         YS += Y/34;
@@ -1131,6 +1142,7 @@ namespace Mon
         break;
       }
     TextOut(hdc,X/4-20,Y/28,S,S.Length);
+    SelectObject(hdc, old);
     DeleteObject(pen1);
     pen1 = CreatePen(PenStyles.PS_SOLID,1, MonFuncties.intkleur(MonForm1.ImageGridColor));
     SelectObject(hdc, pen1);
@@ -1141,6 +1153,7 @@ namespace Mon
       MoveToEx(hdc,(X*I/6)-1,0,IntPtr.Zero);
       LineTo(hdc,(X*I/6)-1,Y*90/100);
     }
+    SelectObject(hdc, old);
     DeleteObject(pen1);
 
     pen1 = CreatePen(PenStyles.PS_DOT,1, MonFuncties.intkleur(MonForm1.ImageGridColor));
@@ -1153,6 +1166,7 @@ namespace Mon
         LineTo(hdc,(X*I/60)-1,Y*90/100);
       }
     }
+    SelectObject(hdc, old);
     DeleteObject(pen1);
   }
   
@@ -1163,7 +1177,7 @@ namespace Mon
     Q=166;
 
     IntPtr pen1 = CreatePen(PenStyles.PS_SOLID, 2, Y);
-    SelectObject(hdc, pen1);
+    IntPtr old = SelectObject(hdc, pen1);
 
     MoveToEx(hdc,N-Q+10,P,IntPtr.Zero);
     LineTo(hdc,N+Q,P);
@@ -1172,6 +1186,7 @@ namespace Mon
     TextOut(hdc,N,P+Q-10,"AVF",3);
     TextOut(hdc,N+Q-10,P,"I",1);
 
+    SelectObject(hdc, old);
     DeleteObject(pen1);
     Y = MonFuncties.intkleur(0xFF);
     pen1 = CreatePen(PenStyles.PS_SOLID, 2, Y);
@@ -1184,6 +1199,7 @@ namespace Mon
       MoveToEx(hdc,N+(MonForm1.A1[MonForm1.AIP[2]]-MonForm1.A1[M-1])*2,P+(MonForm1.A6[MonForm1.AIP[2]]-MonForm1.A6[M-1])*2,IntPtr.Zero);
       LineTo(hdc, N+(MonForm1.A1[MonForm1.AIP[2]]-MonForm1.A1[M])*2, P+(MonForm1.A6[MonForm1.AIP[2]]-MonForm1.A6[M])*2);
     }
+    SelectObject(hdc, old);
     DeleteObject(pen1);
     Y = MonFuncties.intkleur(0xFF0000);
     pen1 = CreatePen(PenStyles.PS_SOLID, 2, Y);
@@ -1193,6 +1209,7 @@ namespace Mon
       MoveToEx(hdc,N+(MonForm1.A1[MonForm1.AIP[4]]-MonForm1.A1[M-1])*2,P+(MonForm1.A6[MonForm1.AIP[4]]-MonForm1.A6[M-1])*2,IntPtr.Zero);
       LineTo(hdc, N+(MonForm1.A1[MonForm1.AIP[4]]-MonForm1.A1[M])*2, P+(MonForm1.A6[MonForm1.AIP[4]]-MonForm1.A6[M])*2);
     }
+    SelectObject(hdc, old);
     DeleteObject(pen1);
   }
 
@@ -1218,6 +1235,7 @@ namespace Mon
       {
         components.Dispose();
       }
+      VirtualBitmap.Dispose();
     }
     base.Dispose( disposing );
   }

@@ -36,8 +36,8 @@ namespace Mon
                     MonForm1.StrImage = "Image";
                     MonForm1.StrIncrease = "Signaal dikker maken";
                     MonForm1.StrDecrease = "Signaal dunner maken";
-                    MonForm1.StrIncreaseGrid = "Signaal dikker maken";
-                    MonForm1.StrDecreaseGrid = "Signaal dunner maken";
+                    MonForm1.StrIncreaseGrid = "Raster dikker maken";
+                    MonForm1.StrDecreaseGrid = "Raster dunner maken";
                     MonForm1.StrLaunchFileViewer = "Het aangemaakte bestand bekijken";
                     MonForm1.StrNoFilter = "Filter af";
                     // The three filter labels give the pass band in hertz, with each edge at the

@@ -65,7 +65,7 @@ namespace Mon
     public static Int32[] DelayedA6 = new Int32[3000];
     public static Int32[] DelayedA14 = new Int32[3000];
     /// <summary>
-    /// Used until a time-constant button is pressed.
+    /// The constructor sets the 0.4 s its label shows; a time-constant button changes it.
     /// </summary>
     public static Int32 localGelijkmaker = 192;
     public static Int32 Memory1 = 0, Memory2 = 0, Memory3 = 0, Memory4 = 0, Memory5 = 0, Memory6 = 0;
@@ -120,6 +120,7 @@ namespace Mon
       StartButton.Text = MonForm1.S590; // Start in English
       this.TCgroupBox.Left = distRec + 40;
       this.TCgroupBox.Text = MonForm1.S880 + " 0.4 sec"; // Time constant in English
+      localGelijkmaker = 36;
       toolTip1.SetToolTip(this.TCgroupBox, MonForm1.S880); // Time constant in English
       toolTip1.SetToolTip(this.QuitButton, MonForm1.S70); // Quit in English
       QuitButton.Text = MonForm1.S70; // Quit in English
@@ -282,7 +283,7 @@ namespace Mon
                   // Compares the sample with the one six samples earlier against BipLevel. The
                   // break allows at most one beep per 30-sample block. Console.Beep blocks for 150
                   // ms, so the sweep stalls while it sounds.
-                  if ((Math.Abs(MonForm1.A2[GeneralX] - MonForm1.A2[GeneralX - 6]) > BipLevel))
+                  if ((Math.Abs(MonForm1.A2[i] - MonForm1.A2[i - 6]) > BipLevel))
                   {
                     Console.Beep(600, 150);
                     break;
@@ -410,14 +411,16 @@ namespace Mon
       Int32[] LocalA14 = new Int32[36]; 
       IntPtr hdc = g.GetHdc();
       IntPtr aPen;
+      IntPtr hOld;
       // Only at the start of a run (GeneralX 30) a 26 px background band at x 12 clears the left
       // edge.
       if (locx == 30)
       {
           aPen = CreatePen(PenStyles.PS_SOLID, 26, kleurachter);
-          SelectObject(hdc, aPen);
+          hOld = SelectObject(hdc, aPen);
           MoveToEx(hdc, 12, 0, IntPtr.Zero);
           LineTo(hdc, 12, splitContainer1.Panel1.Height);
+          SelectObject(hdc, hOld);
           DeleteObject(aPen);
      }
       // Reading locx - 36 needs locx > 35. For smaller locx the Local arrays stay all zero.
@@ -437,9 +440,9 @@ namespace Mon
         {
           LocalA14[i] = MonForm1.A14[locx + i - 36];
         }
-        Filtertje(ref LocalA1, 36);
-        Filtertje(ref LocalA2, 36);
-        Filtertje(ref LocalA14, 36);
+        LocalA1 = Filtertje(ref LocalA1, 36);
+        LocalA2 = Filtertje(ref LocalA2, 36);
+        LocalA14 = Filtertje(ref LocalA14, 36);
         for (i = 0; i < 36; i++)
         {//III
           LocalA3[i] = LocalA2[i] + 4096 - LocalA1[i];
@@ -501,12 +504,13 @@ namespace Mon
         if (GeneralX > 30)
         {
           aPen = CreatePen(PenStyles.PS_SOLID, 4, kleurachter);
-            SelectObject(hdc, aPen);
+            hOld = SelectObject(hdc, aPen);
           MoveToEx(hdc, NewPoint1.X + 4, 0, IntPtr.Zero);
           LineTo(hdc, NewPoint1.X + 4, splitContainer1.Panel1.Height);
+          SelectObject(hdc, hOld);
           DeleteObject(aPen);
           aPen = CreatePen(PenStyles.PS_SOLID, MonForm1.SignalThickness, kleursignaal);
-          SelectObject(hdc, aPen);
+          hOld = SelectObject(hdc, aPen);
           NewPoint1.Y = (LocalA1[i] - Mean1) / RecGain + rechthoek * 3;
           NewPoint2.Y = (LocalA2[i] - Mean2) / RecGain + rechthoek * 5;
           NewPoint3.Y = (LocalA3[i] - Mean3) / RecGain + rechthoek * 7;
@@ -535,6 +539,7 @@ namespace Mon
             MoveToEx(hdc, OldPoint14.X, OldPoint14.Y, IntPtr.Zero);
             LineTo(hdc, NewPoint14.X, NewPoint14.Y);
           }
+          SelectObject(hdc, hOld);
           DeleteObject(aPen);
         }
       }
@@ -562,6 +567,7 @@ namespace Mon
       Int32 rechthoek = splitContainer1.Panel2.Height / 20;
       IntPtr hdc;
       IntPtr aPen;
+      IntPtr hOld;
       Int32 rowstart = 0;
       Int32 rowend = 0;
       Int32 temp1 = 0, temp2 = 0, temp14 = 0;
@@ -583,7 +589,7 @@ namespace Mon
         temp14 /= 20;
         hdc = g.GetHdc();
         aPen = CreatePen(PenStyles.PS_SOLID, MonForm1.SignalThickness, kleursignaal);
-        SelectObject(hdc, aPen);
+        hOld = SelectObject(hdc, aPen);
         MoveToEx(hdc, 0, (MonForm1.A1[1] - temp1) / RecGain + rechthoek * 3, IntPtr.Zero);
         for (i = 0; i < Eindx; i++)
         {
@@ -619,8 +625,10 @@ namespace Mon
         {
           LineTo(hdc, i / 3, (MonForm1.A14[i] - temp14) / RecGain + rechthoek * 15);
         }
+        SelectObject(hdc, hOld);
         DeleteObject(aPen);
         g.ReleaseHdc(hdc);
+        g.Dispose();
         return;
       }
       Int32 j2;
@@ -685,7 +693,7 @@ namespace Mon
       dMean5 = 0;
       dMean6 = 0;
       dMean14 = 0;
-      for (j = 20; j < 230; j += 10)
+      for (j = 20; j < 220; j += 10)
       {
         dMean1 += DelayedA1[j];
         dMean2 += DelayedA2[j];
@@ -712,7 +720,7 @@ namespace Mon
       {
         hdc = g.GetHdc();
         aPen = CreatePen(PenStyles.PS_SOLID, MonForm1.SignalThickness, kleursignaal);
-        SelectObject(hdc, aPen);
+        hOld = SelectObject(hdc, aPen);
         for (j = 1; j < 3000; j++)
         {
           // 3000 samples span the width. On a 1500 px panel two samples share a pixel: j 2 gives
@@ -734,6 +742,7 @@ namespace Mon
           MoveToEx(hdc, rowstart, (DelayedA14[j - 1] - dMean14) * rechthg / MonForm1.GlobalDivider + rechthoek * 15, IntPtr.Zero);
           LineTo(hdc, rowend, (DelayedA14[j] - dMean14) * rechthg / MonForm1.GlobalDivider + rechthoek * 15);
         }
+        SelectObject(hdc, hOld);
         DeleteObject(aPen);
         g.ReleaseHdc(hdc);
         g.Dispose();
@@ -758,9 +767,10 @@ namespace Mon
 
       IntPtr hdc;
       IntPtr aPen;
+      IntPtr hOld;
       hdc = g.GetHdc();
       aPen = CreatePen(PenStyles.PS_SOLID, MonForm1.GridThickness, MonFuncties.intkleur(MonForm1.GridColor));
-      SelectObject(hdc, aPen);
+      hOld = SelectObject(hdc, aPen);
       Int32 horpos = 0;
       Pen myPen = new Pen(MonFuncties.kleur(MonForm1.GridColor), MonForm1.GridThickness);
       Int32 horstep = 50;
@@ -791,6 +801,7 @@ namespace Mon
         MoveToEx(hdc, 0, horpos, IntPtr.Zero);
         LineTo(hdc, right, horpos);
       }
+      SelectObject(hdc, hOld);
       DeleteObject(aPen);
       g.ReleaseHdc(hdc);
     }

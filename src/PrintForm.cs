@@ -855,7 +855,7 @@ namespace Mon
 				int kleur=MonFuncties.intkleur(MonForm1.PrintSignalColor);
 
 				IntPtr pen=CreatePen(PenStyles.PS_SOLID, MonForm1.PrintSignalThickness, kleur);
-				SelectObject(hdc, pen);
+				IntPtr old=SelectObject(hdc, pen);
 
 				// This is horizontal placement. Sample i lands (i-i0)*xPage/3360 to the right of
 				// xStart = xPage/60. The 3000 samples therefore fill about 3000/3360 of the width,
@@ -927,6 +927,7 @@ namespace Mon
 				}
 
 
+				SelectObject(hdc, old);
 				DeleteObject(pen);
 
 				kleur=MonFuncties.intkleur(MonForm1.PrintSignalColor);
@@ -953,6 +954,7 @@ namespace Mon
 				TextOut(hdc, xPage/2-20, yPage*13/28, "AVL", 3);
 				TextOut(hdc, xPage/2-20, yPage*16/28, "AVF", 3);
 		
+				SelectObject(hdc, old);
 				DeleteObject(pen);
 
 			VectorPrinten(hdc, xPage, yPage);
@@ -1108,7 +1110,7 @@ namespace Mon
 				int kleur=MonFuncties.intkleur(MonForm1.PrintSignalColor);
 
 				IntPtr pen=CreatePen(PenStyles.PS_SOLID, MonForm1.PrintSignalThickness, kleur);
-				SelectObject(hdc, pen);
+				IntPtr old=SelectObject(hdc, pen);
 
 				x = (float) (xStart + 2*xPage/3360);
 				int offset=MonFuncties.MeanBepalen(ref MonForm1.A1, i0+50,ef-50,2);
@@ -1178,15 +1180,13 @@ namespace Mon
 				// width. yLijn still holds the AVF row, so this trace sits yPage/20 below that
 				// row.
 				x=(float) (xPage/2);
-				MoveToEx(hdc, (int)x, yLijn+(MonForm1.A14[1])*yPage/channel, IntPtr.Zero);
+				MoveToEx(hdc, (int)x, yLijn+(MonForm1.A14[1])*yPage/channel+yPage/20, IntPtr.Zero);
 				for(i = 2; i < 4500; i++)
 				{
 					x = (float) (xPage/2 + i*xPage/9120);
 					LineTo(hdc, (int)x, yLijn+(MonForm1.A14[i])*yPage/channel+yPage/20);
 				}
 
-
-				DeleteObject(pen);
 
 
 
@@ -1197,6 +1197,7 @@ namespace Mon
 				TextOut(hdc, xPage/2-20, yPage*13/28, "AVL", 3);
 				TextOut(hdc, xPage/2-20, yPage*16/28, "AVF", 3);
 		
+				SelectObject(hdc, old);
 				DeleteObject(pen);
 				VectorPrinten(hdc, xPage, yPage);
 
@@ -1214,7 +1215,7 @@ namespace Mon
 
 			int kleur=MonFuncties.intkleur(MonForm1.PrintGridColor);
 			IntPtr pen=CreatePen(PenStyles.PS_SOLID, MonForm1.PrintGridThickness, kleur);
-			SelectObject(hdc, pen);
+			IntPtr old=SelectObject(hdc, pen);
 
 			int tam=1;
 
@@ -1269,6 +1270,7 @@ namespace Mon
 			
 
 
+				SelectObject(hdc, old);
 				DeleteObject(pen);
 
 				// 0x00FFFFFF is white as a GDI COLORREF. The 300-unit-wide white line at 146/200
@@ -1343,6 +1345,7 @@ namespace Mon
 					}
 				}
 
+				SelectObject(hdc, old);
 				DeleteObject(pen);
 
 				kleur=0x00FFFFFF;
@@ -1367,6 +1370,8 @@ namespace Mon
 
 				catch{}
 			}
+			SelectObject(hdc, old);
+			DeleteObject(pen);
 		}
 
 		private void PrintGrid30(IntPtr hdc, int xPage, int yPage)
@@ -1375,7 +1380,7 @@ namespace Mon
 
 			int kleur=MonFuncties.intkleur(MonForm1.PrintGridColor);
 			IntPtr pen=CreatePen(PenStyles.PS_SOLID, MonForm1.PrintGridThickness, kleur);
-			SelectObject(hdc, pen);
+			IntPtr old=SelectObject(hdc, pen);
 
 			// The 30-second grid is 60 columns by 32 of 42 rows. One extra line closes the right
 			// half at the bottom.
@@ -1397,6 +1402,7 @@ namespace Mon
 			LineTo(hdc, xPage, yPage*32/42);
 			
 
+			SelectObject(hdc, old);
 			DeleteObject(pen);
 
 			// This is a white band, 330 units wide, across the left half at 92/126 of the height,
@@ -1412,6 +1418,7 @@ namespace Mon
 
 			catch{}
 
+			SelectObject(hdc, old);
 			DeleteObject(pen);
 		}
 
@@ -1448,6 +1455,7 @@ namespace Mon
 			else
 			{	f.DrawString("Freq "+a.ToString(), newFont, Brushes.Black, 10,yPage*32/34);}
 			f.DrawString(MonForm1.SG15, newFont, Brushes.Black, 10,yPage*33/34);
+			newFont.Dispose();
 			newFont = new System.Drawing.Font("Arial", 8);
 			f.DrawString(@"WEB  http://www.sytatix.com", newFont, Brushes.Black, xPage*4/5,yPage*35/36);
 
@@ -1463,15 +1471,15 @@ namespace Mon
 			int count=0;
 
 			Spacer=yPage/34;
-			// Each of the 30 segments gets its own row. Spacer advances by yPage/34 even when
-			// LoadMon fails, so a missing segment leaves a blank row instead of shifting the later
-			// rows up.
+			// Each of the 30 rows holds two segments, one minute. Spacer advances by yPage/34 even
+			// when LoadMon fails, so a missing segment leaves a blank row instead of shifting the
+			// later rows up.
 			for(j=0;j<30;j++)
 			{
 				// LoadMon overwrites MonForm1.A1..A6 with the segment's data. After this print,
 				// those arrays hold the last segment loaded, not the record the dialog was opened
 				// on.
-				if(MonForm1.LoadMon(MonForm1.MonFileName,j)==1)
+				if(MonForm1.LoadMon(MonForm1.MonFileName,2*j)==1)
 				{
 
 					// lead is the comboBox1 index plus one, so 1..6 follow the order I, II, III,
@@ -1513,7 +1521,7 @@ namespace Mon
 						f.DrawLine(Penn1, x2, (float)(Spacer+tracebuffer[i1-1]*yPage/HorizontalDivedingFactor), x22, (float)(Spacer+tracebuffer[i1]*yPage/HorizontalDivedingFactor));
 					}
 
-					if(MonForm1.LoadMon(MonForm1.MonFileName,j+1)==1)
+					if(MonForm1.LoadMon(MonForm1.MonFileName,2*j+1)==1)
 					{
 						// The right half: the same lead of the block just loaded.
 						tracebuffer = new[] { tracebuffer, MonForm1.A1, MonForm1.A2, MonForm1.A3, MonForm1.A4, MonForm1.A5, MonForm1.A6 }[lead];
@@ -1525,7 +1533,7 @@ namespace Mon
 						}
 					}
 				
-					f.DrawString((j+1).ToString(), newFont, Brushes.Black, 10,yPage/32*(j+1));
+					f.DrawString((j+1).ToString(), newFont, Brushes.Black, 10,yPage/34*(j+1));
 				}
 				Spacer+=yPage/34;
 
@@ -1580,6 +1588,9 @@ namespace Mon
 			f.DrawLine(Penn, xPage*3/6-1,0,xPage*3/6-1,yPage*90/100);
 			f.DrawLine(Penn, xPage*4/6-1,0,xPage*4/6-1,yPage*90/100);
 			f.DrawLine(Penn, xPage*5/6-1,0,xPage*5/6-1,yPage*90/100);
+			Penn.Dispose();
+			Penn1.Dispose();
+			newFont.Dispose();
 		}
 
 
@@ -1605,6 +1616,7 @@ namespace Mon
 
 			Pen p = new Pen(MonFuncties.kleur(MonForm1.PrintSignalColor), MonForm1.PrintSignalThickness);
 
+			p.Dispose();
 			p = new Pen(MonFuncties.kleur(MonForm1.PrintGridColor), MonForm1.PrintGridThickness+1);
 
 			if(this.GridRadioButtonB.Checked==true)
@@ -1687,6 +1699,7 @@ namespace Mon
 			buffer[23] =	18	;
 			buffer[24] =	18	;
 
+			p.Dispose();
 			p = new Pen(MonFuncties.kleur(MonForm1.PrintSignalColor), MonForm1.PrintSignalThickness);
 			// The 25-point sample shape is drawn twice side by side, each copy over 24 of the 48
 			// columns, with values scaled to 21 rows of panel height.
@@ -1705,6 +1718,7 @@ namespace Mon
 
 
 
+			p.Dispose();
 			foreg.Dispose();
 			StartButton.Focus();
 		}
@@ -1725,7 +1739,7 @@ namespace Mon
 
 			int kleur=0;
 			IntPtr pen=CreatePen(PenStyles.PS_SOLID, 1, kleur);
-			SelectObject(hdc, pen);
+			IntPtr old=SelectObject(hdc, pen);
 
 			MoveToEx(hdc, VanX-tam+10, VanY, IntPtr.Zero);
 			LineTo(hdc, VanX+tam, VanY);
@@ -1734,11 +1748,13 @@ namespace Mon
 			LineTo(hdc, VanX, VanY+tam);
 
 			TextOut(hdc, VanX, VanY+tam-20, "AVF", 3);
-			TextOut(hdc, VanX+tam-10, VanY, "I", 3);
+			TextOut(hdc, VanX+tam-10, VanY, "I", 1);
 
 			// Both colours are GDI COLORREF values (0x00BBGGRR): 255 is red and is used for the
 			// QRS loop, and 16711680 is blue and is used for the T loop.
 			kleur=255;
+			SelectObject(hdc, old);
+			DeleteObject(pen);
 			 pen=CreatePen(PenStyles.PS_SOLID, 2, kleur);
 			SelectObject(hdc, pen);
 
@@ -1752,6 +1768,8 @@ namespace Mon
 
 
 			kleur=16711680;
+			SelectObject(hdc, old);
+			DeleteObject(pen);
 			pen=CreatePen(PenStyles.PS_SOLID, 2, kleur);
 			SelectObject(hdc, pen);
 
@@ -1763,6 +1781,8 @@ namespace Mon
 			}
 
 
+			SelectObject(hdc, old);
+			DeleteObject(pen);
 		}
 
 		private void PrintCondensGrid(Graphics g, int xPage, int yPage)
@@ -1792,6 +1812,7 @@ namespace Mon
 
 
 
+			p.Dispose();
 		}
 
 

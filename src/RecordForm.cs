@@ -162,6 +162,7 @@ namespace Mon
 
 			TCgroupBox.Left = distRec + 40;
 			TCgroupBox.Text = MonForm1.S880 + " 0.4 sec";
+			localGelijkmaker = 36;
 			toolTip1.SetToolTip(TCgroupBox, MonForm1.S880);
 			toolTip1.SetToolTip(QuitButton, MonForm1.S70);
 			QuitButton.Text = MonForm1.S70;
@@ -180,7 +181,7 @@ namespace Mon
 				catch (Exception exc) 
 				{
 					MessageBox.Show(exc.ToString());
-					ActiveForm.Close();
+					Close();
 				}
 			}
 			else if (TcpDataCollection){
@@ -191,7 +192,7 @@ namespace Mon
 				catch (Exception exc) 
 				{
 					MessageBox.Show(exc.ToString());
-					ActiveForm.Close();
+					Close();
 				}
 			}
 
@@ -339,7 +340,11 @@ namespace Mon
                                 // sample is read. An exception from the port ends the wait and
                                 // reading goes on.
                                 if (serialPort1.BytesToRead < Dosplit)
+                                {
+                                    Application.DoEvents();
+                                    System.Threading.Thread.Sleep(1);
                                     continue;
+                                }
 
                                 if (ToDoOnce == 0)
                                 {
@@ -379,7 +384,7 @@ namespace Mon
 						// With Pause checked, this decrement and the increment at the end of the
 						// pass cancel out. New samples keep overwriting the same slot and the
 						// trace does not advance.
-						if (checkBox1.Checked)
+						if (checkBox1.Checked && GeneralX > 0)
 							GeneralX--;
 
 						// Scans for the start of a frame: a CheckBatByte2 byte followed by any
@@ -542,6 +547,11 @@ namespace Mon
 					if (Einde == 301) {
 						Mean1 = 0;
 						Mean2 = 0;
+						Mean3 = 0;
+						Mean4 = 0;
+						Mean5 = 0;
+						Mean6 = 0;
+						Mean14 = 0;
 						for (Z = 30; Z < 230; Z += 10) {
 							Mean1 += MonForm1.A1[Z];
 							Mean2 += MonForm1.A2[Z];
@@ -604,7 +614,11 @@ namespace Mon
 								// This branch waits for 16 buffered bytes instead of Dosplit and
 								// never reads the battery byte.
 								if (serialPort1.BytesToRead < 16)
+								{
+									Application.DoEvents();
+									System.Threading.Thread.Sleep(1);
 									continue;
+								}
 							}
 							catch
 							{ }
@@ -619,7 +633,7 @@ namespace Mon
 							NewTimeLabel.Text = Convert.ToString(Teller / 300) + " sec";
 						}
 
-						if (checkBox1.Checked)
+						if (checkBox1.Checked && GeneralX > 0)
 							GeneralX--;
 
 						while (true)
@@ -687,6 +701,11 @@ namespace Mon
 					if (Einde == 301) {
 						Mean1 = 0;
 						Mean2 = 0;
+						Mean3 = 0;
+						Mean4 = 0;
+						Mean5 = 0;
+						Mean6 = 0;
+						Mean14 = 0;
 						for (Z = 30; Z < 230; Z += 10) {
 							Mean1 += MonForm1.A1[Z];
 							Mean2 += MonForm1.A2[Z];
@@ -734,9 +753,12 @@ namespace Mon
 				serialPort1.DtrEnable = false;
 				serialPort1.RtsEnable = false;
 
+				// Under Mono a read that is asked for no bytes waits for data, as it would once the
+				// device stops sending: each read here asks only for bytes that are waiting.
 				try
 				{
-                    serialPort1.ReadExisting();
+                    if (serialPort1.BytesToRead > 0)
+                        serialPort1.ReadExisting();
 
                     if (serialPort1.BytesToRead > 99)
 						serialPort1.Read(ZeroArray, 0, 99);
@@ -744,12 +766,13 @@ namespace Mon
 				catch
 				{ }
 
-				try { serialPort1.Read(ZeroArray, 0, serialPort1.BytesToRead); } catch { };
+				try { if (serialPort1.BytesToRead > 0) serialPort1.Read(ZeroArray, 0, serialPort1.BytesToRead); } catch { };
 
                 // Repeats while bytes keep arriving, so the close happens only on an empty buffer.
                 while (true)
                 {
-                    serialPort1.ReadExisting();
+                    if (serialPort1.BytesToRead > 0)
+                        serialPort1.ReadExisting();
 
 					try
                     {
@@ -825,6 +848,7 @@ namespace Mon
 
             IntPtr hDC = g.GetHdc();
             IntPtr hPen;
+            IntPtr hOld;
 
 			var YOffset = (int)(GH * 3);
 
@@ -833,11 +857,12 @@ namespace Mon
             if (locx == 30)
             {
 				hPen = CreatePen(PenStyles.PS_SOLID, 26, kleurachter);
-				SelectObject(hDC, hPen);
+				hOld = SelectObject(hDC, hPen);
 
 				MoveToEx(hDC, 12, 0, IntPtr.Zero);
 				LineTo(hDC, 12, splitContainer1.Panel1.Height);
 
+				SelectObject(hDC, hOld);
 				DeleteObject(hPen);
 			}
 
@@ -853,9 +878,9 @@ namespace Mon
 				for (Z = 0; Z < 35; Z++)
 					A14[Z] = MonForm1.A14[locx - 36 + Z];
 
-				Filtertje(ref A1, 36);
-				Filtertje(ref A2, 36);
-				Filtertje(ref A14, 36);
+				A1 = Filtertje(ref A1, 36);
+				A2 = Filtertje(ref A2, 36);
+				A14 = Filtertje(ref A14, 36);
 
 				// Derived leads in the label order I, II, III, AVR, AVL, AVF: III = II - I, AVR =
 				// -(I + II) / 2, AVL = (2I - II) / 2, AVF = (2II - I) / 2. The 4096 terms keep
@@ -918,13 +943,14 @@ namespace Mon
 				if (GeneralX > 30) {
 
 					hPen = CreatePen(PenStyles.PS_SOLID, 6, kleurachter);
-					SelectObject(hDC, hPen);
+					hOld = SelectObject(hDC, hPen);
 					MoveToEx(hDC, NewPoint1.X + 4, 0, IntPtr.Zero);
 					LineTo(hDC, NewPoint1.X + 4, splitContainer1.Panel1.Height);
+					SelectObject(hDC, hOld);
 					DeleteObject(hPen);
 
 					hPen = CreatePen(PenStyles.PS_SOLID, MonForm1.SignalThickness, kleursignaal);
-					SelectObject(hDC, hPen);
+					hOld = SelectObject(hDC, hPen);
 
 					// Row position is (value - baseline) / RecGain plus the row offset, with rows
 					// 2*GH apart. Example: 2448 against 2048 with RecGain 4 is 100 pixels off the
@@ -969,6 +995,7 @@ namespace Mon
 						LineTo(hDC, NewPoint14.X, NewPoint14.Y);
 					}
 
+					SelectObject(hDC, hOld);
 					DeleteObject(hPen);
 				}
 			}
@@ -990,6 +1017,7 @@ namespace Mon
 			int PH, GH;
 			IntPtr hDC;
 			IntPtr hPen;
+			IntPtr hOld;
 			int SPX1, SPX2;
 			int mean1 = 0;
 			int mean2 = 0;
@@ -1012,7 +1040,7 @@ namespace Mon
 
 				hDC = g2.GetHdc();
 				hPen = CreatePen(PenStyles.PS_SOLID, MonForm1.SignalThickness, kleursignaal);
-				SelectObject(hDC, hPen);
+				hOld = SelectObject(hDC, hPen);
 				MoveToEx(hDC, 0, ((MonForm1.A1[1] - mean1) / 4) + (GH * 3), IntPtr.Zero);
 
 				// x = Z / 3 puts 300 samples into 100 pixels.
@@ -1043,6 +1071,7 @@ namespace Mon
 				for (Z = 0; Z < Eindx; Z++)
 					LineTo(hDC, Z / 3, ((MonForm1.A14[Z] - mean14) / 4) + (GH * 15));
 
+				SelectObject(hDC, hOld);
 				DeleteObject(hPen);
 				g2.ReleaseHdc(hDC);
 				g2.Dispose();
@@ -1097,7 +1126,8 @@ namespace Mon
 				dMean4 = 0;
 				dMean5 = 0;
 				dMean6 = 0;
-				for (Z = 20; Z < 230; Z += 10) {
+				dMean14 = 0;
+				for (Z = 20; Z < 220; Z += 10) {
 					dMean1 += DelayedA1[Z];
 					dMean2 += DelayedA2[Z];
 					dMean3 += DelayedA3[Z];
@@ -1121,7 +1151,7 @@ namespace Mon
 				GH = splitContainer1.Panel2.Height / 18;
 				hDC = g2.GetHdc();
 				hPen = CreatePen(PenStyles.PS_SOLID, MonForm1.SignalThickness, kleursignaal);
-				SelectObject(hDC, hPen);
+				hOld = SelectObject(hDC, hPen);
 
 
 				// Each step draws from sample Z-1 to Z, and 3000 samples span the panel width.
@@ -1150,6 +1180,7 @@ namespace Mon
 					MoveToEx(hDC, SPX1, ((DelayedA14[Z - 1] - dMean14) * PH / MonForm1.GlobalDivider) + (GH * 15), IntPtr.Zero);
 					LineTo(hDC, SPX2, ((DelayedA14[Z] - dMean14) * PH / MonForm1.GlobalDivider) + (GH * 15));
 				}
+				SelectObject(hDC, hOld);
 				DeleteObject(hPen);
 				g2.ReleaseHdc(hDC);
 			}
@@ -1171,7 +1202,7 @@ namespace Mon
 
 			IntPtr hDC = g.GetHdc();
 			IntPtr hPen = CreatePen(PenStyles.PS_SOLID, MonForm1.GridThickness, MonFuncties.intkleur(MonForm1.GridColor));
-			SelectObject(hDC, hPen);
+			IntPtr hOld = SelectObject(hDC, hPen);
 			var x = 0;
 			var dPen = new Pen(MonFuncties.kleur(MonForm1.GridColor), MonForm1.GridThickness);
 
@@ -1214,8 +1245,10 @@ namespace Mon
                 MoveToEx(hDC, 0, x, IntPtr.Zero);
                 LineTo(hDC, Width, x);
             }
+            SelectObject(hDC, hOld);
             DeleteObject(hPen);
 			g.ReleaseHdc(hDC);
+			dPen.Dispose();
 		}
 
 		/// <summary>

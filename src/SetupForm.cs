@@ -261,17 +261,17 @@ namespace Mon
             // one, so the last responding port is the one left selected.
             foreach (string name in names) {
 
-                serialPort1.PortName = name;
-                serialPort1.Open();
-                serialPort1.DtrEnable = true;
-                serialPort1.RtsEnable = true;
-                serialPort1.BaudRate = 115200;
-                // Busy-wait that gives the device time to start sending after DTR and RTS are
-                // raised. Its length is a loop count, not a time, so the pause differs from one
-                // machine to another.
-                for (int k = 0; k < 1000000; k++) ;
                 try
                 {
+                    serialPort1.PortName = name;
+                    serialPort1.Open();
+                    serialPort1.DtrEnable = true;
+                    serialPort1.RtsEnable = true;
+                    serialPort1.BaudRate = 115200;
+                    // Busy-wait that gives the device time to start sending after DTR and RTS are
+                    // raised. Its length is a loop count, not a time, so the pause differs from one
+                    // machine to another.
+                    for (int k = 0; k < 1000000; k++) ;
                     if (serialPort1.BytesToRead > 0)
                     {
                         detectedPort = name;
@@ -282,9 +282,7 @@ namespace Mon
                 }
                 catch
                 {
-                    // If reading the byte count throws, the detected name falls back to "Com3".
-                    detectedPort = "Com3";
-
+                    // A port that cannot be opened or read (in use, gone) is passed over.
                 }
                 serialPort1.Close();
                 int Index = -1;
@@ -416,28 +414,28 @@ namespace Mon
         private void MinButton_Click(object sender, EventArgs e)
         {
             
-            // Every slot equal to the selected entry is cleared, so duplicates go together. This
+            // Every slot equal to the folder in the box is cleared, so duplicates go together. This
             // comparison is case-sensitive, unlike the Enter and Leave checks.
             if (MessageBox.Show(MonForm1.S50 + " " + DirComboBox.Text + " ?", MonForm1.S50, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) {
                
                 // A cleared slot becomes "", which the length filter hides and the
                 // first-empty-slot search in KeyDown and Leave can reuse.
-                if (MonForm1.WorkDir1 == DirComboBox.SelectedItem.ToString())MonForm1.WorkDir1 = ""; 
-                if (MonForm1.WorkDir2 == DirComboBox.SelectedItem.ToString())MonForm1.WorkDir2 = ""; 
-                if (MonForm1.WorkDir3 == DirComboBox.SelectedItem.ToString())MonForm1.WorkDir3 = ""; 
-                if (MonForm1.WorkDir4 == DirComboBox.SelectedItem.ToString())MonForm1.WorkDir4 = ""; 
-                if (MonForm1.WorkDir5 == DirComboBox.SelectedItem.ToString())MonForm1.WorkDir5 = ""; 
-                if (MonForm1.WorkDir6 == DirComboBox.SelectedItem.ToString())MonForm1.WorkDir6 = ""; 
-                if (MonForm1.WorkDir7 == DirComboBox.SelectedItem.ToString())MonForm1.WorkDir7 = ""; 
-                if (MonForm1.WorkDir8 == DirComboBox.SelectedItem.ToString())MonForm1.WorkDir8 = ""; 
-                if (MonForm1.WorkDir9 == DirComboBox.SelectedItem.ToString())MonForm1.WorkDir9 = ""; 
-                if (MonForm1.WorkDir10 == DirComboBox.SelectedItem.ToString())MonForm1.WorkDir10 = ""; 
-                if (MonForm1.WorkDir11 == DirComboBox.SelectedItem.ToString())MonForm1.WorkDir11 = ""; 
-                if (MonForm1.WorkDir12 == DirComboBox.SelectedItem.ToString()) MonForm1.WorkDir12 = "";
+                if (MonForm1.WorkDir1 == DirComboBox.Text)MonForm1.WorkDir1 = ""; 
+                if (MonForm1.WorkDir2 == DirComboBox.Text)MonForm1.WorkDir2 = ""; 
+                if (MonForm1.WorkDir3 == DirComboBox.Text)MonForm1.WorkDir3 = ""; 
+                if (MonForm1.WorkDir4 == DirComboBox.Text)MonForm1.WorkDir4 = ""; 
+                if (MonForm1.WorkDir5 == DirComboBox.Text)MonForm1.WorkDir5 = ""; 
+                if (MonForm1.WorkDir6 == DirComboBox.Text)MonForm1.WorkDir6 = ""; 
+                if (MonForm1.WorkDir7 == DirComboBox.Text)MonForm1.WorkDir7 = ""; 
+                if (MonForm1.WorkDir8 == DirComboBox.Text)MonForm1.WorkDir8 = ""; 
+                if (MonForm1.WorkDir9 == DirComboBox.Text)MonForm1.WorkDir9 = ""; 
+                if (MonForm1.WorkDir10 == DirComboBox.Text)MonForm1.WorkDir10 = ""; 
+                if (MonForm1.WorkDir11 == DirComboBox.Text)MonForm1.WorkDir11 = ""; 
+                if (MonForm1.WorkDir12 == DirComboBox.Text) MonForm1.WorkDir12 = "";
 
                 try
                 {
-                    DirComboBox.Items.Remove(DirComboBox.SelectedItem);
+                    DirComboBox.Items.Remove(DirComboBox.Text);
                 }
                 catch
                 {
@@ -452,9 +450,9 @@ namespace Mon
 
         private void DirComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // Stores the position in the drop-down list, which counts only the non-empty slots
-            // shown.
-            MonForm1.WorkDirIndex = DirComboBox.SelectedIndex;
+            // Stores the slot of the chosen entry; the list shows only the non-empty slots.
+            MonForm1.WorkDirIndex = Array.IndexOf(new[] { MonForm1.WorkDir1, MonForm1.WorkDir2, MonForm1.WorkDir3, MonForm1.WorkDir4, MonForm1.WorkDir5, MonForm1.WorkDir6,
+                MonForm1.WorkDir7, MonForm1.WorkDir8, MonForm1.WorkDir9, MonForm1.WorkDir10, MonForm1.WorkDir11, MonForm1.WorkDir12 }, DirComboBox.SelectedItem);
         }
 
         private void DirComboBox_KeyDown(object sender, KeyEventArgs e)

@@ -164,9 +164,7 @@ namespace Mon
 				MonFuncties.Filteren(ref A14, MonForm1.GlobalFilter, 0, 0x2328);
 				mean1 = MonFuncties.MeanBepalen(ref A1, num10 + 50, num11 - 50, 2);
 				mean2 = MonFuncties.MeanBepalen(ref A2, num10 + 50, num11 - 50, 2);
-				// Lead III takes its mean over samples 50 to 1450 while the other leads use 50 to
-				// 8950.
-				mean3 = MonFuncties.MeanBepalen(ref A3, num10 + 50, 1450, 2);
+				mean3 = MonFuncties.MeanBepalen(ref A3, num10 + 50, num11 - 50, 2);
 				mean4 = MonFuncties.MeanBepalen(ref A4, num10 + 50, num11 - 50, 2);
 				mean5 = MonFuncties.MeanBepalen(ref A5, num10 + 50, num11 - 50, 2);
 				mean6 = MonFuncties.MeanBepalen(ref A6, num10 + 50, num11 - 50, 2);
@@ -304,6 +302,7 @@ namespace Mon
 				graphics.DrawString("AVR", font, Brushes.Black, 8f, (float)((num8 * 3) + num9));
 				graphics.DrawString("AVL", font, Brushes.Black, 8f, (float)((num8 * 4) + num9));
 				graphics.DrawString("AVF", font, Brushes.Black, 8f, (float)((num8 * 5) + num9));
+				font.Dispose();
 				int num15 = 0;
 				int num16 = 0;
 				Point point = new Point(0, 0);
@@ -422,11 +421,31 @@ namespace Mon
 					{
 						break;
 					}
-					// The second block is loaded only when the scroll bar is at least 12 steps
+					// The next block is loaded only when the scroll bar is at least 12 steps
 					// from its maximum; otherwise the same data is drawn again on the right half.
 					if (hScrollBar1.Value < (hScrollBar1.Maximum - 12))
 					{
-						MonForm1.LoadMon(MonForm1.MonFileName, (long)(hScrollBar1.Value / 12));
+						MonForm1.LoadMon(MonForm1.MonFileName, (long)(hScrollBar1.Value / 12) + 1);
+						// Copied and filtered as the first block was.
+						for (num2 = num10; num2 < num11; num2++)
+						{
+							A1[num2] = MonForm1.A1[num2];
+							A2[num2] = MonForm1.A2[num2];
+							A3[num2] = MonForm1.A3[num2];
+							A4[num2] = MonForm1.A4[num2];
+							A5[num2] = MonForm1.A5[num2];
+							A6[num2] = MonForm1.A6[num2];
+						}
+						if (MonForm1.GlobalDriftFilter == 1)
+						{
+							A1 = MonFuncties.StressFilter(ref A1, MonForm1.Gelijkmaker, num10, num11);
+							A2 = MonFuncties.StressFilter(ref A2, MonForm1.Gelijkmaker, num10, num11);
+							A3 = MonFuncties.StressFilter(ref A3, MonForm1.Gelijkmaker, num10, num11);
+							A4 = MonFuncties.StressFilter(ref A4, MonForm1.Gelijkmaker, num10, num11);
+							A5 = MonFuncties.StressFilter(ref A5, MonForm1.Gelijkmaker, num10, num11);
+							A6 = MonFuncties.StressFilter(ref A6, MonForm1.Gelijkmaker, num10, num11);
+						}
+						MonFuncties.AllesFilteren(ref A1, ref A2, ref A3, ref A4, ref A5, ref A6, MonForm1.GlobalFilter, num10, num11);
 					}
 					num18 = splitContainer1.Panel1.Width / 2;
 				}
@@ -582,6 +601,7 @@ namespace Mon
 						graphics.DrawString("AVF", font, Brushes.Black, 8f, (float)num11);
 						break;
 				}
+				font.Dispose();
 				font = new Font("Arial", 6f);
 				// Line labels 1 to 61 / mode, each mode slots apart, matching num10 moving by
 				// Height * mode / 60 after each full line.
@@ -589,8 +609,10 @@ namespace Mon
 				{
 					graphics.DrawString(num14.ToString(), font, Brushes.Black, 8f, (float)((num14 * num10) * mode));
 				}
+				font.Dispose();
 				font = new Font("Arial", 8f);
 				graphics.DrawString("MIN", font, Brushes.Black, 18f, (float)(60 * num10));
+				font.Dispose();
 				Point point = new Point(0, 0);
 				num8 = num + 3;
 				// numArray is still all zero here, so this point only sets a starting Y; it is not
@@ -604,9 +626,9 @@ namespace Mon
 				OverAllDimension = 12;
 				MonForm1.GlobalFilter = 0;
 				MonForm1.GlobalDriftFilter = 0;
-				// Starts at the block after the one the scroll position would select, and stops
-				// when LoadMon does not return 1 or the end of the scroll range is reached.
-				int num15 = (hScrollBar1.Value / 12) + 1;
+				// Starts at the block the scroll position selects, and stops when LoadMon does not
+				// return 1 or the end of the scroll range is reached.
+				int num15 = (hScrollBar1.Value / 12);
 				do
 				{
 					if (MonForm1.LoadMon(MonForm1.MonFileName, (long)num15) != 1)

@@ -174,6 +174,7 @@ namespace Mon
                         MoveToEx(hdc, (l - (1 + num6)) * num3 / 750, A[l - 1] * num / num2 + GlobalCor, IntPtr.Zero);
                         LineTo(hdc, (l - num6) * num3 / 750, A[l] * num / num2 + GlobalCor);
                     }
+                    DeleteObject(hObject);
                 }
                 if (be > 0)
                 {
@@ -240,12 +241,12 @@ namespace Mon
                     // is blue.
                     hObject = CreatePen(PenStyles.PS_SOLID, MonForm1.SignalThickness + 2, 16711680);
                     SelectObject(hdc, hObject);
-                    MoveToEx(hdc, num9 * num3 / 750, A[num9] * num / num2 + GlobalCor + num10, IntPtr.Zero);
-                    LineTo(hdc, num9 * num3 / 750, A[num9] * num / num2 + GlobalCor + num10 + 50);
-                    MoveToEx(hdc, num9 * num3 / 750, A[num9] * num / num2 + GlobalCor + num10, IntPtr.Zero);
-                    LineTo(hdc, num9 * num3 / 750 + 20, A[num9] * num / num2 + GlobalCor + num10 + 25);
-                    MoveToEx(hdc, num9 * num3 / 750, A[num9] * num / num2 + GlobalCor + num10, IntPtr.Zero);
-                    LineTo(hdc, num9 * num3 / 750 - 20, A[num9] * num / num2 + GlobalCor + num10 + 25);
+                    MoveToEx(hdc, num9 * num3 / 750, A[num9 + num6] * num / num2 + GlobalCor + num10, IntPtr.Zero);
+                    LineTo(hdc, num9 * num3 / 750, A[num9 + num6] * num / num2 + GlobalCor + num10 + 50);
+                    MoveToEx(hdc, num9 * num3 / 750, A[num9 + num6] * num / num2 + GlobalCor + num10, IntPtr.Zero);
+                    LineTo(hdc, num9 * num3 / 750 + 20, A[num9 + num6] * num / num2 + GlobalCor + num10 + 25);
+                    MoveToEx(hdc, num9 * num3 / 750, A[num9 + num6] * num / num2 + GlobalCor + num10, IntPtr.Zero);
+                    LineTo(hdc, num9 * num3 / 750 - 20, A[num9 + num6] * num / num2 + GlobalCor + num10 + 25);
                     DeleteObject(hObject);
                     hObject = CreatePen(PenStyles.PS_SOLID, MonForm1.SignalThickness + 1, MonFuncties.intkleur(MonForm1.SignalColor));
                     SelectObject(hdc, hObject);
@@ -346,6 +347,7 @@ namespace Mon
             {
                 graphics.DrawString("TEST", font, Brushes.Black, splitContainer1.Panel1.Width / 2, 20f);
             }
+            font.Dispose();
             font = new Font("Arial", 8f);
             height = splitContainer1.Panel1.Height;
             graphics.DrawString("I", font, Brushes.Black, 8f, height / 12);
@@ -360,6 +362,8 @@ namespace Mon
                 graphics.DrawLine(pen3, 0, num18 * splitContainer1.Panel1.Height / 6, splitContainer1.Panel1.Width / 80, num18 * splitContainer1.Panel1.Height / 6);
                 graphics.DrawLine(pen3, splitContainer1.Panel1.Width - (splitContainer1.Panel1.Width / 80), num18 * splitContainer1.Panel1.Height / 6, splitContainer1.Panel1.Width, num18 * splitContainer1.Panel1.Height / 6);
             }
+            font.Dispose();
+            pen3.Dispose();
             graphics.Dispose();
         }
 

@@ -223,8 +223,7 @@ namespace Mon
 
 
             // P axis and PQ are omitted from the XML when AIP[0] is 10 or less, whereas the text
-            // report still writes an empty "PQ " line. Values are concatenated into the markup as
-            // they are.
+            // report still writes an empty "PQ " line. Typed texts are escaped for the markup.
             using (System.IO.StreamWriter fl1 = new System.IO.StreamWriter("Protocol.xml"))
             {
 
@@ -232,10 +231,10 @@ namespace Mon
                 fl1.WriteLine("<!-- Feel free to use it !  -->");
                 fl1.WriteLine("<PROTOCOL_MONITORING>");
                 fl1.WriteLine("<PERSONALIA>");
-                fl1.WriteLine("<PATIENTNAME>" + MonForm1.PatientName.Trim() + "</PATIENTNAME>");
-                fl1.WriteLine("<PATIENTFIRSTNAME>" + MonForm1.PatientFirstName.Trim() + "</PATIENTFIRSTNAME>");
-                fl1.WriteLine("<PATIENTBIRTHDATE>" + MonForm1.PatientBirthDate.Trim() + "</PATIENTBIRTHDATE>");
-                fl1.WriteLine("<PATIENTID>" + MonForm1.PatientDossier.Trim() + "</PATIENTID>");
+                fl1.WriteLine("<PATIENTNAME>" + System.Security.SecurityElement.Escape(MonForm1.PatientName.Trim()) + "</PATIENTNAME>");
+                fl1.WriteLine("<PATIENTFIRSTNAME>" + System.Security.SecurityElement.Escape(MonForm1.PatientFirstName.Trim()) + "</PATIENTFIRSTNAME>");
+                fl1.WriteLine("<PATIENTBIRTHDATE>" + System.Security.SecurityElement.Escape(MonForm1.PatientBirthDate.Trim()) + "</PATIENTBIRTHDATE>");
+                fl1.WriteLine("<PATIENTID>" + System.Security.SecurityElement.Escape(MonForm1.PatientDossier.Trim()) + "</PATIENTID>");
                 fl1.WriteLine("</PERSONALIA>");
                 fl1.WriteLine("<PROTOCOL>");
                 fl1.WriteLine("<FREQUENCY>" + MonForm1.Frequentie.ToString() + "</FREQUENCY>");
@@ -251,12 +250,12 @@ namespace Mon
                 fl1.WriteLine("<QRS>" + MonForm1.QRStime.ToString() + "</QRS>");
                 fl1.WriteLine("<QT>" + MonForm1.QTtime.ToString() + "</QT>");
                 fl1.WriteLine("<QTc>" + MonForm1.QTcTime.ToString() + "</QTc>");
-                fl1.WriteLine("<LINE1>" + s1.ToString() + "</LINE1>");
-                fl1.WriteLine("<LINE2>" + s2.ToString() + "</LINE2>");
-                fl1.WriteLine("<LINE3>" + s3.ToString() + "</LINE3>");
-                fl1.WriteLine("<LINE4>" + s4.ToString() + "</LINE4>");
-                fl1.WriteLine("<LINE5>" + s5.ToString() + "</LINE5>");
-                fl1.WriteLine("<LINE6>" + s6.ToString() + "</LINE6>");
+                fl1.WriteLine("<LINE1>" + System.Security.SecurityElement.Escape(s1.ToString()) + "</LINE1>");
+                fl1.WriteLine("<LINE2>" + System.Security.SecurityElement.Escape(s2.ToString()) + "</LINE2>");
+                fl1.WriteLine("<LINE3>" + System.Security.SecurityElement.Escape(s3.ToString()) + "</LINE3>");
+                fl1.WriteLine("<LINE4>" + System.Security.SecurityElement.Escape(s4.ToString()) + "</LINE4>");
+                fl1.WriteLine("<LINE5>" + System.Security.SecurityElement.Escape(s5.ToString()) + "</LINE5>");
+                fl1.WriteLine("<LINE6>" + System.Security.SecurityElement.Escape(s6.ToString()) + "</LINE6>");
                 fl1.WriteLine("</PROTOCOL>");
                 fl1.WriteLine("</PROTOCOL_MONITORING>");
 
@@ -520,9 +519,9 @@ namespace Mon
 
             System.IO.Directory.SetCurrentDirectory(MonForm1.WorkDir);
 
-            // Opened in append mode; with a new file the stream starts at 0, and the seeks below
-            // build the layout by offset rather than by sequence.
-            System.IO.BinaryWriter f = new System.IO.BinaryWriter(new System.IO.FileStream(TheFileName, System.IO.FileMode.Append));
+            // A file of the same name is replaced; the seeks below build the layout by offset
+            // rather than by sequence.
+            System.IO.BinaryWriter f = new System.IO.BinaryWriter(new System.IO.FileStream(TheFileName, System.IO.FileMode.Create));
 
           
             try
@@ -840,6 +839,7 @@ namespace Mon
       
             Font drawFont = new Font("Arial", 8);
             graph.DrawString("Frontal vecto", drawFont, System.Drawing.Brushes.Black,2.0F, VecPanel.Height - 22.0F);
+            drawFont.Dispose();
             graph.Dispose();
 
             VecDrawed = 1;

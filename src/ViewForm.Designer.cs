@@ -152,6 +152,8 @@ namespace Mon
 
 		private void F1Button(System.Object Source, System.EventArgs e)
 		{
+			toolTip1.SetToolTip(FiltersButton, MonForm1.S730 + " off");
+			
 			MonForm1.GlobalFilter = 0;
 			MonForm1.GlobalDriftFilter = 0;
 			
@@ -164,6 +166,8 @@ namespace Mon
 		
 		private void F2Button(System.Object Source, System.EventArgs e)
 		{
+			toolTip1.SetToolTip(FiltersButton, MonForm1.S730 + " 0.005-105 Hertz -3dB");
+			
 			MonForm1.GlobalFilter = 1;
 			MonForm1.GlobalDriftFilter = 0;
 			
@@ -215,8 +219,9 @@ namespace Mon
 			{
 				MonForm1.LoadMon(MonForm1.MonFileName, 0);
 			}
-			catch
+			catch (Exception exc)
 			{
+				MessageBox.Show(exc.Message);
 				return;
 			} 
 
@@ -227,8 +232,9 @@ namespace Mon
 				else
 					FlowCanvasEen(sender, e);
 			}
-			catch
+			catch (Exception exc)
 			{
+				MessageBox.Show(exc.Message);
 			} 
 		}
 		
@@ -349,7 +355,8 @@ namespace Mon
 
 			string ModA;
             DateTime Dt = DateTime.Now;
-			string MonDate = Dt.ToString();
+			// Day/month/year with slashes, as the parts are split below, whatever the culture.
+			string MonDate = Dt.ToString("dd/MM/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
 			ModA = MonDate;
 			string D = "";
 			string M = "";

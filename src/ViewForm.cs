@@ -391,10 +391,8 @@ namespace Mon
 			FileInfo fileInfo = new FileInfo(MonForm1.MonFileName);
 			long length = fileInfo.Length;
 			// The scroll range is derived from the file size in bytes, in units of 4 steps: a
-			// 100000-byte file gives 100000*4*3/40000 + 1 = 31. The (int) cast applies to length
-			// before the multiplication, so files above int range, or above about 178 MB where
-			// length*12 overflows int, give a wrong or negative maximum.
-			this.hScrollBar1.Maximum = (int)length * 4 * 3 / 40000 + 1;
+			// 100000-byte file gives 100000*4*3/40000 + 1 = 31.
+			this.hScrollBar1.Maximum = (int)(length * 4 * 3 / 40000) + 1;
 			// A floor of 4 makes one LargeChange span at least the whole range, so even a tiny or
 			// empty file still yields a usable bar.
 			if (this.hScrollBar1.Maximum < 4)
@@ -427,10 +425,8 @@ namespace Mon
 			this.vScrollBar3.Left = this.splitContainer1.Panel1.Width - this.vScrollBar3.Width;
 			this.HeightCheckBox.Top = this.splitContainer1.Panel1.Bottom - (this.HeightCheckBox.Height + 2);
 			this.HeightCheckBox.Left = this.splitContainer1.Panel1.Width - (this.HeightCheckBox.Width + this.vScrollBar3.Width);
-			// Form.ActiveForm is null when no form of this application has focus, so this line
-			// throws in that case. At this point the form being built is not yet shown, so the
-			// height is that of whichever form is active.
-			ViewForm.GlobalCor = Form.ActiveForm.Height / 8;
+			// An eighth of the height this form takes when maximized.
+			ViewForm.GlobalCor = Screen.PrimaryScreen.WorkingArea.Height / 8;
 			this.timer1.Enabled = true;
 		}
 	}

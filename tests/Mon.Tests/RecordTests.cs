@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -9,6 +10,16 @@ namespace Mon.Tests
 {
 	public class RecordTests
 	{
+		/// <summary>A step in the record form that quits it when it fails, so that its read loop ends.</summary>
+		static Func<Form, bool> OrQuit(Func<Form, bool> step)
+		{
+			return r =>
+			{
+				try { return step(r); }
+				catch { Ecg.Call(r, "QuitButton_Click", null, EventArgs.Empty); throw; }
+			};
+		}
+
 		[Fact]
 		public void RecordingFromTheDeviceStandInWritesABlockWithTheHeader()
 		{
@@ -18,17 +29,37 @@ namespace Mon.Tests
 			MonForm1.User = "Dr R";
 			MonForm1.PatientName = "Rec";
 			Array.Clear(MonForm1.AIP, 0, 6);
+			int mean3 = 0;
+			bool quitWhileStopped = false;
 			using (Process device = Process.Start(new ProcessStartInfo(Path.Combine(Ecg.Root(), "stubs/bin/ecgdevice"), "/dev/ttyUSB9 72") { UseShellExecute = false, RedirectStandardOutput = true }))
 			{
 				device.StandardOutput.ReadLine();
-				DateTime start = DateTime.MinValue;
+				DateTime start = DateTime.MinValue, resumed = DateTime.MaxValue;
 				Ecg.During<Form>(() => Ecg.Call(main, "RecordButton_Click", null, EventArgs.Empty),
-					r => { if (!(r is RecordForm)) return false; Ecg.Call(r, "StartButton_Click", null, EventArgs.Empty); start = DateTime.Now; return true; },
-					r => DateTime.Now - start > TimeSpan.FromSeconds(33),
+					r => r is RecordForm,
+					Ecg.Wait<Form>(3),
 					r =>
 					{
+						// The preview sweeps, once a second, take lead III's baseline anew each time.
+						mean3 = RecordForm.Mean3;
+						Ecg.Call(r, "StartButton_Click", null, EventArgs.Empty);
+						start = DateTime.Now;
+						return true;
+					},
+					r => DateTime.Now - start > TimeSpan.FromSeconds(33),
+					OrQuit(r =>
+					{
 						Assert.Equal("8.7 V", Ecg.Get<Label>(r, "BatLabel").Text);
+						// The device stops sending: the window still takes Quit while it waits.
+						Process.Start("kill", "-STOP " + device.Id).WaitForExit();
+						new Thread(() => { Thread.Sleep(5000); resumed = DateTime.Now; Process.Start("kill", "-CONT " + device.Id); }).Start();
+						return true;
+					}),
+					Ecg.Wait<Form>(1),
+					r =>
+					{
 						Ecg.Call(r, "QuitButton_Click", null, EventArgs.Empty);
+						quitWhileStopped = resumed == DateTime.MaxValue;
 						return true;
 					},
 					// The main window then offers the viewer: No.
@@ -38,6 +69,8 @@ namespace Mon.Tests
 				File.Delete("/dev/ttyUSB9");
 			}
 			main.Close();
+			Assert.InRange(mean3, 4000, 4200);
+			Assert.True(quitWhileStopped, "Quit while the device sends nothing");
 			Assert.Equal(1, MonForm1.Recorded);
 			MonForm1.OldMonFileName = "";
 			Assert.Equal(Path.Combine(dir, Path.GetFileName(MonForm1.MonFileName)), MonForm1.MonFileName);

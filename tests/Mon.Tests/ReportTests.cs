@@ -26,7 +26,7 @@ namespace Mon.Tests
 		/// <summary>Views a computed recording and runs one step in the viewer.</summary>
 		static void InViewer(Action<ViewForm> step)
 		{
-			Ecg.Viewing(Ecg.Write(Path.Combine(Ecg.TempDir(), "rep.MON"), 1, 72, Points, "Peeters", "Eva", "01", "02", "1950", "D-77"), step);
+			Ecg.Viewing(Ecg.Write(Path.Combine(Ecg.TempDir(), "rep.MON"), 2, 72, Points, "Peeters", "Eva", "01", "02", "1950", "D-77"), step);
 		}
 
 		/// <summary>The pixels of the form's preview panel, as it shows without input, that are not its background.</summary>
@@ -98,6 +98,25 @@ namespace Mon.Tests
 						Ecg.Call(m, "StartButton_Click", null, EventArgs.Empty);
 						using (Bitmap b = new Bitmap(Path.Combine(MonForm1.InstallationDir, Ecg.Get<TextBox>(m, "FileNameTextBox").Text)))
 							Assert.Contains(Enumerable.Range(0, 200), y => b.GetPixel(2900, y).GetBrightness() < 0.3);
+						// The condensed layout: the two blocks of the first minute fill the first row,
+						// and the second row, whose level lies in 660..700, stays empty.
+						Ecg.Get<RadioButton>(m, "radioButton3").Checked = true;
+						Ecg.Call(m, "StartButton_Click", null, EventArgs.Empty);
+						using (Bitmap b = new Bitmap(Path.Combine(MonForm1.InstallationDir, Ecg.Get<TextBox>(m, "FileNameTextBox").Text)))
+						{
+							Assert.Contains(Enumerable.Range(500, 200), y => b.GetPixel(2500, y).GetBrightness() < 0.3);
+							Assert.DoesNotContain(Enumerable.Range(660, 40), y => b.GetPixel(1000, y).GetBrightness() < 0.3);
+						}
+						// The name pattern: patient and recording.
+						Ecg.Get<ComboBox>(m, "comboBox3").SelectedIndex = 2;
+						Ecg.Call(m, "QuitButton_Click", null, EventArgs.Empty);
+						return true;
+					});
+				// Opened again, with GIF the format of the last image: the pattern stays.
+				Ecg.During<MonImageForm>(() => Ecg.Call(v, "ImageButton_Click", null, EventArgs.Empty),
+					m =>
+					{
+						Assert.Equal("Peeters_Eva_rep.gif", Ecg.Get<TextBox>(m, "FileNameTextBox").Text);
 						Ecg.Call(m, "QuitButton_Click", null, EventArgs.Empty);
 						return true;
 					});

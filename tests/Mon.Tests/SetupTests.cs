@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -33,6 +34,60 @@ namespace Mon.Tests
 			Assert.Equal("/tmp/monwork2", MonForm1.WorkDir);
 			Assert.Equal("/tmp/monwork2", Ecg.Get<ComboBox>(setup, "DirComboBox").Text);
 			setup.Close();
+		}
+
+		[Fact]
+		public void AFolderChosenOrRemovedFromTheListKeepsItsSlot()
+		{
+			MonForm1.SettingsFile = Path.Combine(Ecg.TempDir(), "Mon.ini");
+			for (int k = 1; k <= 12; k++)
+				typeof(MonForm1).GetField("WorkDir" + k).SetValue(null, k == 2 ? "/tmp/monA" : k == 3 ? "/tmp/monB" : "");
+			MonForm1.WorkDirIndex = 1;
+			SetupForm setup = new SetupForm();
+			setup.Show();
+			ComboBox list = Ecg.Get<ComboBox>(setup, "DirComboBox");
+			// The first slot is empty: the second entry of the list is the third slot.
+			list.SelectedIndex = 1;
+			setup.Close();
+			setup = new SetupForm();
+			setup.Show();
+			list = Ecg.Get<ComboBox>(setup, "DirComboBox");
+			Assert.Equal("/tmp/monB", list.Text);
+			// A typed folder that is not in the list, removed: nothing is cleared.
+			list.SelectedIndex = -1;
+			list.Text = "/tmp/monC";
+			Ecg.During<Form>(() => Ecg.Call(setup, "MinButton_Click", null, EventArgs.Empty),
+				m => { if (m is SetupForm) return false; m.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == "Yes").PerformClick(); return true; });
+			Assert.Equal("/tmp/monA", MonForm1.WorkDir2);
+			Assert.Equal("/tmp/monB", MonForm1.WorkDir3);
+			setup.Close();
+		}
+
+		[Fact]
+		public void DetectPassesOverAPortThatCannotBeOpened()
+		{
+			SetupForm setup = Setup();
+			File.WriteAllText("/dev/ttyUSB7", "");
+			using (Process device = Process.Start(new ProcessStartInfo(Path.Combine(Ecg.Root(), "stubs/bin/ecgdevice"), "/dev/ttyUSB9 72") { UseShellExecute = false, RedirectStandardOutput = true }))
+			{
+				device.StandardOutput.ReadLine();
+				try
+				{
+					Ecg.Call(setup, "SetupForm_Activated", null, EventArgs.Empty);
+					// The message that detection starts.
+					Ecg.During<Form>(() => Ecg.Call(setup, "button2_Click", null, EventArgs.Empty),
+						m => { if (m is SetupForm) return false; m.Close(); return true; });
+					Assert.Equal("/dev/ttyUSB9", Ecg.Get<ComboBox>(setup, "comboBox1").Text);
+				}
+				finally
+				{
+					device.Kill();
+					device.WaitForExit();
+					File.Delete("/dev/ttyUSB9");
+					File.Delete("/dev/ttyUSB7");
+					setup.Close();
+				}
+			}
 		}
 
 		[Fact]

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using Xunit;
 
 namespace Mon.Tests
@@ -40,18 +41,20 @@ namespace Mon.Tests
 					Assert.Equal("QRS93", Ecg.Get<Label>(v, "QRSLabel").Text);
 					Assert.Equal("PQ153", Ecg.Get<Label>(v, "PQLabel").Text);
 					Assert.Equal("No abnormal Q,ST or T detected", Items(v));
-					Ecg.Get<TextBox>(v, "TtextBox2").Text = "second note";
+					Ecg.Get<TextBox>(v, "TtextBox2").Text = "second note <ST> & T";
 					Ecg.Call(v, "QuitButton_Click", null, EventArgs.Empty);
 					return true;
 				});
 			main.Close();
 			Assert.Contains("Freq 72", File.ReadAllText(Path.Combine(dir, "protocol.txt")));
-			Assert.Contains("<QRS>93</QRS>", File.ReadAllText(Path.Combine(dir, "Protocol.xml")));
+			XElement xml = XElement.Load(Path.Combine(dir, "Protocol.xml"));
+			Assert.Equal("93", xml.Element("PROTOCOL").Element("QRS").Value);
+			Assert.Equal("second note <ST> & T", xml.Element("PROTOCOL").Element("LINE2").Value);
 			// Empty patient boxes are stored as "_", the sex is kept; the notes go into the file.
 			MonForm1.LoadMon(file, 0);
 			Assert.Equal("_", MonForm1.PatientName);
 			Assert.Equal("F", MonForm1.PatientSex);
-			Assert.Equal("second note", MonForm1.SG10);
+			Assert.Equal("second note <ST> & T", MonForm1.SG10);
 			Assert.Equal(Points, MonForm1.AIP);
 		}
 
@@ -76,6 +79,48 @@ namespace Mon.Tests
 				});
 			}
 			finally { MonForm1.GlobalFilter = MonForm1.GlobalDriftFilter = 1; }
+		}
+
+		[Fact]
+		public void LongViewsShowTheScrolledBlockAndTheNext()
+		{
+			string dir = Ecg.TempDir();
+			string file = Ecg.Write(Path.Combine(dir, "long.MON"), 2, 70, Points);
+			string one = Ecg.Write(Path.Combine(dir, "one.MON"), 1, 72, Points);
+			int[] right = null;
+			MonForm1.GlobalFilter = MonForm1.GlobalDriftFilter = 0;
+			try
+			{
+				// 60 s: the right half draws the second block.
+				Ecg.Viewing(file, v =>
+				{
+					Ecg.Call(v, "SixtySecView", null, EventArgs.Empty);
+					right = (int[])Ecg.Get<int[]>(v, "A2").Clone();
+				});
+				// 30 min from the start of a one-block recording: its block is on the first line.
+				MonForm1 main = Ecg.Main();
+				Ecg.During<ViewForm>(() => main.View(one),
+					v => Items(v) != "",
+					v => { Ecg.Call(v, "ThirtyMinutsView", null, EventArgs.Empty); return true; },
+					Ecg.Wait<ViewForm>(1),
+					v =>
+					{
+						Panel panel = Ecg.Get<SplitContainer>(v, "splitContainer1").Panel1;
+						Rectangle r;
+						int dark = 0;
+						using (Bitmap b = Ecg.Shot(panel, out r))
+							for (int x = r.Width / 8; x < r.Width / 2; x += 2)
+								for (int y = 0; y < r.Height / 10; y++)
+									if (b.GetPixel(x, y).GetBrightness() < 0.3) dark++;
+						Assert.True(dark > 100, dark + " trace pixels on the first line");
+						Ecg.Call(v, "CancelButton_Click", null, EventArgs.Empty);
+						return true;
+					});
+				main.Close();
+			}
+			finally { MonForm1.GlobalFilter = MonForm1.GlobalDriftFilter = 1; }
+			MonForm1.LoadMon(file, 1);
+			Assert.Equal(MonForm1.A2, right);
 		}
 
 		[Fact]
@@ -190,9 +235,14 @@ namespace Mon.Tests
 			Ecg.Viewing(file, v =>
 			{
 				Ecg.Get<HScrollBar>(v, "hScrollBar1").Value = 13;
-				Ecg.Call(v, "Extraction", null, EventArgs.Empty);
+				// Named after the date and time, also where the date is written with dots.
+				System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+				System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+				try { Ecg.Call(v, "Extraction", null, EventArgs.Empty); }
+				finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
 			});
 			string extract = Directory.GetFiles(dir, "*.MON").Single(f => f != file);
+			Assert.Matches(@"/\d{4}_\d\d_\d\d_\d\d_\d\d_\d\d\.MON$", extract);
 			Assert.Equal(1, MonForm1.LoadMon(file, 1));
 			int[] block = (int[])MonForm1.A2.Clone();
 			Assert.Equal(1, MonForm1.LoadMon(extract, 0));
