@@ -29,7 +29,7 @@ namespace Mon.Tests
 			MonForm1.User = "Dr R";
 			MonForm1.PatientName = "Rec";
 			Array.Clear(MonForm1.AIP, 0, 6);
-			int mean3 = 0;
+			int mean3 = 0, avr = 0;
 			bool quitWhileStopped = false;
 			using (Process device = Process.Start(new ProcessStartInfo(Path.Combine(Ecg.Root(), "stubs/bin/ecgdevice"), "/dev/ttyUSB9 72") { UseShellExecute = false, RedirectStandardOutput = true }))
 			{
@@ -50,6 +50,8 @@ namespace Mon.Tests
 					OrQuit(r =>
 					{
 						Assert.Equal("8.7 V", Ecg.Get<Label>(r, "BatLabel").Text);
+						// The delayed strip's aVR row, about 4096 after the drift filter, sits on its level.
+						avr = RecordForm.dMean4;
 						// The device stops sending: the window still takes Quit while it waits.
 						Process.Start("kill", "-STOP " + device.Id).WaitForExit();
 						new Thread(() => { Thread.Sleep(5000); resumed = DateTime.Now; Process.Start("kill", "-CONT " + device.Id); }).Start();
@@ -70,6 +72,7 @@ namespace Mon.Tests
 			}
 			main.Close();
 			Assert.InRange(mean3, 4000, 4200);
+			Assert.InRange(avr, 4000, 4200);
 			Assert.True(quitWhileStopped, "Quit while the device sends nothing");
 			Assert.Equal(1, MonForm1.Recorded);
 			MonForm1.OldMonFileName = "";
@@ -101,6 +104,8 @@ namespace Mon.Tests
 			string file = Ecg.Write(Path.Combine(Ecg.TempDir(), "sim.MON"), 1, 90, new int[6]);
 			MonForm1 main = Ecg.Main();
 			MonForm1.Recorded = 0;
+			string frequency = "";
+			int avr = 0;
 			Ecg.During<Form>(() => Ecg.Call(main, "SimButton_Click", null, EventArgs.Empty),
 				// The file dialog: the recording is chosen.
 				d => { if (d is MonSimRecordForm || d is MonForm1) return false; d.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = file; d.AcceptButton.PerformClick(); return true; },
@@ -109,11 +114,15 @@ namespace Mon.Tests
 				r => Ecg.Get<Label>(r, "FreqLabel").Text.EndsWith("/min"),
 				r =>
 				{
-					Assert.Equal("90/min", Ecg.Get<Label>(r, "FreqLabel").Text);
+					frequency = Ecg.Get<Label>(r, "FreqLabel").Text;
+					// The strip's aVR row, about 4096 after the drift filter, sits on its level.
+					avr = MonSimRecordForm.dMean4;
 					Ecg.Call(r, "QuitButton_Click", null, EventArgs.Empty);
 					return true;
 				});
 			main.Close();
+			Assert.Equal("90/min", frequency);
+			Assert.InRange(avr, 4000, 4200);
 			Assert.Equal(1, MonForm1.Recorded);
 		}
 	}

@@ -97,8 +97,9 @@ namespace Mon.Tests
 					Ecg.Call(v, "SixtySecView", null, EventArgs.Empty);
 					right = (int[])Ecg.Get<int[]>(v, "A2").Clone();
 				});
-				// 30 min from the start of a one-block recording: its block is on the first line.
-				MonForm1 main = Ecg.Main();
+				// 30 min from the start of a one-block recording: its block is on the first line. No
+				// window of the program is active while the viewer is built.
+				MonForm1 main = new MonForm1();
 				Ecg.During<ViewForm>(() => main.View(one),
 					v => Items(v) != "",
 					v => { Ecg.Call(v, "ThirtyMinutsView", null, EventArgs.Empty); return true; },
