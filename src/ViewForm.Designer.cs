@@ -32,7 +32,7 @@ namespace Mon
 			this.LeadsButton = new Button();
 			this.FiltersButton = new Button();
 			this.PreviousButton = new Button();
-			this.button4 = new Button();
+			this.RefButton = new Button();
 			this.PrintButton = new Button();
 			this.PdfButton = new Button();
 			this.ImageButton = new Button();
@@ -85,8 +85,8 @@ namespace Mon
 			this.FiltersButton.Text = "Filter";
 			this.FiltersButton.MouseClick += new MouseEventHandler(this.FiltersButton_MouseClick);
 			this.PreviousButton.Click += new EventHandler(this.PreviousButton_Click);
-			this.button4.Text = "Ref";
-			this.button4.Click += new EventHandler(this.button4_Click);
+			this.RefButton.Text = "Ref";
+			this.RefButton.Click += new EventHandler(this.RefButton_Click);
 			this.PrintButton.Text = "Print";
 			this.PrintButton.Click += new EventHandler(this.PrintButton_Click);
 			this.PdfButton.Text = "PDF";
@@ -149,7 +149,7 @@ namespace Mon
 			this.timer1.Tick += new EventHandler(this.timer1_Tick);
 			this.Controls.AddRange(new Control[] {
 				this.hScrollBar1, this.LeadsButton, this.comboBox1, this.PlusButton, this.MinButton, this.PreviousButton, this.FiltersButton,
-				this.button4, this.PrintButton, this.PdfButton, this.ImageButton, this.ActionButton, this.CancelButton, this.QuitButton,
+				this.RefButton, this.PrintButton, this.PdfButton, this.ImageButton, this.ActionButton, this.CancelButton, this.QuitButton,
 				this.HideButton, this.Hide1, this.StatusLabel });
 			// Mono gives the split panels of a form that is not shown yet no size, and the
 			// constructor places the controls from those sizes: the container joins on Load.

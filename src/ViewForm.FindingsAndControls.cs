@@ -433,18 +433,17 @@ namespace Mon
         }
         /// <summary>
         /// The chosen colour is packed as R in bits 16–23, G in bits 8–15 and B in bits 0–7, with
-        /// the top byte zero. The local names do not match the channels they hold. The redraw below
-        /// runs even when the dialog is cancelled.
+        /// the top byte zero. The redraw below runs even when the dialog is cancelled.
         /// </summary>
         private void SignalColor1_Click(object sender, EventArgs e)
         {
             colorDialog1.Color = Color.FromArgb(MonForm1.SignalColor1);
             if (colorDialog1.ShowDialog() == DialogResult.OK)
             {
-                byte Blue = colorDialog1.Color.R;
-                int Red = colorDialog1.Color.G;
-                int Green = colorDialog1.Color.B;
-                MonForm1.SignalColor1 = (Blue << 16) + (Red << 8) + Green;
+                byte red = colorDialog1.Color.R;
+                int green = colorDialog1.Color.G;
+                int blue = colorDialog1.Color.B;
+                MonForm1.SignalColor1 = (red << 16) + (green << 8) + blue;
             }
             // Done = 0 forces a redraw. GlobalOne == 0 selects the multi-lead view; any other
             // value redraws the single flowing canvas.
@@ -463,10 +462,10 @@ namespace Mon
             colorDialog1.Color = Color.FromArgb(MonForm1.SignalColor2);
             if (colorDialog1.ShowDialog() == DialogResult.OK)
             {
-                byte Blue = colorDialog1.Color.R;
-                int Red = colorDialog1.Color.G;
-                int Green = colorDialog1.Color.B;
-                MonForm1.SignalColor2 = (Blue << 16) + (Red << 8) + Green;
+                byte red = colorDialog1.Color.R;
+                int green = colorDialog1.Color.G;
+                int blue = colorDialog1.Color.B;
+                MonForm1.SignalColor2 = (red << 16) + (green << 8) + blue;
             }
             Done = 0;
             if (GlobalOne == 0)
@@ -483,10 +482,10 @@ namespace Mon
             colorDialog1.Color = Color.FromArgb(MonForm1.GridColor);
             if (colorDialog1.ShowDialog() == DialogResult.OK)
             {
-                byte Blue = colorDialog1.Color.R;
-                int Red = colorDialog1.Color.G;
-                int Green = colorDialog1.Color.B;
-                MonForm1.GridColor = (Blue << 16) + (Red << 8) + Green;
+                byte red = colorDialog1.Color.R;
+                int green = colorDialog1.Color.G;
+                int blue = colorDialog1.Color.B;
+                MonForm1.GridColor = (red << 16) + (green << 8) + blue;
             }
             Done = 0;
             if (GlobalOne == 0)
@@ -503,13 +502,13 @@ namespace Mon
             colorDialog1.Color = Color.FromArgb(MonForm1.FondColor);
             if (colorDialog1.ShowDialog() == DialogResult.OK)
             {
-                int Blue = colorDialog1.Color.R;
-                int Red = colorDialog1.Color.G;
-                int Green = colorDialog1.Color.B;
-                MonForm1.FondColor = (Blue << 16) + (Red << 8) + Green;
+                int red = colorDialog1.Color.R;
+                int green = colorDialog1.Color.G;
+                int blue = colorDialog1.Color.B;
+                MonForm1.FondColor = (red << 16) + (green << 8) + blue;
                 // The window background takes the same channel order as the stored value, with
                 // full alpha.
-                this.BackColor = Color.FromArgb(255, Blue, Red, Green);
+                this.BackColor = Color.FromArgb(255, red, green, blue);
                 Application.DoEvents();
             }
             Done = 0;
@@ -531,15 +530,15 @@ namespace Mon
             colorDialog1.Color = Color.FromArgb(MonForm1.IconColor);
             if (colorDialog1.ShowDialog() == DialogResult.OK)
             {
-                int Blue = colorDialog1.Color.R;
-                int Red = colorDialog1.Color.G;
-                int Green = colorDialog1.Color.B;
-                MonForm1.IconColor = (Blue << 16) + (Red << 8) + Green;
-                Color color = Color.FromArgb(255, Blue, Red, Green);
+                int red = colorDialog1.Color.R;
+                int green = colorDialog1.Color.G;
+                int blue = colorDialog1.Color.B;
+                MonForm1.IconColor = (red << 16) + (green << 8) + blue;
+                Color color = Color.FromArgb(255, red, green, blue);
                 LeadsButton.BackColor = color;
                 PreviousButton.BackColor = color;
                 FiltersButton.BackColor = color;
-                button4.BackColor = color;
+                RefButton.BackColor = color;
                 PrintButton.BackColor = color;
                 PdfButton.BackColor=color;
                 ImageButton.BackColor=color;
@@ -597,10 +596,10 @@ namespace Mon
             colorDialog1.Color = Color.FromArgb(MonForm1.SignalColor);
             if (colorDialog1.ShowDialog() == DialogResult.OK)
             {
-                byte Blue = colorDialog1.Color.R;
-                int Red = colorDialog1.Color.G;
-                int Green = colorDialog1.Color.B;
-                MonForm1.SignalColor = (Blue << 16) + (Red << 8) + Green;
+                byte red = colorDialog1.Color.R;
+                int green = colorDialog1.Color.G;
+                int blue = colorDialog1.Color.B;
+                MonForm1.SignalColor = (red << 16) + (green << 8) + blue;
             }
             Done = 0;
             if (GlobalOne == 0)
@@ -641,7 +640,7 @@ namespace Mon
             int MaxView = hScrollBar1.Maximum / 4 * 10;
             hScrollBar1.SmallChange = 1;
             hScrollBar1.LargeChange = 1;
-            this.Text = "Sec " + ((float)hScrollBar1.Value * 2.5).ToString() + "-" + ((float)hScrollBar1.Value * 2.5 + 2.5).ToString() + " of " + MaxView.ToString();
+            this.Text = "Sec " + (hScrollBar1.Value * 2.5).ToString() + "-" + (hScrollBar1.Value * 2.5 + 2.5).ToString() + " of " + MaxView.ToString();
             // LeadSelector splits the whole container height into six bands.
             if (e.Y < (splitContainer1.Height / 6)) { MonForm1.LeadSelector = 1; }
             else if (e.Y < (splitContainer1.Height * 2 / 6)) { MonForm1.LeadSelector = 2; }
@@ -705,7 +704,7 @@ namespace Mon
             else if (TtextBox5.Text.Trim().Length < 2) { TtextBox5.Text = S; }
             else if (TtextBox6.Text.Trim().Length < 2) { TtextBox6.Text = S; }
         }
-        private void button4_Click(object sender, EventArgs e)
+        private void RefButton_Click(object sender, EventArgs e)
         {
             SaveTekstView(sender, e);
             // AutoRefDone is set only when AIP[3] exceeds 100.
@@ -742,7 +741,7 @@ namespace Mon
             this.Text = "Sec " + min.ToString() + "-" + (min + 10).ToString() + "    " + MaxView.ToString();
             MonForm1.GlobalViewPosition = hScrollBar1.Value / 4;
             Done = 0;
-            toolTip1.SetToolTip(this.hScrollBar1, (hScrollBar1.Value * 2.5).ToString() + "/" + ((hScrollBar1.Maximum/4*10)).ToString() + " sec");
+            toolTip1.SetToolTip(this.hScrollBar1, (hScrollBar1.Value * 2.5).ToString() + "/" + (hScrollBar1.Maximum/4*10).ToString() + " sec");
             if (GlobalOne == 0)
             {
                 ViewOrientation(sender, e);
@@ -762,20 +761,20 @@ namespace Mon
             SaveView(sender, e);
             while (Saved == false) { }
             // Loads the block at Value/12 before filtering.
-            MonForm1.LoadMon(MonForm1.MonFileName, ((hScrollBar1.Value)) /12);
-            int FilterMode =0;
+            MonForm1.LoadMon(MonForm1.MonFileName, hScrollBar1.Value /12);
+            int Start = 0;
             int N = 9000;
             // The drift filter runs only when GlobalDriftFilter > 0, and always before the general
             // filter. All six leads and A14 are filtered over the whole block, N = 9000 samples,
             // which the 30-second layout prints.
             if (MonForm1.GlobalDriftFilter > 0)
             {
-                MonForm1.A1 = MonFuncties.StressFilter(ref MonForm1.A1, MonForm1.Gelijkmaker, FilterMode, N);
-                MonForm1.A2 = MonFuncties.StressFilter(ref MonForm1.A2, MonForm1.Gelijkmaker, FilterMode, N);
-                MonForm1.A3 = MonFuncties.StressFilter(ref MonForm1.A3, MonForm1.Gelijkmaker, FilterMode, N);
-                MonForm1.A4 = MonFuncties.StressFilter(ref MonForm1.A4, MonForm1.Gelijkmaker, FilterMode, N);
-                MonForm1.A5 = MonFuncties.StressFilter(ref MonForm1.A5, MonForm1.Gelijkmaker, FilterMode, N);
-                MonForm1.A6 = MonFuncties.StressFilter(ref MonForm1.A6, MonForm1.Gelijkmaker, FilterMode, N);
+                MonForm1.A1 = MonFuncties.StressFilter(ref MonForm1.A1, MonForm1.Gelijkmaker, Start, N);
+                MonForm1.A2 = MonFuncties.StressFilter(ref MonForm1.A2, MonForm1.Gelijkmaker, Start, N);
+                MonForm1.A3 = MonFuncties.StressFilter(ref MonForm1.A3, MonForm1.Gelijkmaker, Start, N);
+                MonForm1.A4 = MonFuncties.StressFilter(ref MonForm1.A4, MonForm1.Gelijkmaker, Start, N);
+                MonForm1.A5 = MonFuncties.StressFilter(ref MonForm1.A5, MonForm1.Gelijkmaker, Start, N);
+                MonForm1.A6 = MonFuncties.StressFilter(ref MonForm1.A6, MonForm1.Gelijkmaker, Start, N);
             }
             MonFuncties.AllesFilteren(ref MonForm1.A1, ref MonForm1.A2, ref MonForm1.A3, ref MonForm1.A4, ref MonForm1.A5, ref MonForm1.A6,
                 MonForm1.GlobalFilter, 0, N);

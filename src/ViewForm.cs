@@ -48,7 +48,7 @@ namespace Mon
 		private ListBox listBox1;
 		private Label DrLabel;
 		private Label ArrowLabel;
-		private Button button4;
+		private Button RefButton;
 		private ListBox listBox2;
 		private HScrollBar hScrollBar1;
 		private Button PrintButton;
@@ -124,7 +124,7 @@ namespace Mon
 			this.LeadsButton.BackColor = backColor;
 			this.PreviousButton.BackColor = backColor;
 			this.FiltersButton.BackColor = backColor;
-			this.button4.BackColor = backColor;
+			this.RefButton.BackColor = backColor;
 			this.PrintButton.BackColor = backColor;
 			this.PdfButton.BackColor = backColor;
 			this.ImageButton.BackColor = backColor;
@@ -171,10 +171,10 @@ namespace Mon
 			this.FiltersButton.Left = margin * 5 + buttonWidth * 9;
 			this.FiltersButton.Width = buttonWidth * 2;
 			this.FiltersButton.Height = buttonHeight;
-			this.button4.Top = margin;
-			this.button4.Left = margin * 6 + buttonWidth * 11;
-			this.button4.Width = buttonWidth * 2;
-			this.button4.Height = buttonHeight;
+			this.RefButton.Top = margin;
+			this.RefButton.Left = margin * 6 + buttonWidth * 11;
+			this.RefButton.Width = buttonWidth * 2;
+			this.RefButton.Height = buttonHeight;
 			this.PrintButton.Top = margin;
 			this.PrintButton.Left = margin * 7 + buttonWidth * 13;
 			this.PrintButton.Width = buttonWidth * 2;

@@ -258,7 +258,7 @@ namespace Mon.Tests
 			string file = Ecg.Write(Path.Combine(Ecg.TempDir(), "r.MON"), 1, 72, Points);
 			Ecg.Viewing(file, v =>
 			{
-				Ecg.During<RefForm>(() => Ecg.Call(v, "button4_Click", null, EventArgs.Empty),
+				Ecg.During<RefForm>(() => Ecg.Call(v, "RefButton_Click", null, EventArgs.Empty),
 					r =>
 					{
 						// QRS end moved to sample 194; the panel shows 450 samples from sample 1.
