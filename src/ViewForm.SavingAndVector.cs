@@ -94,7 +94,7 @@ namespace Mon
         {
             // Scroll value 4 is the neutral position; each step shifts by 80, e.g. value 6 gives
             // 160 and value 2 gives -160.
-            GlobalCor = (int)((vScrollBar3.Value - 4)) * 80;
+            GlobalCor = (vScrollBar3.Value - 4) * 80;
             Done = 0;
 
             // Redraws in whichever mode is active: overview when GlobalOne is 0, single lead
@@ -164,21 +164,12 @@ namespace Mon
             Done = 1;
             Previous = 0;
 
-            string s1 = "";
-            string s2 = "";
-            string s3 = "";
-            string s4 = "";
-            string s5 = "";
-            string s6 = "";
-
-
-
-            s1 = TtextBox1.Text.Trim().ToString();
-            s2 = TtextBox2.Text.Trim().ToString();
-            s3 = TtextBox3.Text.Trim().ToString();
-            s4 = TtextBox4.Text.Trim().ToString();
-            s5 = TtextBox5.Text.Trim().ToString();
-            s6 = TtextBox6.Text.Trim().ToString();
+            string s1 = TtextBox1.Text.Trim();
+            string s2 = TtextBox2.Text.Trim();
+            string s3 = TtextBox3.Text.Trim();
+            string s4 = TtextBox4.Text.Trim();
+            string s5 = TtextBox5.Text.Trim();
+            string s6 = TtextBox6.Text.Trim();
 
             // SaveTekstView must run first: it fills empty patient boxes with "_" (sex with "M")
             // and copies them into MonForm1, which both SaveView and the reports below read.
@@ -206,18 +197,18 @@ namespace Mon
                 fl.WriteLine("QTc " + MonForm1.QTcTime.ToString());
 
                
-                fl.WriteLine(s1.ToString());
-                fl.WriteLine(s2.ToString());
-                fl.WriteLine(s3.ToString());
-                fl.WriteLine(s4.ToString());
-                fl.WriteLine(s5.ToString());
-                fl.WriteLine(s6.ToString());
-				fl.WriteLine(MonForm1.SG15.ToString());
+                fl.WriteLine(s1);
+                fl.WriteLine(s2);
+                fl.WriteLine(s3);
+                fl.WriteLine(s4);
+                fl.WriteLine(s5);
+                fl.WriteLine(s6);
+				fl.WriteLine(MonForm1.SG15);
 
                 fl.Close();
 
 
-            };
+            }
 
 
 
@@ -250,12 +241,12 @@ namespace Mon
                 fl1.WriteLine("<QRS>" + MonForm1.QRStime.ToString() + "</QRS>");
                 fl1.WriteLine("<QT>" + MonForm1.QTtime.ToString() + "</QT>");
                 fl1.WriteLine("<QTc>" + MonForm1.QTcTime.ToString() + "</QTc>");
-                fl1.WriteLine("<LINE1>" + System.Security.SecurityElement.Escape(s1.ToString()) + "</LINE1>");
-                fl1.WriteLine("<LINE2>" + System.Security.SecurityElement.Escape(s2.ToString()) + "</LINE2>");
-                fl1.WriteLine("<LINE3>" + System.Security.SecurityElement.Escape(s3.ToString()) + "</LINE3>");
-                fl1.WriteLine("<LINE4>" + System.Security.SecurityElement.Escape(s4.ToString()) + "</LINE4>");
-                fl1.WriteLine("<LINE5>" + System.Security.SecurityElement.Escape(s5.ToString()) + "</LINE5>");
-                fl1.WriteLine("<LINE6>" + System.Security.SecurityElement.Escape(s6.ToString()) + "</LINE6>");
+                fl1.WriteLine("<LINE1>" + System.Security.SecurityElement.Escape(s1) + "</LINE1>");
+                fl1.WriteLine("<LINE2>" + System.Security.SecurityElement.Escape(s2) + "</LINE2>");
+                fl1.WriteLine("<LINE3>" + System.Security.SecurityElement.Escape(s3) + "</LINE3>");
+                fl1.WriteLine("<LINE4>" + System.Security.SecurityElement.Escape(s4) + "</LINE4>");
+                fl1.WriteLine("<LINE5>" + System.Security.SecurityElement.Escape(s5) + "</LINE5>");
+                fl1.WriteLine("<LINE6>" + System.Security.SecurityElement.Escape(s6) + "</LINE6>");
                 fl1.WriteLine("</PROTOCOL>");
                 fl1.WriteLine("</PROTOCOL_MONITORING>");
 
@@ -264,11 +255,11 @@ namespace Mon
                 fl1.Close();
 
 
-            };
+            }
 
 
             // Closes whichever form is active at this moment.
-            System.Windows.Forms.Form.ActiveForm.Close();
+            ActiveForm.Close();
         }
 
 		
@@ -302,12 +293,12 @@ namespace Mon
             // SG9 to SG14 mirror the six note lines for use elsewhere in the program.
             MonForm1.GlobalAttribuutString = this.textBox3.Text.Trim();
 
-            MonForm1.SG9 = TtextBox1.Text.Trim().ToString();
-            MonForm1.SG10 = TtextBox2.Text.Trim().ToString();
-            MonForm1.SG11 = TtextBox3.Text.Trim().ToString();
-            MonForm1.SG12 = TtextBox4.Text.Trim().ToString();
-            MonForm1.SG13 = TtextBox5.Text.Trim().ToString();
-            MonForm1.SG14 = TtextBox6.Text.Trim().ToString(); 
+            MonForm1.SG9 = TtextBox1.Text.Trim();
+            MonForm1.SG10 = TtextBox2.Text.Trim();
+            MonForm1.SG11 = TtextBox3.Text.Trim();
+            MonForm1.SG12 = TtextBox4.Text.Trim();
+            MonForm1.SG13 = TtextBox5.Text.Trim();
+            MonForm1.SG14 = TtextBox6.Text.Trim(); 
 
         }
 
@@ -318,7 +309,7 @@ namespace Mon
             System.Text.UTF8Encoding utf = new System.Text.UTF8Encoding();
 
             string t;
-            byte[] b = new byte[80];
+            byte[] b;
 
 
             // Changes the process current directory; the relative protocol.txt and Protocol.xml
@@ -340,14 +331,14 @@ namespace Mon
                 // writers and in whatever reads the file.
                 f.BaseStream.Position = 36700;
 
-                t = NameBox.Text.Trim().ToString();
+                t = NameBox.Text.Trim();
                 b = utf.GetBytes(t);
                 f.Write(b);
                 while (f.BaseStream.Position < 36750)
                     f.Write(10);
 
                 f.BaseStream.Position = 36750;
-                t = FirstNameBox.Text.Trim().ToString();
+                t = FirstNameBox.Text.Trim();
                 b = utf.GetBytes(t);
                 f.Write(b);
                 while (f.BaseStream.Position < 36800)
@@ -375,14 +366,14 @@ namespace Mon
                     f.Write(10);
 
                 f.BaseStream.Position = 36840;
-                t = IdBox.Text.Trim().ToString();
+                t = IdBox.Text.Trim();
                 b = utf.GetBytes(t);
                 f.Write(b);
                 while (f.BaseStream.Position < 36890)
                     f.Write(10);
 
                 f.BaseStream.Position = 36890;
-                t = SexBox.Text.Trim().ToString();
+                t = SexBox.Text.Trim();
                 b = utf.GetBytes(t);
                 f.Write(b);
                 while (f.BaseStream.Position < 36895)
@@ -505,7 +496,7 @@ namespace Mon
                 f.Close();
             }
             finally
-            { if (f != null)((IDisposable)f).Dispose(); }
+            { if (f != null)f.Dispose(); }
 
 
             Saved = true;
@@ -515,7 +506,7 @@ namespace Mon
         {
             System.Text.UTF8Encoding utf = new System.Text.UTF8Encoding(); int i;
             string t;
-            byte[] b = new byte[80]; UInt16 w;
+            byte[] b; UInt16 w;
 
             System.IO.Directory.SetCurrentDirectory(MonForm1.WorkDir);
 
@@ -550,14 +541,14 @@ namespace Mon
                     f.Write(10);
 
                 f.BaseStream.Position = 36700;
-                t = NameBox.Text.Trim().ToString();
+                t = NameBox.Text.Trim();
                 b = utf.GetBytes(t);
                 f.Write(b);
                 while (f.BaseStream.Position < 36750)
                     f.Write(10);
 
                 f.BaseStream.Position = 36750;
-                t = FirstNameBox.Text.Trim().ToString();
+                t = FirstNameBox.Text.Trim();
                 b = utf.GetBytes(t);
                 f.Write(b);
                 while (f.BaseStream.Position < 36800)
@@ -585,14 +576,14 @@ namespace Mon
                     f.Write(10);
 
                 f.BaseStream.Position = 36840;
-                t = IdBox.Text.Trim().ToString();
+                t = IdBox.Text.Trim();
                 b = utf.GetBytes(t);
                 f.Write(b);
                 while (f.BaseStream.Position < 36890)
                     f.Write(10);
 
                 f.BaseStream.Position = 36890;
-                t = SexBox.Text.Trim().ToString();
+                t = SexBox.Text.Trim();
                 b = utf.GetBytes(t);
                 f.Write(b);
                 while (f.BaseStream.Position < 36895)
@@ -707,7 +698,7 @@ namespace Mon
                 f.Close();
             }
             finally
-            { if (f != null)((IDisposable)f).Dispose(); }
+            { if (f != null)f.Dispose(); }
 
 
 
@@ -738,31 +729,31 @@ namespace Mon
             // sample so the loop starts at the panel centre.
             for (i = MonForm1.AIP[2]; i < MonForm1.AIP[3]; i++)
             {
-                if (max < System.Math.Abs(A1[MonForm1.AIP[2]] - A1[i]))
-                    max = System.Math.Abs(A1[MonForm1.AIP[2]] - A1[i]);
+                if (max < Math.Abs(A1[MonForm1.AIP[2]] - A1[i]))
+                    max = Math.Abs(A1[MonForm1.AIP[2]] - A1[i]);
 
-                if (max < System.Math.Abs(A6[MonForm1.AIP[2]] - A6[i]))
-                    max = System.Math.Abs(A6[MonForm1.AIP[2]] - A6[i]);
+                if (max < Math.Abs(A6[MonForm1.AIP[2]] - A6[i]))
+                    max = Math.Abs(A6[MonForm1.AIP[2]] - A6[i]);
             }
 
-            float I2;
+            float scale;
 
 
             // Scale so the largest QRS deviation from its start sample reaches half the panel
-            // height, e.g. height 400 and max 200 give I2 = 1.0.
-            I2 = (float)VecPanel.Height / (float)(2 * max);
+            // height, e.g. height 400 and max 200 give scale = 1.0.
+            scale = (float)VecPanel.Height / (2 * max);
 
-            System.Drawing.Graphics graph = VecPanel.CreateGraphics();
-            System.Drawing.Rectangle Rectangle1 = new Rectangle(0, 0, VecPanel.Width, VecPanel.Height);
-            System.Drawing.SolidBrush fl0 = new System.Drawing.SolidBrush(MonFuncties.kleur(MonForm1.FondColor));
+            Graphics graph = VecPanel.CreateGraphics();
+            Rectangle rect = new Rectangle(0, 0, VecPanel.Width, VecPanel.Height);
+            SolidBrush brush = new SolidBrush(MonFuncties.kleur(MonForm1.FondColor));
 
-            graph.FillRectangle(fl0, Rectangle1);
-            fl0.Dispose();
+            graph.FillRectangle(brush, rect);
+            brush.Dispose();
 
             IntPtr hdc = graph.GetHdc();
 
-            IntPtr Mypen1 = CreatePen(PenStyles.PS_SOLID, MonForm1.GridThickness, MonFuncties.intkleur(MonForm1.GridColor));
-            SelectObject(hdc, Mypen1);
+            IntPtr hPen = CreatePen(PenStyles.PS_SOLID, MonForm1.GridThickness, MonFuncties.intkleur(MonForm1.GridColor));
+            SelectObject(hdc, hPen);
             MoveToEx(hdc, CenterX, 0, IntPtr.Zero);
             LineTo(hdc, CenterX, VecPanel.Height);
             MoveToEx(hdc, 0, CenterY, IntPtr.Zero);
@@ -773,7 +764,7 @@ namespace Mon
             {
 
                 // Loops read index i - 1, so each start index in AIP must be at least 1. P and T
-                // loops use a fixed half scale instead of I2.
+                // loops use a fixed half scale instead of the QRS scale.
                 for (i = MonForm1.AIP[0]; i < MonForm1.AIP[1]; i++)
                 {
                     MoveToEx(hdc, CenterX + (A1[MonForm1.AIP[0]] - A1[i - 1]) / 2, CenterY + (A6[MonForm1.AIP[0]] - A6[i - 1]) / 2, IntPtr.Zero);
@@ -786,38 +777,38 @@ namespace Mon
                     LineTo(hdc, CenterX + (A1[MonForm1.AIP[0]] - A1[MonForm1.AIP[1]]) / 2, CenterY + (A6[MonForm1.AIP[0]] - A6[MonForm1.AIP[1]]) / 2);
                 }
 
-            };
+            }
 
 
 
-            DeleteObject(Mypen1);
-            Mypen1 = CreatePen(PenStyles.PS_SOLID, 1, MonFuncties.intkleur(MonForm1.SignalColor));
-            SelectObject(hdc, Mypen1);
+            DeleteObject(hPen);
+            hPen = CreatePen(PenStyles.PS_SOLID, 1, MonFuncties.intkleur(MonForm1.SignalColor));
+            SelectObject(hdc, hPen);
 
             for (i = MonForm1.AIP[2]; i < MonForm1.AIP[3]; i++)
             {
-                MoveToEx(hdc, CenterX + (int)((A1[MonForm1.AIP[2]] - A1[i - 1]) * I2), CenterY + (int)((A6[MonForm1.AIP[2]] - A6[i - 1]) * I2), IntPtr.Zero);
-                LineTo(hdc, CenterX + (int)((A1[MonForm1.AIP[2]] - A1[i]) * I2), (int)(CenterY + ((A6[MonForm1.AIP[2]] - A6[i]) * I2)));
+                MoveToEx(hdc, CenterX + (int)((A1[MonForm1.AIP[2]] - A1[i - 1]) * scale), CenterY + (int)((A6[MonForm1.AIP[2]] - A6[i - 1]) * scale), IntPtr.Zero);
+                LineTo(hdc, CenterX + (int)((A1[MonForm1.AIP[2]] - A1[i]) * scale), (int)(CenterY + ((A6[MonForm1.AIP[2]] - A6[i]) * scale)));
 
                 // Every fifth sample gets two short strokes from 8 px above and below, marking
                 // time along the QRS loop.
                 if (i % 5 == 0)
                 {
-                    MoveToEx(hdc, CenterX + (int)((A1[MonForm1.AIP[2]] - A1[i - 1]) * I2), CenterY + (int)((A6[MonForm1.AIP[2]] - A6[i - 1]) * I2) + 8, IntPtr.Zero);
-                    LineTo(hdc, CenterX + (int)((A1[MonForm1.AIP[2]] - A1[i]) * I2), CenterY + (int)((A6[MonForm1.AIP[2]] - A6[i]) * I2));
+                    MoveToEx(hdc, CenterX + (int)((A1[MonForm1.AIP[2]] - A1[i - 1]) * scale), CenterY + (int)((A6[MonForm1.AIP[2]] - A6[i - 1]) * scale) + 8, IntPtr.Zero);
+                    LineTo(hdc, CenterX + (int)((A1[MonForm1.AIP[2]] - A1[i]) * scale), CenterY + (int)((A6[MonForm1.AIP[2]] - A6[i]) * scale));
 
-                    MoveToEx(hdc, CenterX + (int)((A1[MonForm1.AIP[2]] - A1[i - 1]) * I2), CenterY + (int)((A6[MonForm1.AIP[2]] - A6[i - 1]) * I2) - 8, IntPtr.Zero);
-                    LineTo(hdc, CenterX + (int)((A1[MonForm1.AIP[2]] - A1[i]) * I2), CenterY + (int)((A6[MonForm1.AIP[2]] - A6[i]) * I2));
+                    MoveToEx(hdc, CenterX + (int)((A1[MonForm1.AIP[2]] - A1[i - 1]) * scale), CenterY + (int)((A6[MonForm1.AIP[2]] - A6[i - 1]) * scale) - 8, IntPtr.Zero);
+                    LineTo(hdc, CenterX + (int)((A1[MonForm1.AIP[2]] - A1[i]) * scale), CenterY + (int)((A6[MonForm1.AIP[2]] - A6[i]) * scale));
                 }
-            };
+            }
 
 
-            DeleteObject(Mypen1);
+            DeleteObject(hPen);
 
 
             // GDI colour values are 0x00BBGGRR, so 16711680 (0xFF0000) draws the T loop in blue.
-            Mypen1 = CreatePen(PenStyles.PS_SOLID, 1, 16711680);
-            SelectObject(hdc, Mypen1);
+            hPen = CreatePen(PenStyles.PS_SOLID, 1, 16711680);
+            SelectObject(hdc, hPen);
 
             for (i = MonForm1.AIP[4]; i < MonForm1.AIP[5]; i++)
             {
@@ -827,9 +818,9 @@ namespace Mon
 
                 MoveToEx(hdc, CenterX, CenterY, IntPtr.Zero);
                 LineTo(hdc, CenterX + (A1[MonForm1.AIP[4]] - A1[MonForm1.AIP[5]]) / 2, CenterY + (A6[MonForm1.AIP[4]] - A6[MonForm1.AIP[5]]) / 2);
-            };
+            }
 
-            DeleteObject(Mypen1);
+            DeleteObject(hPen);
 
 
 
@@ -838,7 +829,7 @@ namespace Mon
 
       
             Font drawFont = new Font("Arial", 8);
-            graph.DrawString("Frontal vecto", drawFont, System.Drawing.Brushes.Black,2.0F, VecPanel.Height - 22.0F);
+            graph.DrawString("Frontal vecto", drawFont, Brushes.Black,2.0F, VecPanel.Height - 22.0F);
             drawFont.Dispose();
             graph.Dispose();
 
@@ -847,10 +838,7 @@ namespace Mon
 
         private void TtextBox1_MouseDoubleClick(object sender, MouseEventArgs e)
         {
-            DateTime Datum;
-
-            Datum = new DateTime();
-            Datum = System.DateTime.Now;
+            DateTime Datum = DateTime.Now;
             // Appends the current date and time to the first note line.
             TtextBox1.AppendText(Datum.ToString());
 
@@ -867,7 +855,7 @@ namespace Mon
 
             this.NameBox.Left = 6;
             this.FirstNameBox.Left = 6 + this.NameBox.Width;
-            this.BirthBox.Left = 10; ;
+            this.BirthBox.Left = 10;
             this.IdBox.Left = 6 + this.BirthBox.Width;
             this.TtextBox1.Left = 6;
             this.TtextBox2.Left = 6;
@@ -894,7 +882,7 @@ namespace Mon
             this.splitContainer1.SplitterDistance = this.Width - ((this.Width * 9) / 40);
             this.NameBox.Left = 6;
             this.FirstNameBox.Left = 6 + this.NameBox.Width;
-            this.BirthBox.Left = 10; ;
+            this.BirthBox.Left = 10;
             this.IdBox.Left = 6 + this.BirthBox.Width;
             this.TtextBox1.Left = 6;
             this.TtextBox2.Left = 6;
