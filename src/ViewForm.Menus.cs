@@ -150,7 +150,7 @@ namespace Mon
 			}
 		}
 
-		private void F1Button(System.Object Source, System.EventArgs e)
+		private void F1Button(object Source, EventArgs e)
 		{
 			toolTip1.SetToolTip(FiltersButton, MonForm1.S730 + " off");
 			
@@ -164,7 +164,7 @@ namespace Mon
 				FlowCanvasEen(Source, e);
 		}
 		
-		private void F2Button(System.Object Source, System.EventArgs e)
+		private void F2Button(object Source, EventArgs e)
 		{
 			toolTip1.SetToolTip(FiltersButton, MonForm1.S730 + " 0.005-105 Hertz -3dB");
 			
@@ -178,7 +178,7 @@ namespace Mon
 				FlowCanvasEen(Source, e);
 		}
 		
-		private void F3Button(System.Object Source, System.EventArgs e)
+		private void F3Button(object Source, EventArgs e)
 		{
 			toolTip1.SetToolTip(FiltersButton, MonForm1.S730 + " 0.016-105 Hertz -3dB");
 			
@@ -192,7 +192,7 @@ namespace Mon
 				FlowCanvasEen(Source, e);
 		}
 		
-		private void F4Button(System.Object Source, System.EventArgs e)
+		private void F4Button(object Source, EventArgs e)
 		{
 			toolTip1.SetToolTip(FiltersButton, MonForm1.S730 + " 0.016-40 Hertz -3dB");
 			
@@ -248,23 +248,23 @@ namespace Mon
 			Saved = false;
 			SaveView(sender, e);
 			
-			while (Saved == false) {};
+			while (Saved == false) {}
 			
 			MonForm1.LoadMon(MonForm1.MonFileName, hScrollBar1.Value/12);
 			
 			int b1 = 0; int e1 = 3000;
 			if (MonForm1.GlobalDriftFilter > 0)
 			{
-				MonForm1.A1 = Mon.MonFuncties.StressFilter(ref MonForm1.A1, MonForm1.Gelijkmaker, b1, e1);
-				MonForm1.A2 = Mon.MonFuncties.StressFilter(ref MonForm1.A2, MonForm1.Gelijkmaker, b1, e1);
-				MonForm1.A3 = Mon.MonFuncties.StressFilter(ref MonForm1.A3, MonForm1.Gelijkmaker, b1, e1);
-				MonForm1.A4 = Mon.MonFuncties.StressFilter(ref MonForm1.A4, MonForm1.Gelijkmaker, b1, e1);
-				MonForm1.A5 = Mon.MonFuncties.StressFilter(ref MonForm1.A5, MonForm1.Gelijkmaker, b1, e1);
-				MonForm1.A6 = Mon.MonFuncties.StressFilter(ref MonForm1.A6, MonForm1.Gelijkmaker, b1, e1);
+				MonForm1.A1 = MonFuncties.StressFilter(ref MonForm1.A1, MonForm1.Gelijkmaker, b1, e1);
+				MonForm1.A2 = MonFuncties.StressFilter(ref MonForm1.A2, MonForm1.Gelijkmaker, b1, e1);
+				MonForm1.A3 = MonFuncties.StressFilter(ref MonForm1.A3, MonForm1.Gelijkmaker, b1, e1);
+				MonForm1.A4 = MonFuncties.StressFilter(ref MonForm1.A4, MonForm1.Gelijkmaker, b1, e1);
+				MonForm1.A5 = MonFuncties.StressFilter(ref MonForm1.A5, MonForm1.Gelijkmaker, b1, e1);
+				MonForm1.A6 = MonFuncties.StressFilter(ref MonForm1.A6, MonForm1.Gelijkmaker, b1, e1);
 			}
 			
-			Mon.MonFuncties.AllesFilteren(ref MonForm1.A1, ref MonForm1.A2, ref MonForm1.A3, ref MonForm1.A4, ref MonForm1.A5, ref MonForm1.A6, MonForm1.GlobalFilter, 0, 3000);
-			Mon.MonFuncties.Filteren(ref MonForm1.A14, MonForm1.GlobalFilter, 0, 3000);
+			MonFuncties.AllesFilteren(ref MonForm1.A1, ref MonForm1.A2, ref MonForm1.A3, ref MonForm1.A4, ref MonForm1.A5, ref MonForm1.A6, MonForm1.GlobalFilter, 0, 3000);
+			MonFuncties.Filteren(ref MonForm1.A14, MonForm1.GlobalFilter, 0, 3000);
 			
 			PDFForm PdfF = new PDFForm();
 			PdfF.Show();
@@ -283,23 +283,23 @@ namespace Mon
 			Saved = false;
 			SaveView(sender, e);
 			
-			while (Saved == false) {};
+			while (Saved == false) {}
 			
 			MonForm1.LoadMon(MonForm1.MonFileName, hScrollBar1.Value/12);
 			
 			int b1 = 0; int e1 = 9000;
 			if (MonForm1.GlobalDriftFilter > 0)
 			{
-				MonForm1.A1 = Mon.MonFuncties.StressFilter(ref MonForm1.A1, MonForm1.Gelijkmaker, b1, e1);
-				MonForm1.A2 = Mon.MonFuncties.StressFilter(ref MonForm1.A2, MonForm1.Gelijkmaker, b1, e1);
-				MonForm1.A3 = Mon.MonFuncties.StressFilter(ref MonForm1.A3, MonForm1.Gelijkmaker, b1, e1);
-				MonForm1.A4 = Mon.MonFuncties.StressFilter(ref MonForm1.A4, MonForm1.Gelijkmaker, b1, e1);
-				MonForm1.A5 = Mon.MonFuncties.StressFilter(ref MonForm1.A5, MonForm1.Gelijkmaker, b1, e1);
-				MonForm1.A6 = Mon.MonFuncties.StressFilter(ref MonForm1.A6, MonForm1.Gelijkmaker, b1,e1);
+				MonForm1.A1 = MonFuncties.StressFilter(ref MonForm1.A1, MonForm1.Gelijkmaker, b1, e1);
+				MonForm1.A2 = MonFuncties.StressFilter(ref MonForm1.A2, MonForm1.Gelijkmaker, b1, e1);
+				MonForm1.A3 = MonFuncties.StressFilter(ref MonForm1.A3, MonForm1.Gelijkmaker, b1, e1);
+				MonForm1.A4 = MonFuncties.StressFilter(ref MonForm1.A4, MonForm1.Gelijkmaker, b1, e1);
+				MonForm1.A5 = MonFuncties.StressFilter(ref MonForm1.A5, MonForm1.Gelijkmaker, b1, e1);
+				MonForm1.A6 = MonFuncties.StressFilter(ref MonForm1.A6, MonForm1.Gelijkmaker, b1,e1);
 			}
 			
-			Mon.MonFuncties.AllesFilteren(ref MonForm1.A1, ref MonForm1.A2, ref MonForm1.A3, ref MonForm1.A4, ref MonForm1.A5, ref MonForm1.A6, MonForm1.GlobalFilter, 0, e1);
-			Mon.MonFuncties.Filteren(ref MonForm1.A14, MonForm1.GlobalFilter, 0, e1);
+			MonFuncties.AllesFilteren(ref MonForm1.A1, ref MonForm1.A2, ref MonForm1.A3, ref MonForm1.A4, ref MonForm1.A5, ref MonForm1.A6, MonForm1.GlobalFilter, 0, e1);
+			MonFuncties.Filteren(ref MonForm1.A14, MonForm1.GlobalFilter, 0, e1);
 			
 			MonImageForm MonImF = new MonImageForm();
 			MonImF.Show();

@@ -182,7 +182,7 @@ namespace Mon
 			this.PdfButton.Top = margin;
 			this.PdfButton.Left = margin * 8 + buttonWidth * 15;
 			this.PdfButton.Width = buttonWidth * 2;
-			this.PdfButton.Height = 48;
+			this.PdfButton.Height = buttonHeight;
 			this.ImageButton.Left = margin * 9 + buttonWidth * 17;
 			this.ImageButton.Top = margin;
 			this.ImageButton.Width = buttonWidth * 2;
@@ -208,9 +208,7 @@ namespace Mon
 			this.Hide1.Top = margin + buttonHeight / 2;
 			this.Hide1.Height = buttonHeight / 2;
 			this.toolTip1.SetToolTip(this.QuitButton, MonForm1.S70);
-			string title = MonForm1.S30;
-			title = title.Replace('&', ' ');
-			this.Text = title;
+			this.Text = MonForm1.S30.Replace('&', ' ');
 			// A negative position and a size a little larger than the working area push the window
 			// frame off screen so the client area fills it.
 			this.Top = -80;
@@ -268,7 +266,7 @@ namespace Mon
 			// screen instead of 35/250). The smaller 8-point font is applied only in the narrow
 			// case.
 			int scale = 35;
-			if (base.Width > 1000)
+			if (this.Width > 1000)
 			{
 				scale = 30;
 			}
@@ -388,8 +386,7 @@ namespace Mon
 			this.LeadsButton.Text = MonForm1.StrLeads;
 			this.ActionButton.Text = MonForm1.StrActions;
 			this.CancelButton.Text = MonForm1.S850;
-			FileInfo fileInfo = new FileInfo(MonForm1.MonFileName);
-			long length = fileInfo.Length;
+			long length = new FileInfo(MonForm1.MonFileName).Length;
 			// The scroll range is derived from the file size in bytes, in units of 4 steps: a
 			// 100000-byte file gives 100000*4*3/40000 + 1 = 31.
 			this.hScrollBar1.Maximum = (int)(length * 4 * 3 / 40000) + 1;
