@@ -25,7 +25,7 @@ namespace Mon
         private System.Windows.Forms.CheckBox PcheckBox;
         private System.Windows.Forms.CheckBox QRScheckBox;
         private System.Windows.Forms.CheckBox TcheckBox;
-        private System.Windows.Forms.CheckBox checkBox3;
+        private System.Windows.Forms.CheckBox XYZcheckBox;
         private System.Windows.Forms.VScrollBar vScrollBar1;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Label label2;
@@ -45,14 +45,14 @@ namespace Mon
             Width = Screen.PrimaryScreen.WorkingArea.Width + 14;
             Height = Screen.PrimaryScreen.WorkingArea.Height + 22 ;
             BackColor = MonFuncties.kleur(MonForm1.FondColor);
-            Color x3 = MonFuncties.kleur(MonForm1.IconColor) ; 
-            PcheckBox.BackColor  = x3;
-            QRScheckBox.BackColor = x3;
-            TcheckBox.BackColor = x3;
-            QuitButton.BackColor = x3;
-            checkBox3.BackColor = x3;
-            label1.BackColor = x3;
-            label2.BackColor = x3;
+            Color iconColor = MonFuncties.kleur(MonForm1.IconColor);
+            PcheckBox.BackColor  = iconColor;
+            QRScheckBox.BackColor = iconColor;
+            TcheckBox.BackColor = iconColor;
+            QuitButton.BackColor = iconColor;
+            XYZcheckBox.BackColor = iconColor;
+            label1.BackColor = iconColor;
+            label2.BackColor = iconColor;
 
             panel1.Top = 65;
             panel1.Height = Height - 110;
@@ -93,7 +93,7 @@ namespace Mon
         /// </summary>
         private void DrawVectors(object sender, EventArgs e)
         {
-            Int32 gi, gg, b, c, d, f;
+            Int32 gi, gg, centerX, centerY, d, f;
             Int32[] AA6 = new Int32[3000];
             Int32[] AA1 = new Int32[3000];
 
@@ -110,169 +110,169 @@ namespace Mon
             MonFuncties.Filteren(ref AA6, 1, 0, 3000);
 
 
-            Graphics d4 = panel1.CreateGraphics();               
-            d4.Clear(Color.White);
-            Pen k3 = new Pen(Color.Black , 2);
+            Graphics graphics = panel1.CreateGraphics();               
+            graphics.Clear(Color.White);
+            Pen pen = new Pen(Color.Black , 2);
 
-            b = (panel1.Width) / 2;
-            c = (panel1.Height) / 2;
-            // The axes run from 5% to 90% of the panel size. For a 600 px wide panel, b=300 and
-            // the line spans 30..540.
-            d4.DrawLine(k3, b / 10, c, (b * 9) / 5, c);
-            d4.DrawLine(k3, b, (c / 10), b, (c * 9) / 5);
-            Font r2 = new Font("ARIAL", 12);
-            d4.DrawString("FRONTAL", r2, Brushes.Black , panel1.Width / 4 , 50);
-            r2 = new Font("ARIAL", 10);
-            d4.DrawString("I", r2, Brushes.Black , b * 9 / 5, c+10);
-            d4.DrawString("AVF", r2, Brushes.Black , b + 10, c * 9/5);
+            centerX = (panel1.Width) / 2;
+            centerY = (panel1.Height) / 2;
+            // The axes run from 5% to 90% of the panel size. For a 600 px wide panel, centerX=300
+            // and the line spans 30..540.
+            graphics.DrawLine(pen, centerX / 10, centerY, (centerX * 9) / 5, centerY);
+            graphics.DrawLine(pen, centerX, (centerY / 10), centerX, (centerY * 9) / 5);
+            Font font = new Font("ARIAL", 12);
+            graphics.DrawString("FRONTAL", font, Brushes.Black , panel1.Width / 4 , 50);
+            font = new Font("ARIAL", 10);
+            graphics.DrawString("I", font, Brushes.Black , centerX * 9 / 5, centerY+10);
+            graphics.DrawString("AVF", font, Brushes.Black , centerX + 10, centerY * 9/5);
 
-            d4.Dispose();
+            graphics.Dispose();
 
-            if (checkBox3.Checked)  // x-y-z parameters tekenen 
+            if (XYZcheckBox.Checked)  // x-y-z parameters tekenen 
             {   
-                d4 = panel1.CreateGraphics();                
+                graphics = panel1.CreateGraphics();                
                 d = MonForm1.AIP[2];  // x-y-z parameters 
                 f = MonForm1.AIP[3];
-                b = (panel1.Width) / 2;
-                c = (panel1.Height) / 2;
-                k3 = new Pen(Color.Green, 2);
-                po.X = b;
-                po.Y = c - 230;
+                centerX = (panel1.Width) / 2;
+                centerY = (panel1.Height) / 2;
+                pen = new Pen(Color.Green, 2);
+                po.X = centerX;
+                po.Y = centerY - 230;
 //
 // coordinaten van bewegingsassen                
                 for (gi = d; gi < f; gi++)
                 {   pn.X = po.X;
                     pn.Y = po.Y ;
-                    po.X = b - (((AA1[gi] - AA1[d])) * Versterking ) / 2;
-                    po.Y = c / 4 + (gi - d) *  Versterking / 2;
-                    d4.DrawLine(k3, pn.X, pn.Y, po.X, po.Y);
+                    po.X = centerX - (((AA1[gi] - AA1[d])) * Versterking ) / 2;
+                    po.Y = centerY / 4 + (gi - d) *  Versterking / 2;
+                    graphics.DrawLine(pen, pn.X, pn.Y, po.X, po.Y);
                 }
 // x-as
-                po.X = b / 4 ;
-                po.Y = c;
+                po.X = centerX / 4 ;
+                po.Y = centerY;
                 for (gi = d; gi < f; gi++)
                 {   pn.X = po.X;
                     pn.Y = po.Y;
-                    po.X = b / 4 + (gi - d) * Versterking / 2;
-                    po.Y = c - (((AA6[gi] - AA6[d])) * Versterking) / 2;
-                    d4.DrawLine(k3, pn.X, pn.Y, po.X, po.Y);
+                    po.X = centerX / 4 + (gi - d) * Versterking / 2;
+                    po.Y = centerY - (((AA6[gi] - AA6[d])) * Versterking) / 2;
+                    graphics.DrawLine(pen, pn.X, pn.Y, po.X, po.Y);
                 }
 
 //
 // raster
-                k3 = new Pen(Color.Blue, 1);
-                k3.DashStyle = DashStyle.Dash;
-                po.X = b / 4 ;
-                po.Y = c;
+                pen = new Pen(Color.Blue, 1);
+                pen.DashStyle = DashStyle.Dash;
+                po.X = centerX / 4 ;
+                po.Y = centerY;
                 // Distance must be positive, or this loop never ends. Each dashed line joins the Y
                 // trace to the loop point at the same height. The QRS loop uses the same
                 // AIP[2]..AIP[3] range, so the line ends on a QRS loop sample.
                 for (gi = d; gi < f ; gi = gi+Distance)
                 {
-                    pn.X = b / 4 + (gi - d) * Versterking / 2 + 1;
-                    pn.Y = c - (((AA6[gi] - AA6[d])) * Versterking) / 2;
-                    po.X = b - (((AA1[gi] - AA1[d])) * Versterking) / 2;
-                    po.Y = c - (((AA6[gi] - AA6[d])) * Versterking) / 2;
-                    d4.DrawLine(k3, pn.X, pn.Y, po.X, po.Y);
+                    pn.X = centerX / 4 + (gi - d) * Versterking / 2 + 1;
+                    pn.Y = centerY - (((AA6[gi] - AA6[d])) * Versterking) / 2;
+                    po.X = centerX - (((AA1[gi] - AA1[d])) * Versterking) / 2;
+                    po.Y = centerY - (((AA6[gi] - AA6[d])) * Versterking) / 2;
+                    graphics.DrawLine(pen, pn.X, pn.Y, po.X, po.Y);
                 }
-                po.X = b;
-                po.Y = c;
+                po.X = centerX;
+                po.Y = centerY;
                 // This pass draws vertical dashed lines from the X trace to the loop point at the
                 // same X.
                 for (gi = d; gi < f; gi = gi+Distance)
                 {
-                    pn.X = b - (((AA1[gi] - AA1[d])) * Versterking) / 2;
-                    pn.Y = c / 4 + (gi - d) * Versterking / 2;
-                    po.X = b - (((AA1[gi] - AA1[d])) * Versterking) / 2;
-                    po.Y = c - (((AA6[gi] - AA6[d])) * Versterking) / 2;
-                    d4.DrawLine(k3, pn.X, pn.Y, po.X, po.Y);
+                    pn.X = centerX - (((AA1[gi] - AA1[d])) * Versterking) / 2;
+                    pn.Y = centerY / 4 + (gi - d) * Versterking / 2;
+                    po.X = centerX - (((AA1[gi] - AA1[d])) * Versterking) / 2;
+                    po.Y = centerY - (((AA6[gi] - AA6[d])) * Versterking) / 2;
+                    graphics.DrawLine(pen, pn.X, pn.Y, po.X, po.Y);
                 }
-                d4.Dispose();
+                graphics.Dispose();
             }
 // P element 
             if (QRScheckBox.Checked)
-                k3 = new Pen(Color.Red, 2);
-            else k3 = new Pen(Color.White, 2);
-            if (PcheckBox.Checked) k3 = new Pen(Color.Green, 2);
-            else k3 = new Pen(Color.White, 2);
+                pen = new Pen(Color.Red, 2);
+            else pen = new Pen(Color.White, 2);
+            if (PcheckBox.Checked) pen = new Pen(Color.Green, 2);
+            else pen = new Pen(Color.White, 2);
  
             if (PcheckBox.Checked)
             {
-                d4 = panel1.CreateGraphics();
-                k3 = new Pen(Color.Green, 2);
-                b = (panel1.Width) / 2;
-                c = (panel1.Height) / 2;
+                graphics = panel1.CreateGraphics();
+                pen = new Pen(Color.Green, 2);
+                centerX = (panel1.Width) / 2;
+                centerY = (panel1.Height) / 2;
                 gg = MonForm1.AIP[0];
                 gi = MonForm1.AIP[1];
-                po.X = b;
-                po.Y = c ;
+                po.X = centerX;
+                po.Y = centerY ;
                 // The range AIP[0]..AIP[1] is inclusive, and all AIP bounds must lie in 0..2999.
                 // If the end comes before the start, only the closing line to the centre is drawn.
                 for ( d = gg; d < gi+1; d++)
                 {   pn.X = po.X;
                     pn.Y = po.Y ;
                     // The loop starts at the first sample, so it leaves from the centre. For
-                    // example, with gain 3, AA1[gg]=100 and AA1[d]=140, X = b + (-40*3)/2 = b-60.
-                    // Integer division cuts toward zero.
-                    po.X = b + ((( AA1[gg] - AA1[d]))*Versterking ) / 2;
-                    po.Y = c + ((( AA6[gg] - AA6[d])) * Versterking) / 2;
-                    d4.DrawLine(k3, pn.X, pn.Y, po.X , po.Y );
+                    // example, with gain 3, AA1[gg]=100 and AA1[d]=140, X = centerX + (-40*3)/2 =
+                    // centerX-60. Integer division cuts toward zero.
+                    po.X = centerX + ((( AA1[gg] - AA1[d]))*Versterking ) / 2;
+                    po.Y = centerY + ((( AA6[gg] - AA6[d])) * Versterking) / 2;
+                    graphics.DrawLine(pen, pn.X, pn.Y, po.X , po.Y );
                 }
                 // This closes the loop back to the centre.
-                d4.DrawLine(k3, po.X, po.Y, b , c );
-                d4.Dispose();
+                graphics.DrawLine(pen, po.X, po.Y, centerX , centerY );
+                graphics.Dispose();
             }
            
  
 // QRS element 
             if (QRScheckBox.Checked)
             {
-                d4 = panel1.CreateGraphics();
-                k3 = new Pen(Color.Red,2);
-                b =  (panel1.Width) / 2;
-                c =  (panel1.Height) / 2;
+                graphics = panel1.CreateGraphics();
+                pen = new Pen(Color.Red,2);
+                centerX =  (panel1.Width) / 2;
+                centerY =  (panel1.Height) / 2;
                 gg = MonForm1.AIP[2];
                 gi = MonForm1.AIP[3];
-                po.X = b;
-                po.Y = c ;
+                po.X = centerX;
+                po.Y = centerY ;
                 for ( d = gg; d < gi+1; d++)
                 {   pn.X = po.X;
                     pn.Y = po.Y ;
-                    po.X = b + (((AA1[gg] - AA1[d]))* Versterking ) / 2;
-                    po.Y = c + ((( AA6[gg] - AA6[d])) * Versterking) / 2;
-                    d4.DrawLine(k3, pn.X, pn.Y, po.X , po.Y );
+                    po.X = centerX + (((AA1[gg] - AA1[d]))* Versterking ) / 2;
+                    po.Y = centerY + ((( AA6[gg] - AA6[d])) * Versterking) / 2;
+                    graphics.DrawLine(pen, pn.X, pn.Y, po.X , po.Y );
                     // Every third sample gets two extra strokes from 6 px above and below, so the
                     // QRS loop looks thicker there. T uses 8 px.
-                    if ((d % 3) == 0 ) d4.DrawLine(k3, pn.X , pn.Y+6, po.X, po.Y);
-                    if ((d % 3) == 0 ) d4.DrawLine(k3, pn.X , pn.Y-6, po.X , po.Y);
+                    if ((d % 3) == 0 ) graphics.DrawLine(pen, pn.X , pn.Y+6, po.X, po.Y);
+                    if ((d % 3) == 0 ) graphics.DrawLine(pen, pn.X , pn.Y-6, po.X , po.Y);
                }
-                d4.DrawLine(k3, po.X, po.Y, b, c );
-                d4.Dispose();
+                graphics.DrawLine(pen, po.X, po.Y, centerX, centerY );
+                graphics.Dispose();
             }
 
 // ST - segment            
             if (TcheckBox.Checked)
             {
-                d4 = panel1.CreateGraphics();
-                k3 = new Pen(Color.Blue,2);
-                b =  (panel1.Width) / 2;
-                c =  (panel1.Height) / 2;
+                graphics = panel1.CreateGraphics();
+                pen = new Pen(Color.Blue,2);
+                centerX =  (panel1.Width) / 2;
+                centerY =  (panel1.Height) / 2;
                 gg = MonForm1.AIP[4];
                 gi = MonForm1.AIP[5];
-                po.X = b;
-                po.Y = c ;
+                po.X = centerX;
+                po.Y = centerY ;
                 for ( d = gg; d < gi+1 ; d++)
                 {   pn.X = po.X;
                     pn.Y = po.Y ;
-                    po.X = b + (( AA1[gg] - AA1[d])*Versterking ) / 2;
-                    po.Y = c + (( AA6[gg] - AA6[d])* Versterking) / 2;
-                    d4.DrawLine(k3, pn.X, pn.Y, po.X , po.Y );
-                    if ((d % 3) == 0) d4.DrawLine(k3, pn.X , pn.Y+8, po.X, po.Y );
-                    if ((d % 3) == 0) d4.DrawLine(k3, pn.X , pn.Y-8, po.X , po.Y );
+                    po.X = centerX + (( AA1[gg] - AA1[d])*Versterking ) / 2;
+                    po.Y = centerY + (( AA6[gg] - AA6[d])* Versterking) / 2;
+                    graphics.DrawLine(pen, pn.X, pn.Y, po.X , po.Y );
+                    if ((d % 3) == 0) graphics.DrawLine(pen, pn.X , pn.Y+8, po.X, po.Y );
+                    if ((d % 3) == 0) graphics.DrawLine(pen, pn.X , pn.Y-8, po.X , po.Y );
                 }
 
-                d4.DrawLine(k3, po.X, po.Y, b , c );
-                d4.Dispose();
+                graphics.DrawLine(pen, po.X, po.Y, centerX , centerY );
+                graphics.Dispose();
             }
 
         }
@@ -326,7 +326,7 @@ namespace Mon
             DrawVectors(sender, e);
         }
 
-        private void checkBox3_CheckedChanged(object sender, EventArgs e)
+        private void XYZcheckBox_CheckedChanged(object sender, EventArgs e)
         {
             DrawVectors(sender, e);
         }
@@ -354,7 +354,7 @@ namespace Mon
             this.PcheckBox = new System.Windows.Forms.CheckBox();
             this.QRScheckBox = new System.Windows.Forms.CheckBox();
             this.TcheckBox = new System.Windows.Forms.CheckBox();
-            this.checkBox3 = new System.Windows.Forms.CheckBox();
+            this.XYZcheckBox = new System.Windows.Forms.CheckBox();
             this.vScrollBar1 = new System.Windows.Forms.VScrollBar();
             this.label1 = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();
@@ -428,18 +428,18 @@ namespace Mon
             this.TcheckBox.UseVisualStyleBackColor = true;
             this.TcheckBox.CheckedChanged += new System.EventHandler(this.TcheckBox_CheckedChanged);
             // 
-            // checkBox3
+            // XYZcheckBox
             // 
-            this.checkBox3.AutoSize = true;
-            this.checkBox3.Font = new System.Drawing.Font("Microsoft Sans Serif", 10.2F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.checkBox3.Location = new System.Drawing.Point(388, 15);
-            this.checkBox3.Margin = new System.Windows.Forms.Padding(4);
-            this.checkBox3.Name = "checkBox3";
-            this.checkBox3.Size = new System.Drawing.Size(73, 24);
-            this.checkBox3.TabIndex = 7;
-            this.checkBox3.Text = "X-Y-Z";
-            this.checkBox3.UseVisualStyleBackColor = true;
-            this.checkBox3.CheckedChanged += new System.EventHandler(this.checkBox3_CheckedChanged);
+            this.XYZcheckBox.AutoSize = true;
+            this.XYZcheckBox.Font = new System.Drawing.Font("Microsoft Sans Serif", 10.2F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.XYZcheckBox.Location = new System.Drawing.Point(388, 15);
+            this.XYZcheckBox.Margin = new System.Windows.Forms.Padding(4);
+            this.XYZcheckBox.Name = "XYZcheckBox";
+            this.XYZcheckBox.Size = new System.Drawing.Size(73, 24);
+            this.XYZcheckBox.TabIndex = 7;
+            this.XYZcheckBox.Text = "X-Y-Z";
+            this.XYZcheckBox.UseVisualStyleBackColor = true;
+            this.XYZcheckBox.CheckedChanged += new System.EventHandler(this.XYZcheckBox_CheckedChanged);
             // 
             // vScrollBar1
             // 
@@ -484,7 +484,7 @@ namespace Mon
             this.Controls.Add(this.label2);
             this.Controls.Add(this.label1);
             this.Controls.Add(this.vScrollBar1);
-            this.Controls.Add(this.checkBox3);
+            this.Controls.Add(this.XYZcheckBox);
             this.Controls.Add(this.TcheckBox);
             this.Controls.Add(this.QRScheckBox);
             this.Controls.Add(this.PcheckBox);
