@@ -19,7 +19,7 @@ namespace Mon
       System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MonSimRecordForm));
       this.QuitButton = new System.Windows.Forms.Button();
       this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
-      this.checkBox1 = new System.Windows.Forms.CheckBox();
+      this.PauseCheckBox = new System.Windows.Forms.CheckBox();
       this.splitContainer1 = new System.Windows.Forms.SplitContainer();
       this.label11 = new System.Windows.Forms.Label();
       this.label10 = new System.Windows.Forms.Label();
@@ -75,16 +75,16 @@ namespace Mon
       this.QuitButton.UseVisualStyleBackColor = true;
       this.QuitButton.Click += new System.EventHandler(this.QuitButton_Click);
       // 
-      // checkBox1
+      // PauseCheckBox
       // 
-      this.checkBox1.AutoSize = true;
-      this.checkBox1.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-      this.checkBox1.Location = new System.Drawing.Point(158, 14);
-      this.checkBox1.Name = "checkBox1";
-      this.checkBox1.Size = new System.Drawing.Size(90, 29);
-      this.checkBox1.TabIndex = 5;
-      this.checkBox1.Text = "&Pause";
-      this.checkBox1.UseVisualStyleBackColor = true;
+      this.PauseCheckBox.AutoSize = true;
+      this.PauseCheckBox.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+      this.PauseCheckBox.Location = new System.Drawing.Point(158, 14);
+      this.PauseCheckBox.Name = "PauseCheckBox";
+      this.PauseCheckBox.Size = new System.Drawing.Size(90, 29);
+      this.PauseCheckBox.TabIndex = 5;
+      this.PauseCheckBox.Text = "&Pause";
+      this.PauseCheckBox.UseVisualStyleBackColor = true;
       // 
       // splitContainer1
       // 
@@ -486,7 +486,7 @@ namespace Mon
       // Mono gives the split panels of a form that is not shown yet no size, and the constructor
       // places the rows from those sizes: the container joins on Load.
       this.Load += (s, e) => this.Controls.Add(this.splitContainer1);
-      this.Controls.Add(this.checkBox1);
+      this.Controls.Add(this.PauseCheckBox);
       this.Controls.Add(this.QuitButton);
       this.Margin = new System.Windows.Forms.Padding(4);
       this.MaximizeBox = false;
@@ -508,7 +508,7 @@ namespace Mon
 
     private System.Windows.Forms.Button QuitButton;
     private System.Windows.Forms.ToolTip toolTip1;
-    private System.Windows.Forms.CheckBox checkBox1;
+    private System.Windows.Forms.CheckBox PauseCheckBox;
     private System.Windows.Forms.SplitContainer splitContainer1;
     private System.Windows.Forms.Button StartButton;
     private System.Windows.Forms.Label FreqLabel;

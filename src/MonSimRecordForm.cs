@@ -115,7 +115,7 @@ namespace Mon
       tempcolor = MonFuncties.kleur(MonForm1.IconColor);
       StartButton.BackColor = tempcolor;
       QuitButton.BackColor = tempcolor;
-      checkBox1.BackColor = tempcolor;
+      PauseCheckBox.BackColor = tempcolor;
       Text = MonForm1.S600; // Record in English
       StartButton.Text = MonForm1.S590; // Start in English
       this.TCgroupBox.Left = distRec + 40;
@@ -247,7 +247,7 @@ namespace Mon
           }
           // While paused, this decrement and the increment at the bottom cancel, so the same
           // sample is processed again. Teller still counts, so the time label keeps running.
-          if (checkBox1.Checked)
+          if (PauseCheckBox.Checked)
             GeneralX--;
           CheckForSpikes(GeneralX);
 
@@ -843,7 +843,7 @@ namespace Mon
       }
       Einde = 301;
       StopAllowed = true;
-      checkBox1.Checked = false;
+      PauseCheckBox.Checked = false;
       System.IO.Directory.SetCurrentDirectory(MonForm1.WorkDir);
       ActiveForm.Close();
     }

@@ -13,7 +13,7 @@ namespace Mon
         public System.IO.Ports.SerialPort serialPort1;
         private Button QuitButton;
         private ToolTip toolTip1;
-        private CheckBox checkBox1;
+        private CheckBox PauseCheckBox;
         private SplitContainer splitContainer1;
         private Label label3;
         private TextBox RRDTextBox;
@@ -75,7 +75,7 @@ namespace Mon
             this.QuitButton = new System.Windows.Forms.Button();
             this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
 			this.GainScrollBar1 = new System.Windows.Forms.VScrollBar();
-            this.checkBox1 = new System.Windows.Forms.CheckBox();
+            this.PauseCheckBox = new System.Windows.Forms.CheckBox();
             this.splitContainer1 = new System.Windows.Forms.SplitContainer();
             this.label11 = new System.Windows.Forms.Label();
             this.label10 = new System.Windows.Forms.Label();
@@ -150,16 +150,16 @@ namespace Mon
 			this.GainScrollBar1.Value = 4;
 			this.GainScrollBar1.ValueChanged += new System.EventHandler(this.GainScrollBar1_ValueChanged);
 			// 
-            // checkBox1
+            // PauseCheckBox
             // 
-            this.checkBox1.AutoSize = true;
-            this.checkBox1.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.checkBox1.Location = new System.Drawing.Point(158, 14);
-            this.checkBox1.Name = "checkBox1";
-            this.checkBox1.Size = new System.Drawing.Size(90, 29);
-            this.checkBox1.TabIndex = 5;
-            this.checkBox1.Text = "&Pause";
-            this.checkBox1.UseVisualStyleBackColor = true;
+            this.PauseCheckBox.AutoSize = true;
+            this.PauseCheckBox.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.PauseCheckBox.Location = new System.Drawing.Point(158, 14);
+            this.PauseCheckBox.Name = "PauseCheckBox";
+            this.PauseCheckBox.Size = new System.Drawing.Size(90, 29);
+            this.PauseCheckBox.TabIndex = 5;
+            this.PauseCheckBox.Text = "&Pause";
+            this.PauseCheckBox.UseVisualStyleBackColor = true;
             // 
             // splitContainer1
             // 
@@ -545,7 +545,7 @@ namespace Mon
             // Mono gives the split panels of a form that is not shown yet no size, and the constructor
             // places the rows from those sizes: the container joins on Load.
             this.Load += (s, e) => this.Controls.Add(this.splitContainer1);
-            this.Controls.Add(this.checkBox1);
+            this.Controls.Add(this.PauseCheckBox);
             this.Controls.Add(this.QuitButton);
             this.Margin = new System.Windows.Forms.Padding(4);
             this.MaximizeBox = false;

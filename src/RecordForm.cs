@@ -31,7 +31,7 @@ namespace Mon
         [DllImport("gdi32.dll", EntryPoint = "GetDeviceCaps")]
         static extern int GetDeviceCaps(IntPtr hdc, int nIndex);
         [DllImport("gdi32.dll", EntryPoint = "MoveToEx")]
-		static extern IntPtr MoveToEx(System.IntPtr hdc, int x, int y, System.IntPtr lpPoint);
+		static extern IntPtr MoveToEx(IntPtr hdc, int x, int y, IntPtr lpPoint);
 		[DllImport("gdi32.dll", EntryPoint = "LineTo")]
 		static extern bool LineTo(IntPtr hdc, int x, int y);
 
@@ -155,7 +155,7 @@ namespace Mon
 			tempcolor = MonFuncties.kleur(MonForm1.IconColor);
 			StartButton.BackColor = tempcolor;
 			QuitButton.BackColor = tempcolor;
-			checkBox1.BackColor = tempcolor;
+			PauseCheckBox.BackColor = tempcolor;
 
 			Text = MonForm1.S600;
 			StartButton.Text = MonForm1.S590;
@@ -171,7 +171,7 @@ namespace Mon
             // 115200 baud and DTR here.
             if (!TcpDataCollection)
             {
-				serialPort1.PortName = MonForm1.CMPRT.ToString();
+				serialPort1.PortName = MonForm1.CMPRT;
 				serialPort1.DtrEnable = true;
 				serialPort1.BaudRate = 115200;
 				try 
@@ -184,7 +184,7 @@ namespace Mon
 					Close();
 				}
 			}
-			else if (TcpDataCollection){
+			else {
 				try 
 				{
 					serialPort1.Open();
@@ -237,10 +237,9 @@ namespace Mon
 
 			// The six lead labels sit on odd sixteenths of the live panel height, matching the
 			// rows drawn 2*GH apart.
-			int w = splitContainer1.Panel1.Width - 40;
+			int w = 20;
 			int h = splitContainer1.Panel1.Height / 16;
 
-			w = 20;
 			label6.Left = w;
 			label6.Top = h;
 			label7.Left = w;
@@ -253,8 +252,6 @@ namespace Mon
 			label10.Top = h * 9;
 			label11.Left = w;
 			label11.Top = h * 11;
-
-			w = splitContainer1.Panel2.Width - 30;
 
 			if (MonForm1.BatTensionMessage == 1)
 				BatLabel.Visible = true;
@@ -279,9 +276,9 @@ namespace Mon
             int Firstbyte, SecondByte, ThirdByte;
 
 			int Z, I;
-			var Dosplit = 104;
-            var CheckBatByte1 = 114;
-            var CheckBatByte2 = 111;
+			var MinBuffered = 104;
+            var BatteryMarker = 114;
+            var FrameMarker = 111;
 			Teller = 0;
 			StopAllowed = false;
 
@@ -290,7 +287,6 @@ namespace Mon
             NewPoint1.X = 0;
 			NewPoint1.Y = splitContainer1.Panel1.Height * 3 / 4;
 
-            int PH = splitContainer1.Panel1.Height;
 			// Empty busy loop before the first read; how long it delays depends on the machine's
 			// speed.
 			for (Z = 0; Z < 10000000; Z++)
@@ -305,7 +301,6 @@ namespace Mon
                     // A timeout of -1 is infinite, so every ReadByte below blocks until a byte
                     // arrives.
                     serialPort1.ReadTimeout = -1;
-                    int Bytesread = serialPort1.BytesToRead;
                 }
 
                 // Each outer pass is one sweep. In preview (Einde 301) it takes samples 0..300 and
@@ -336,13 +331,13 @@ namespace Mon
 
 							try
 							{
-                                // Waits until at least Dosplit (104) bytes are buffered before a
+                                // Waits until at least MinBuffered (104) bytes are buffered before a
                                 // sample is read. An exception from the port ends the wait and
                                 // reading goes on.
-                                if (serialPort1.BytesToRead < Dosplit)
+                                if (serialPort1.BytesToRead < MinBuffered)
                                 {
                                     Application.DoEvents();
-                                    System.Threading.Thread.Sleep(1);
+                                    Thread.Sleep(1);
                                     continue;
                                 }
 
@@ -351,7 +346,7 @@ namespace Mon
 		                            for (Z = 0; Z< 50; Z++)
 		                            {
 			                            I = serialPort1.ReadByte();
-                                        if (I == CheckBatByte2)
+                                        if (I == FrameMarker)
 			                                Count111++;
 			                            if (I == 58)
 			                            Count58++;
@@ -384,23 +379,22 @@ namespace Mon
 						// With Pause checked, this decrement and the increment at the end of the
 						// pass cancel out. New samples keep overwriting the same slot and the
 						// trace does not advance.
-						if (checkBox1.Checked && GeneralX > 0)
+						if (PauseCheckBox.Checked && GeneralX > 0)
 							GeneralX--;
 
-						// Scans for the start of a frame: a CheckBatByte2 byte followed by any
-						// byte other than CheckBatByte1. That second byte stays in Firstbyte as
-						// the first of the three sample bytes. A CheckBatByte2 byte followed by
-						// CheckBatByte1 instead carries one battery byte, and the scan goes on.
+						// Scans for the start of a frame: a FrameMarker byte followed by any
+						// byte other than BatteryMarker. That second byte stays in Firstbyte as
+						// the first of the three sample bytes. A FrameMarker byte followed by
+						// BatteryMarker instead carries one battery byte, and the scan goes on.
 						// When BatTensionMessage is not 1, that battery byte is left in the stream
 						// and is only passed over by the scan.
 						while (true)
                         {
-                            b = 112;
                             b = (byte)serialPort1.ReadByte();
-                            if ((int)b == CheckBatByte2)
+                            if (b == FrameMarker)
                             {
                                 Firstbyte = serialPort1.ReadByte();
-                                if (Firstbyte != CheckBatByte1)
+                                if (Firstbyte != BatteryMarker)
                                 {
                                     break;
                                 }
@@ -474,7 +468,7 @@ namespace Mon
 						MonForm1.A1[GeneralX] = val1_1;
 						MonForm1.A2[GeneralX] = val2_1;
 
-						if (CheckBatByte2 == 58 && GeneralX > 5)
+						if (FrameMarker == 58 && GeneralX > 5)
 						{
 							Firstbyte = serialPort1.ReadByte();
 							SecondByte = serialPort1.ReadByte();
@@ -584,7 +578,6 @@ namespace Mon
                 if (serialPort1.IsOpen)
                 {
                     serialPort1.ReadTimeout = -1;
-                    int Bytesread = serialPort1.BytesToRead;
                 }
 
 				while (true) {
@@ -611,12 +604,12 @@ namespace Mon
 
 							try
 							{
-								// This branch waits for 16 buffered bytes instead of Dosplit and
+								// This branch waits for 16 buffered bytes instead of MinBuffered and
 								// never reads the battery byte.
 								if (serialPort1.BytesToRead < 16)
 								{
 									Application.DoEvents();
-									System.Threading.Thread.Sleep(1);
+									Thread.Sleep(1);
 									continue;
 								}
 							}
@@ -633,18 +626,17 @@ namespace Mon
 							NewTimeLabel.Text = Convert.ToString(Teller / 300) + " sec";
 						}
 
-						if (checkBox1.Checked && GeneralX > 0)
+						if (PauseCheckBox.Checked && GeneralX > 0)
 							GeneralX--;
 
 						while (true)
                         {
 							// lees alleen data
-                            b = (byte)112;
                             b = (byte)serialPort1.ReadByte();
-							if ((int)b == CheckBatByte2)
+							if (b == FrameMarker)
                             {
 								Firstbyte = serialPort1.ReadByte();
-								if (Firstbyte != CheckBatByte1)
+								if (Firstbyte != BatteryMarker)
                                 {
 									break;
 								}
@@ -746,7 +738,7 @@ namespace Mon
             GeneralX = 0;
 			Einde = 301;
 
-			checkBox1.Checked = false;
+			PauseCheckBox.Checked = false;
 
             if (serialPort1.IsOpen)
             {
@@ -850,7 +842,7 @@ namespace Mon
             IntPtr hPen;
             IntPtr hOld;
 
-			var YOffset = (int)(GH * 3);
+			var YOffset = GH * 3;
 
             // At locx exactly 30, a 26-pixel background band clears the left edge where the row
             // labels sit.
@@ -1147,7 +1139,7 @@ namespace Mon
 
 				// Gain here is a quarter of the panel height over MonForm1.GlobalDivider, and rows
 				// are 1/18 of the height apart.
-				PH = splitContainer1.Panel2.Height / 4 * 1;
+				PH = splitContainer1.Panel2.Height / 4;
 				GH = splitContainer1.Panel2.Height / 18;
 				hDC = g2.GetHdc();
 				hPen = CreatePen(PenStyles.PS_SOLID, MonForm1.SignalThickness, kleursignaal);
@@ -1204,7 +1196,6 @@ namespace Mon
 			IntPtr hPen = CreatePen(PenStyles.PS_SOLID, MonForm1.GridThickness, MonFuncties.intkleur(MonForm1.GridColor));
 			IntPtr hOld = SelectObject(hDC, hPen);
 			var x = 0;
-			var dPen = new Pen(MonFuncties.kleur(MonForm1.GridColor), MonForm1.GridThickness);
 
             int Divider = 50;
             // Presentation sets the vertical grid: 1 and 2 give 50 divisions, 3 gives 20, 4 gives
@@ -1248,7 +1239,6 @@ namespace Mon
             SelectObject(hDC, hOld);
             DeleteObject(hPen);
 			g.ReleaseHdc(hDC);
-			dPen.Dispose();
 		}
 
 		/// <summary>
@@ -1282,8 +1272,6 @@ namespace Mon
 		/// </summary>
 		private void QuitButton_Click(object sender, EventArgs e)
 		{
-			byte[] d = new byte[3000];
-
 			GeneralX = 0; 
             // These are static and would carry over to the next RecordForm without this reset.
             ToDoOnce = 0; 
@@ -1299,7 +1287,7 @@ namespace Mon
 			// instead of reading from a closed port.
 			StopAllowed = true;
 
-			checkBox1.Checked = false;
+			PauseCheckBox.Checked = false;
 
 			CloseSerialPort(sender, e);
 
@@ -1316,7 +1304,6 @@ namespace Mon
 		private void Savings(int mode)
 		{
 			UTF8Encoding encoding = new UTF8Encoding();
-			byte[] data = new byte[80];
 
 			Directory.SetCurrentDirectory(MonForm1.WorkDir);
 			int Z;
@@ -1351,7 +1338,7 @@ namespace Mon
 			// Blocks start on 40000-byte boundaries. A trailing remainder (length mod 40000) is
 			// overwritten, and a file shorter than 40000 bytes is rewritten from the start.
 			if (File.Exists(MonForm1.MonFileName)) {
-				FileInfo info = new System.IO.FileInfo(MonForm1.MonFileName);
+				FileInfo info = new FileInfo(MonForm1.MonFileName);
 				FSize = info.Length;
 				Rest = FSize % 40000;
 				FSize -= Rest;
@@ -1361,7 +1348,7 @@ namespace Mon
 			if (MonForm1.ShowRefPoints == 0)
 				MonFuncties.AutomaticRefPoints();
 
-			BinaryWriter outFile = new System.IO.BinaryWriter(new FileStream(MonForm1.MonFileName, FileMode.OpenOrCreate));
+			BinaryWriter outFile = new BinaryWriter(new FileStream(MonForm1.MonFileName, FileMode.OpenOrCreate));
 
 			try {
 				outFile.BaseStream.Position = FSize;
@@ -1447,8 +1434,7 @@ namespace Mon
 						outFile.Write(10);
 
 					outFile.BaseStream.Position = 36895;
-					DateTime d = new DateTime();
-					d = System.DateTime.Now;
+					DateTime d = DateTime.Now;
 
 					// The date is formatted with the current culture and has 25 bytes up to 36920.
 					outFile.Write(encoding.GetBytes(d.ToString()));
@@ -1473,7 +1459,7 @@ namespace Mon
 			} finally
 			{
 				if (outFile != null)
-					((IDisposable)outFile).Dispose();
+					outFile.Dispose();
 			}
 		}
 
@@ -1701,9 +1687,7 @@ namespace Mon
 		/// </summary>
 		private void GainScrollBar1_ValueChanged(object sender, EventArgs e)
 		{
-			int I;
-			I = GainScrollBar1.Value;
-			switch (I) { 
+			switch (GainScrollBar1.Value) { 
 				case 0:
 					RecGain = 1;
 					break;
