@@ -494,7 +494,7 @@ namespace Mon
       this.Name = "MonSimRecordForm";
       this.Text = "Record";
       this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
-      this.Shown += new System.EventHandler(this.RecordForm_Shown);
+      this.Shown += new System.EventHandler(this.MonSimRecordForm_Shown);
       this.splitContainer1.Panel1.ResumeLayout(false);
       this.splitContainer1.Panel1.PerformLayout();
       this.splitContainer1.Panel2.ResumeLayout(false);

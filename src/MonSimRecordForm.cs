@@ -75,7 +75,7 @@ namespace Mon
     public static bool FirstPassDelay = false;
     public static Int32 Presentation = 3;
     public static Int32 BipLevel = 8;
-    private int kleursignaal = (int)0x00ff0000, kleurachter = (int)0x3fc00000, kleurgrid = (int)0x00ff0000;
+    private int kleursignaal = 0x00ff0000, kleurachter = 0x3fc00000, kleurgrid = 0x00ff0000;
 
     public Color tempcolor;
 
@@ -103,7 +103,7 @@ namespace Mon
     //Constructor
     public MonSimRecordForm(int distRec)
     {
-      int menor, temp;
+      int bipStep, largestStep;
       InitializeComponent();
       kleurachter = MonFuncties.intkleur(MonForm1.FondColor);
       kleursignaal = MonFuncties.intkleur(MonForm1.SignalColor);
@@ -128,26 +128,26 @@ namespace Mon
       splitContainer1.Left = 1;
       splitContainer1.Top = 55;
       splitContainer1.SplitterWidth = 8;
-      splitContainer1.Width = System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Width;
+      splitContainer1.Width = Screen.PrimaryScreen.WorkingArea.Width;
       // Sized to the primary screen working area, leaving room for the status label and the Quit
       // button.
-      splitContainer1.Height = System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Height - (StatusLabel.Height + QuitButton.Height + 20);
+      splitContainer1.Height = Screen.PrimaryScreen.WorkingArea.Height - (StatusLabel.Height + QuitButton.Height + 20);
       splitContainer1.SplitterDistance = distRec;
       this.groupBox1.Left = this.Width / 2 - this.groupBox1.Width / 2;
-      this.QuitButton.Left = System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Width - (QuitButton.Width + 20);
+      this.QuitButton.Left = Screen.PrimaryScreen.WorkingArea.Width - (QuitButton.Width + 20);
       this.TCgroupBox.Left = this.QuitButton.Left - (this.TCgroupBox.Width + 40);
       this.label3.Left = 10;
       this.label4.Left = 10;
       this.label5.Left = 10;
       this.LoadTextBox.Left = 10 + label3.Width;
-      this.RRSTextBox.Left = 10 + label3.Width; ;
-      this.RRDTextBox.Left = 10 + label3.Width; ;
-      this.label3.Top = splitContainer1.Panel2.Height - label3.Height * 8; ;
-      this.label4.Top = splitContainer1.Panel2.Height - label3.Height * 7; ;
-      this.label5.Top = splitContainer1.Panel2.Height - label3.Height * 6; ;
-      this.LoadTextBox.Top = splitContainer1.Panel2.Height - label3.Height * 8; ;
-      this.RRSTextBox.Top = splitContainer1.Panel2.Height - label3.Height * 7; ;
-      this.RRDTextBox.Top = splitContainer1.Panel2.Height - label3.Height * 6; ;
+      this.RRSTextBox.Left = 10 + label3.Width;
+      this.RRDTextBox.Left = 10 + label3.Width;
+      this.label3.Top = splitContainer1.Panel2.Height - label3.Height * 8;
+      this.label4.Top = splitContainer1.Panel2.Height - label3.Height * 7;
+      this.label5.Top = splitContainer1.Panel2.Height - label3.Height * 6;
+      this.LoadTextBox.Top = splitContainer1.Panel2.Height - label3.Height * 8;
+      this.RRSTextBox.Top = splitContainer1.Panel2.Height - label3.Height * 7;
+      this.RRDTextBox.Top = splitContainer1.Panel2.Height - label3.Height * 6;
       this.FreqLabel.Left = splitContainer1.SplitterDistance + splitContainer1.Panel2.Width - 100;
       this.FreqLabel.Top = splitContainer1.Panel2.Height - (splitContainer1.Panel2.Height * 14 / 15);
       this.NewTimeLabel.Left = this.FreqLabel.Left;
@@ -156,10 +156,8 @@ namespace Mon
       this.StatusLabel.Left = splitContainer1.SplitterDistance + 20;
 
       this.StatusLabel.Text = "V:2 div/mv  H:  div/sec";
-      Int32 loc_X = splitContainer1.Panel1.Width - 40;
+      Int32 loc_X = 20;
       Int32 loc_Y = splitContainer1.Panel1.Height / 16;
-
-      loc_X = 20;
 
       label6.Left = loc_X;
       label6.Top = loc_Y;
@@ -179,38 +177,36 @@ namespace Mon
       label11.Left = loc_X;
       label11.Top = loc_Y * 11;
 
-      loc_X = splitContainer1.Panel2.Width - 30;
-
-      menor = 0;
-      temp = 0;
+      bipStep = 0;
+      largestStep = 0;
       // Largest change over two samples in A2, skipping the first and last 100 samples. Starting
       // at 100 also keeps j - 2 in range.
       for (Int32 j = 100; j < 2900; j++)
       {
-        if (temp < Math.Abs(MonForm1.A2[j] - MonForm1.A2[j - 2]))
+        if (largestStep < Math.Abs(MonForm1.A2[j] - MonForm1.A2[j - 2]))
         {
-          temp = Math.Abs(MonForm1.A2[j] - MonForm1.A2[j - 2]);
+          largestStep = Math.Abs(MonForm1.A2[j] - MonForm1.A2[j - 2]);
         }
       }
-      // This pass only raises menor while it is still below the largest step found by the first
+      // This pass only raises bipStep while it is still below the largest step found by the first
       // pass.
       for (Int32 j = 100; j < 2900; j++)
       {
-        if (menor < Math.Abs(MonForm1.A2[j] - MonForm1.A2[j - 2]) && menor < temp)
+        if (bipStep < Math.Abs(MonForm1.A2[j] - MonForm1.A2[j - 2]) && bipStep < largestStep)
         {
-          menor = Math.Abs(MonForm1.A2[j] - MonForm1.A2[j - 2]);
+          bipStep = Math.Abs(MonForm1.A2[j] - MonForm1.A2[j - 2]);
         }
       }
       // Half the step found, kept within 8..20. A step of 30 gives 15, one of 50 gives 20, one of
       // 10 gives 8.
-      BipLevel = menor / 2;
+      BipLevel = bipStep / 2;
       if (BipLevel < 8)
         BipLevel = 8;
       if (BipLevel > 20)
         BipLevel = 20;
     }
 
-    void RecordForm_Shown(object sender, EventArgs e)
+    void MonSimRecordForm_Shown(object sender, EventArgs e)
     {
       // Reset here because these fields are static and Quit leaves StopAllowed true.
       Teller = 0;
@@ -219,7 +215,6 @@ namespace Mon
       OldPoint1.Y = 100;
       NewPoint1.X = 0;
       NewPoint1.Y = splitContainer1.Panel1.Height * 3 / 4;
-      Int32 rechthoekhoogte = splitContainer1.Panel1.Height;
 
       timer1.Enabled = true;
 
@@ -389,7 +384,7 @@ namespace Mon
       // started, so a second loop runs nested in the first, and the first resumes only when the
       // second returns. Quit sets StopAllowed, which ends both. Teller and the points are reset
       // here as well.
-      RecordForm_Shown(sender, e); // Stuur de record form als van voren af aan
+      MonSimRecordForm_Shown(sender, e); // Stuur de record form als van voren af aan
 
     }
 
@@ -401,7 +396,7 @@ namespace Mon
     public void WisEnTeken(Int32 locx, Graphics g)
     {
       Int32 i;
-      Int32 rechthoek = splitContainer1.Panel1.Height / 18;
+      Int32 GH = splitContainer1.Panel1.Height / 18;
       Int32[] LocalA1 = new Int32[36];
       Int32[] LocalA2 = new Int32[36];
       Int32[] LocalA3 = new Int32[36];
@@ -410,18 +405,18 @@ namespace Mon
       Int32[] LocalA6 = new Int32[36];
       Int32[] LocalA14 = new Int32[36]; 
       IntPtr hdc = g.GetHdc();
-      IntPtr aPen;
+      IntPtr hPen;
       IntPtr hOld;
       // Only at the start of a run (GeneralX 30) a 26 px background band at x 12 clears the left
       // edge.
       if (locx == 30)
       {
-          aPen = CreatePen(PenStyles.PS_SOLID, 26, kleurachter);
-          hOld = SelectObject(hdc, aPen);
+          hPen = CreatePen(PenStyles.PS_SOLID, 26, kleurachter);
+          hOld = SelectObject(hdc, hPen);
           MoveToEx(hdc, 12, 0, IntPtr.Zero);
           LineTo(hdc, 12, splitContainer1.Panel1.Height);
           SelectObject(hdc, hOld);
-          DeleteObject(aPen);
+          DeleteObject(hPen);
      }
       // Reading locx - 36 needs locx > 35. For smaller locx the Local arrays stay all zero.
       if (locx > 35)
@@ -460,13 +455,13 @@ namespace Mon
           LocalA6[i] = (4096 + 2 * LocalA2[i] - LocalA1[i]) / 2;
         }
       }
-      OldPoint1.Y = LocalA1[0] + rechthoek * 3 - Mean1 / 10;
-      OldPoint2.Y = LocalA2[0] + rechthoek * 5 - Mean2 / 10;
-      OldPoint3.Y = LocalA3[0] + rechthoek * 7 - Mean3 / 10;
-      OldPoint4.Y = LocalA4[0] + rechthoek * 9 - Mean4 / 10;
-      OldPoint5.Y = LocalA5[0] + rechthoek * 11 - Mean5 / 10;
-      OldPoint6.Y = LocalA6[0] + rechthoek * 13 - Mean6 / 10;
-      OldPoint14.X = LocalA14[0] + rechthoek * 14 - Mean14 / 10;
+      OldPoint1.Y = LocalA1[0] + GH * 3 - Mean1 / 10;
+      OldPoint2.Y = LocalA2[0] + GH * 5 - Mean2 / 10;
+      OldPoint3.Y = LocalA3[0] + GH * 7 - Mean3 / 10;
+      OldPoint4.Y = LocalA4[0] + GH * 9 - Mean4 / 10;
+      OldPoint5.Y = LocalA5[0] + GH * 11 - Mean5 / 10;
+      OldPoint6.Y = LocalA6[0] + GH * 13 - Mean6 / 10;
+      OldPoint14.X = LocalA14[0] + GH * 14 - Mean14 / 10;
       for (i = 0; i < 24; i++)
       {
         // The last point of the previous block starts the first segment, so consecutive blocks
@@ -503,21 +498,21 @@ namespace Mon
         NewPoint14.X = NewPoint1.X;
         if (GeneralX > 30)
         {
-          aPen = CreatePen(PenStyles.PS_SOLID, 4, kleurachter);
-            hOld = SelectObject(hdc, aPen);
+          hPen = CreatePen(PenStyles.PS_SOLID, 4, kleurachter);
+            hOld = SelectObject(hdc, hPen);
           MoveToEx(hdc, NewPoint1.X + 4, 0, IntPtr.Zero);
           LineTo(hdc, NewPoint1.X + 4, splitContainer1.Panel1.Height);
           SelectObject(hdc, hOld);
-          DeleteObject(aPen);
-          aPen = CreatePen(PenStyles.PS_SOLID, MonForm1.SignalThickness, kleursignaal);
-          hOld = SelectObject(hdc, aPen);
-          NewPoint1.Y = (LocalA1[i] - Mean1) / RecGain + rechthoek * 3;
-          NewPoint2.Y = (LocalA2[i] - Mean2) / RecGain + rechthoek * 5;
-          NewPoint3.Y = (LocalA3[i] - Mean3) / RecGain + rechthoek * 7;
-          NewPoint4.Y = (LocalA4[i] - Mean4) / RecGain + rechthoek * 9;
-          NewPoint5.Y = (LocalA5[i] - Mean5) / RecGain + rechthoek * 11;
-          NewPoint6.Y = (LocalA6[i] - Mean6) / RecGain + rechthoek * 13;
-          NewPoint14.Y = (LocalA14[i] - Mean14) / RecGain + rechthoek * 15;
+          DeleteObject(hPen);
+          hPen = CreatePen(PenStyles.PS_SOLID, MonForm1.SignalThickness, kleursignaal);
+          hOld = SelectObject(hdc, hPen);
+          NewPoint1.Y = (LocalA1[i] - Mean1) / RecGain + GH * 3;
+          NewPoint2.Y = (LocalA2[i] - Mean2) / RecGain + GH * 5;
+          NewPoint3.Y = (LocalA3[i] - Mean3) / RecGain + GH * 7;
+          NewPoint4.Y = (LocalA4[i] - Mean4) / RecGain + GH * 9;
+          NewPoint5.Y = (LocalA5[i] - Mean5) / RecGain + GH * 11;
+          NewPoint6.Y = (LocalA6[i] - Mean6) / RecGain + GH * 13;
+          NewPoint14.Y = (LocalA14[i] - Mean14) / RecGain + GH * 15;
           if (OldPoint1.X > 10 && OldPoint1.Y > NewPoint1.Y + 300)
             OldPoint1.Y = 75;
           // Skips segments of 10 px or more. These occur when DrawX wraps from 3000 back to 0, and
@@ -540,7 +535,7 @@ namespace Mon
             LineTo(hdc, NewPoint14.X, NewPoint14.Y);
           }
           SelectObject(hdc, hOld);
-          DeleteObject(aPen);
+          DeleteObject(hPen);
         }
       }
       g.ReleaseHdc(hdc);
@@ -564,13 +559,13 @@ namespace Mon
         return; 
       }
       Int32 i,j;
-      Int32 rechthoek = splitContainer1.Panel2.Height / 20;
+      Int32 GH = splitContainer1.Panel2.Height / 20;
       IntPtr hdc;
-      IntPtr aPen;
+      IntPtr hPen;
       IntPtr hOld;
       Int32 rowstart = 0;
       Int32 rowend = 0;
-      Int32 temp1 = 0, temp2 = 0, temp14 = 0;
+      Int32 mean1 = 0, mean2 = 0, mean14 = 0;
 
       DrawGrid(g);
       // In the preview, 300 samples are drawn at i/3 px, so only the first 100 px are used. The
@@ -580,53 +575,53 @@ namespace Mon
       {
         for (i = 50; i < 250; i+=10)
         {
-          temp1 += MonForm1.A1[i];
-          temp2 += MonForm1.A2[i];
-          temp14 += MonForm1.A14[i];
+          mean1 += MonForm1.A1[i];
+          mean2 += MonForm1.A2[i];
+          mean14 += MonForm1.A14[i];
         }
-        temp1 /= 20;
-        temp2 /= 20;
-        temp14 /= 20;
+        mean1 /= 20;
+        mean2 /= 20;
+        mean14 /= 20;
         hdc = g.GetHdc();
-        aPen = CreatePen(PenStyles.PS_SOLID, MonForm1.SignalThickness, kleursignaal);
-        hOld = SelectObject(hdc, aPen);
-        MoveToEx(hdc, 0, (MonForm1.A1[1] - temp1) / RecGain + rechthoek * 3, IntPtr.Zero);
+        hPen = CreatePen(PenStyles.PS_SOLID, MonForm1.SignalThickness, kleursignaal);
+        hOld = SelectObject(hdc, hPen);
+        MoveToEx(hdc, 0, (MonForm1.A1[1] - mean1) / RecGain + GH * 3, IntPtr.Zero);
         for (i = 0; i < Eindx; i++)
         {
-          LineTo(hdc, i / 3, (MonForm1.A1[i] - temp1) / RecGain + rechthoek * 3);
+          LineTo(hdc, i / 3, (MonForm1.A1[i] - mean1) / RecGain + GH * 3);
         }
-        MoveToEx(hdc, 0, (MonForm1.A2[1] - temp2) / RecGain + rechthoek * 5, IntPtr.Zero);
+        MoveToEx(hdc, 0, (MonForm1.A2[1] - mean2) / RecGain + GH * 5, IntPtr.Zero);
         for (i = 0; i < Eindx; i++)
         {
-          LineTo(hdc, i / 3, (MonForm1.A2[i] - temp2) / RecGain + rechthoek * 5);
+          LineTo(hdc, i / 3, (MonForm1.A2[i] - mean2) / RecGain + GH * 5);
         }
-        MoveToEx(hdc, 0, (MonForm1.A2[1] - MonForm1.A1[1] + temp1 - temp2) / RecGain + rechthoek * 7, IntPtr.Zero);
+        MoveToEx(hdc, 0, (MonForm1.A2[1] - MonForm1.A1[1] + mean1 - mean2) / RecGain + GH * 7, IntPtr.Zero);
         for (i = 0; i < Eindx; i++)
         {
-          LineTo(hdc, i / 3, (MonForm1.A2[i] - MonForm1.A1[i] + temp1 - temp2) / RecGain + rechthoek * 7);
+          LineTo(hdc, i / 3, (MonForm1.A2[i] - MonForm1.A1[i] + mean1 - mean2) / RecGain + GH * 7);
         }
-        MoveToEx(hdc, 0, (-MonForm1.A1[1] - MonForm1.A2[1] + temp1 + temp2) / 2 / RecGain + rechthoek * 9, IntPtr.Zero);
+        MoveToEx(hdc, 0, (-MonForm1.A1[1] - MonForm1.A2[1] + mean1 + mean2) / 2 / RecGain + GH * 9, IntPtr.Zero);
         for (i = 0; i < Eindx; i++)
         {
-          LineTo(hdc, i / 3, (-MonForm1.A1[i] - MonForm1.A2[i] + temp1 + temp2) / 2 / RecGain + rechthoek * 9);
+          LineTo(hdc, i / 3, (-MonForm1.A1[i] - MonForm1.A2[i] + mean1 + mean2) / 2 / RecGain + GH * 9);
         }
-        MoveToEx(hdc, 0, (2 * MonForm1.A1[1] - MonForm1.A2[1] - 2 * temp1 + temp2) / 2 / RecGain + rechthoek * 11, IntPtr.Zero);
+        MoveToEx(hdc, 0, (2 * MonForm1.A1[1] - MonForm1.A2[1] - 2 * mean1 + mean2) / 2 / RecGain + GH * 11, IntPtr.Zero);
         for (i = 0; i < Eindx; i++)
         {
-          LineTo(hdc, i / 3, (2 * MonForm1.A1[i] - MonForm1.A2[i] - 2 * temp1 + temp2) / 2 / RecGain + rechthoek * 11);
+          LineTo(hdc, i / 3, (2 * MonForm1.A1[i] - MonForm1.A2[i] - 2 * mean1 + mean2) / 2 / RecGain + GH * 11);
         }
-        MoveToEx(hdc, 0, (2 * MonForm1.A2[1] - MonForm1.A1[1] - 2 * temp2 + temp1) / 2 / RecGain + rechthoek * 13, IntPtr.Zero);
+        MoveToEx(hdc, 0, (2 * MonForm1.A2[1] - MonForm1.A1[1] - 2 * mean2 + mean1) / 2 / RecGain + GH * 13, IntPtr.Zero);
         for (i = 0; i < Eindx; i++)
         {
-          LineTo(hdc, i / 3, (2 * MonForm1.A2[i] - MonForm1.A1[i] - 2 * temp2 + temp1) / 2 / RecGain + rechthoek * 13);
+          LineTo(hdc, i / 3, (2 * MonForm1.A2[i] - MonForm1.A1[i] - 2 * mean2 + mean1) / 2 / RecGain + GH * 13);
         }
-        MoveToEx(hdc, 0, (MonForm1.A14[1] - temp14) / RecGain + rechthoek * 15, IntPtr.Zero);
+        MoveToEx(hdc, 0, (MonForm1.A14[1] - mean14) / RecGain + GH * 15, IntPtr.Zero);
         for (i = 0; i < Eindx; i++)
         {
-          LineTo(hdc, i / 3, (MonForm1.A14[i] - temp14) / RecGain + rechthoek * 15);
+          LineTo(hdc, i / 3, (MonForm1.A14[i] - mean14) / RecGain + GH * 15);
         }
         SelectObject(hdc, hOld);
-        DeleteObject(aPen);
+        DeleteObject(hPen);
         g.ReleaseHdc(hdc);
         g.Dispose();
         return;
@@ -711,39 +706,39 @@ namespace Mon
       dMean6 /= 20;
       dMean14 /= 20;
 
-      // Height is rechthg (1/9 of the panel) per GlobalDivider units. Rows sit at odd multiples of
+      // Height is PH (1/9 of the panel) per GlobalDivider units. Rows sit at odd multiples of
       // 1/18, the same layout as the sweep.
-      Int32 rechthg = splitContainer1.Panel2.Height / 9;
+      Int32 PH = splitContainer1.Panel2.Height / 9;
 
-      rechthoek = splitContainer1.Panel2.Height / 18;
+      GH = splitContainer1.Panel2.Height / 18;
 
       {
         hdc = g.GetHdc();
-        aPen = CreatePen(PenStyles.PS_SOLID, MonForm1.SignalThickness, kleursignaal);
-        hOld = SelectObject(hdc, aPen);
+        hPen = CreatePen(PenStyles.PS_SOLID, MonForm1.SignalThickness, kleursignaal);
+        hOld = SelectObject(hdc, hPen);
         for (j = 1; j < 3000; j++)
         {
           // 3000 samples span the width. On a 1500 px panel two samples share a pixel: j 2 gives
           // rowstart 0 and rowend 1.
           rowstart = (j-1) * splitContainer1.Panel2.Width / 3000;
           rowend = j * splitContainer1.Panel2.Width / 3000;
-          MoveToEx(hdc, rowstart, (DelayedA1[j - 1] - dMean1) * rechthg / MonForm1.GlobalDivider + rechthoek * 3, IntPtr.Zero);
-          LineTo(hdc, rowend, (DelayedA1[j] - dMean1) * rechthg / MonForm1.GlobalDivider + rechthoek * 3);
-          MoveToEx(hdc, rowstart, (DelayedA2[j - 1] - dMean2) * rechthg / MonForm1.GlobalDivider + rechthoek * 5, IntPtr.Zero);
-          LineTo(hdc, rowend, (DelayedA2[j] - dMean2) * rechthg / MonForm1.GlobalDivider + rechthoek * 5);
-          MoveToEx(hdc, rowstart, (DelayedA3[j - 1] - dMean3) * rechthg / MonForm1.GlobalDivider + rechthoek * 7, IntPtr.Zero);
-          LineTo(hdc, rowend, (DelayedA3[j] - dMean3) * rechthg / MonForm1.GlobalDivider + rechthoek * 7);
-          MoveToEx(hdc, rowstart, (DelayedA4[j - 1] - dMean4) * rechthg / MonForm1.GlobalDivider + rechthoek * 9, IntPtr.Zero);
-          LineTo(hdc, rowend, (DelayedA4[j] - dMean4) * rechthg / MonForm1.GlobalDivider + rechthoek * 9);
-          MoveToEx(hdc, rowstart, (DelayedA5[j - 1] - dMean5) * rechthg / MonForm1.GlobalDivider + rechthoek * 11, IntPtr.Zero);
-          LineTo(hdc, rowend, (DelayedA5[j] - dMean5) * rechthg / MonForm1.GlobalDivider + rechthoek * 11);
-          MoveToEx(hdc, rowstart, (DelayedA6[j - 1] - dMean6) * rechthg / MonForm1.GlobalDivider + rechthoek * 13, IntPtr.Zero);
-          LineTo(hdc, rowend, (DelayedA6[j] - dMean6) * rechthg / MonForm1.GlobalDivider + rechthoek * 13);
-          MoveToEx(hdc, rowstart, (DelayedA14[j - 1] - dMean14) * rechthg / MonForm1.GlobalDivider + rechthoek * 15, IntPtr.Zero);
-          LineTo(hdc, rowend, (DelayedA14[j] - dMean14) * rechthg / MonForm1.GlobalDivider + rechthoek * 15);
+          MoveToEx(hdc, rowstart, (DelayedA1[j - 1] - dMean1) * PH / MonForm1.GlobalDivider + GH * 3, IntPtr.Zero);
+          LineTo(hdc, rowend, (DelayedA1[j] - dMean1) * PH / MonForm1.GlobalDivider + GH * 3);
+          MoveToEx(hdc, rowstart, (DelayedA2[j - 1] - dMean2) * PH / MonForm1.GlobalDivider + GH * 5, IntPtr.Zero);
+          LineTo(hdc, rowend, (DelayedA2[j] - dMean2) * PH / MonForm1.GlobalDivider + GH * 5);
+          MoveToEx(hdc, rowstart, (DelayedA3[j - 1] - dMean3) * PH / MonForm1.GlobalDivider + GH * 7, IntPtr.Zero);
+          LineTo(hdc, rowend, (DelayedA3[j] - dMean3) * PH / MonForm1.GlobalDivider + GH * 7);
+          MoveToEx(hdc, rowstart, (DelayedA4[j - 1] - dMean4) * PH / MonForm1.GlobalDivider + GH * 9, IntPtr.Zero);
+          LineTo(hdc, rowend, (DelayedA4[j] - dMean4) * PH / MonForm1.GlobalDivider + GH * 9);
+          MoveToEx(hdc, rowstart, (DelayedA5[j - 1] - dMean5) * PH / MonForm1.GlobalDivider + GH * 11, IntPtr.Zero);
+          LineTo(hdc, rowend, (DelayedA5[j] - dMean5) * PH / MonForm1.GlobalDivider + GH * 11);
+          MoveToEx(hdc, rowstart, (DelayedA6[j - 1] - dMean6) * PH / MonForm1.GlobalDivider + GH * 13, IntPtr.Zero);
+          LineTo(hdc, rowend, (DelayedA6[j] - dMean6) * PH / MonForm1.GlobalDivider + GH * 13);
+          MoveToEx(hdc, rowstart, (DelayedA14[j - 1] - dMean14) * PH / MonForm1.GlobalDivider + GH * 15, IntPtr.Zero);
+          LineTo(hdc, rowend, (DelayedA14[j] - dMean14) * PH / MonForm1.GlobalDivider + GH * 15);
         }
         SelectObject(hdc, hOld);
-        DeleteObject(aPen);
+        DeleteObject(hPen);
         g.ReleaseHdc(hdc);
         g.Dispose();
       }
@@ -760,19 +755,18 @@ namespace Mon
     private void DrawGrid(Graphics g)
     {
       SolidBrush MyBrush = new SolidBrush(MonFuncties.kleur(MonForm1.FondColor));
-      Rectangle r1 = new Rectangle(0,0,splitContainer1.Panel2.Width - 0, splitContainer1.Panel2.Height - 0);
+      Rectangle r1 = new Rectangle(0,0,splitContainer1.Panel2.Width, splitContainer1.Panel2.Height);
       g.FillRectangle(MyBrush, r1);
       MyBrush.Dispose();
       Int32 i;
 
       IntPtr hdc;
-      IntPtr aPen;
+      IntPtr hPen;
       IntPtr hOld;
       hdc = g.GetHdc();
-      aPen = CreatePen(PenStyles.PS_SOLID, MonForm1.GridThickness, MonFuncties.intkleur(MonForm1.GridColor));
-      hOld = SelectObject(hdc, aPen);
+      hPen = CreatePen(PenStyles.PS_SOLID, MonForm1.GridThickness, MonFuncties.intkleur(MonForm1.GridColor));
+      hOld = SelectObject(hdc, hPen);
       Int32 horpos = 0;
-      Pen myPen = new Pen(MonFuncties.kleur(MonForm1.GridColor), MonForm1.GridThickness);
       Int32 horstep = 50;
       switch (Presentation)
       {
@@ -802,7 +796,7 @@ namespace Mon
         LineTo(hdc, right, horpos);
       }
       SelectObject(hdc, hOld);
-      DeleteObject(aPen);
+      DeleteObject(hPen);
       g.ReleaseHdc(hdc);
     }
 
@@ -844,7 +838,7 @@ namespace Mon
       Einde = 301;
       StopAllowed = true;
       PauseCheckBox.Checked = false;
-      System.IO.Directory.SetCurrentDirectory(MonForm1.WorkDir);
+      Directory.SetCurrentDirectory(MonForm1.WorkDir);
       ActiveForm.Close();
     }
 
@@ -1051,7 +1045,7 @@ namespace Mon
     }
 
     /// <summary>
-    /// One-shot: disabling the timer ends the busy-wait in RecordForm_Shown.
+    /// One-shot: disabling the timer ends the busy-wait in MonSimRecordForm_Shown.
     /// </summary>
     private void timer1_Tick(object sender, EventArgs e)
     {
