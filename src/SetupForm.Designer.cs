@@ -13,9 +13,9 @@ namespace Mon
         private RadioButton radioButton3;
         private RadioButton radioButton2;
         private RadioButton radioButton1;
-        private Button button1;
-        private System.Windows.Forms.ComboBox comboBox1;
-        private Button button2;
+        private Button OkButton;
+        private System.Windows.Forms.ComboBox PortComboBox;
+        private Button DetectButton;
         private System.IO.Ports.SerialPort serialPort1;
         private Button CancelButton;
         private TextBox DirTextBox;
@@ -58,9 +58,9 @@ namespace Mon
             this.radioButton3 = new System.Windows.Forms.RadioButton();
             this.radioButton2 = new System.Windows.Forms.RadioButton();
             this.radioButton1 = new System.Windows.Forms.RadioButton();
-            this.button1 = new System.Windows.Forms.Button();
-            this.comboBox1 = new System.Windows.Forms.ComboBox();
-            this.button2 = new System.Windows.Forms.Button();
+            this.OkButton = new System.Windows.Forms.Button();
+            this.PortComboBox = new System.Windows.Forms.ComboBox();
+            this.DetectButton = new System.Windows.Forms.Button();
             this.serialPort1 = new System.IO.Ports.SerialPort(this.components);
             this.CancelButton = new System.Windows.Forms.Button();
             this.DirTextBox = new System.Windows.Forms.TextBox();
@@ -111,7 +111,7 @@ namespace Mon
             this.radioButton9.TabStop = true;
             this.radioButton9.Text = "radioButton9";
             this.radioButton9.UseVisualStyleBackColor = true;
-            this.radioButton9.CheckedChanged += new System.EventHandler(this.radioButton1_CheckedChanged);
+            this.radioButton9.CheckedChanged += new System.EventHandler(this.LanguageButton_CheckedChanged);
             // 
             // radioButton4
             // 
@@ -125,7 +125,7 @@ namespace Mon
             this.radioButton4.TabStop = true;
             this.radioButton4.Text = "radioButton4";
             this.radioButton4.UseVisualStyleBackColor = true;
-            this.radioButton4.CheckedChanged += new System.EventHandler(this.radioButton1_CheckedChanged);
+            this.radioButton4.CheckedChanged += new System.EventHandler(this.LanguageButton_CheckedChanged);
             // 
             // radioButton3
             // 
@@ -139,7 +139,7 @@ namespace Mon
             this.radioButton3.TabStop = true;
             this.radioButton3.Text = "radioButton3";
             this.radioButton3.UseVisualStyleBackColor = true;
-            this.radioButton3.CheckedChanged += new System.EventHandler(this.radioButton1_CheckedChanged);
+            this.radioButton3.CheckedChanged += new System.EventHandler(this.LanguageButton_CheckedChanged);
             // 
             // radioButton2
             // 
@@ -153,7 +153,7 @@ namespace Mon
             this.radioButton2.TabStop = true;
             this.radioButton2.Text = "radioButton2";
             this.radioButton2.UseVisualStyleBackColor = true;
-            this.radioButton2.CheckedChanged += new System.EventHandler(this.radioButton1_CheckedChanged);
+            this.radioButton2.CheckedChanged += new System.EventHandler(this.LanguageButton_CheckedChanged);
             // 
             // radioButton1
             // 
@@ -167,43 +167,43 @@ namespace Mon
             this.radioButton1.TabStop = true;
             this.radioButton1.Text = "radioButton1";
             this.radioButton1.UseVisualStyleBackColor = true;
-            this.radioButton1.CheckedChanged += new System.EventHandler(this.radioButton1_CheckedChanged);
+            this.radioButton1.CheckedChanged += new System.EventHandler(this.LanguageButton_CheckedChanged);
             // 
-            // button1
+            // OkButton
             // 
-            this.button1.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.button1.Location = new System.Drawing.Point(16, 443);
-            this.button1.Margin = new System.Windows.Forms.Padding(4);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(143, 52);
-            this.button1.TabIndex = 1;
-            this.button1.Text = "OK";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.OkButton.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.OkButton.Location = new System.Drawing.Point(16, 443);
+            this.OkButton.Margin = new System.Windows.Forms.Padding(4);
+            this.OkButton.Name = "OkButton";
+            this.OkButton.Size = new System.Drawing.Size(143, 52);
+            this.OkButton.TabIndex = 1;
+            this.OkButton.Text = "OK";
+            this.OkButton.UseVisualStyleBackColor = true;
+            this.OkButton.Click += new System.EventHandler(this.OkButton_Click);
             // 
-            // comboBox1
+            // PortComboBox
             // 
-            this.comboBox1.Font = new System.Drawing.Font("Microsoft Sans Serif", 13.8F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.comboBox1.ForeColor = System.Drawing.Color.Red;
-            this.comboBox1.FormattingEnabled = true;
-            this.comboBox1.Location = new System.Drawing.Point(238, 149);
-            this.comboBox1.Margin = new System.Windows.Forms.Padding(4);
-            this.comboBox1.Name = "comboBox1";
-            this.comboBox1.Size = new System.Drawing.Size(161, 37);
-            this.comboBox1.TabIndex = 2;
+            this.PortComboBox.Font = new System.Drawing.Font("Microsoft Sans Serif", 13.8F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.PortComboBox.ForeColor = System.Drawing.Color.Red;
+            this.PortComboBox.FormattingEnabled = true;
+            this.PortComboBox.Location = new System.Drawing.Point(238, 149);
+            this.PortComboBox.Margin = new System.Windows.Forms.Padding(4);
+            this.PortComboBox.Name = "PortComboBox";
+            this.PortComboBox.Size = new System.Drawing.Size(161, 37);
+            this.PortComboBox.TabIndex = 2;
             // 
-            // button2
+            // DetectButton
             // 
-            this.button2.BackColor = System.Drawing.Color.Turquoise;
-            this.button2.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.button2.Location = new System.Drawing.Point(462, 149);
-            this.button2.Margin = new System.Windows.Forms.Padding(4);
-            this.button2.Name = "button2";
-            this.button2.Size = new System.Drawing.Size(213, 43);
-            this.button2.TabIndex = 3;
-            this.button2.Text = "Detect";
-            this.button2.UseVisualStyleBackColor = false;
-            this.button2.Click += new System.EventHandler(this.button2_Click);
+            this.DetectButton.BackColor = System.Drawing.Color.Turquoise;
+            this.DetectButton.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.DetectButton.Location = new System.Drawing.Point(462, 149);
+            this.DetectButton.Margin = new System.Windows.Forms.Padding(4);
+            this.DetectButton.Name = "DetectButton";
+            this.DetectButton.Size = new System.Drawing.Size(213, 43);
+            this.DetectButton.TabIndex = 3;
+            this.DetectButton.Text = "Detect";
+            this.DetectButton.UseVisualStyleBackColor = false;
+            this.DetectButton.Click += new System.EventHandler(this.DetectButton_Click);
             // 
             // CancelButton
             // 
@@ -409,9 +409,9 @@ namespace Mon
             this.Controls.Add(this.label2);
             this.Controls.Add(this.DirTextBox);
             this.Controls.Add(this.CancelButton);
-            this.Controls.Add(this.button2);
-            this.Controls.Add(this.comboBox1);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.DetectButton);
+            this.Controls.Add(this.PortComboBox);
+            this.Controls.Add(this.OkButton);
             this.Controls.Add(this.groupBox1);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Margin = new System.Windows.Forms.Padding(4);

@@ -28,7 +28,7 @@ namespace Mon
             PlusButton.BackColor = kleur;
             MinButton.BackColor = kleur;
             CalibrationButton.BackColor = kleur;
-            button1.BackColor = kleur;
+            OkButton.BackColor = kleur;
             CancelButton.BackColor = kleur;
             ScreenButton.BackColor = kleur;
             UserButton.BackColor = kleur;
@@ -61,7 +61,7 @@ namespace Mon
             ScreenButton.Text = MonForm1.S04;
             CalibrationButton.Text = MonForm1.S02;
 
-            // Setting Checked here raises radioButton1_CheckedChanged. That reloads the strings
+            // Setting Checked here raises LanguageButton_CheckedChanged. That reloads the strings
             // and rewrites the labels once more during construction. A TAAL outside 1 to 5 leaves
             // every language button unchecked.
             if (MonForm1.TAAL == 1) radioButton1.Checked = true;
@@ -77,7 +77,7 @@ namespace Mon
             if (MonForm1.Interfacing == 3) radioButton7.Checked = true;
             if (MonForm1.Interfacing == 4) radioButton8.Checked = true;
 
-            comboBox1.Text = MonForm1.CMPRT.ToString(); 
+            PortComboBox.Text = MonForm1.CMPRT;
             // DirTextBox is hidden and only holds a copy of WorkDir.
             DirTextBox.Text = MonForm1.WorkDir;
 
@@ -131,7 +131,7 @@ namespace Mon
         /// check, button gaining it) comes last. The choice is written to MonForm1 at once, so
         /// closing with Cancel keeps it.
         /// </summary>
-        private void radioButton1_CheckedChanged(object sender, EventArgs e)
+        private void LanguageButton_CheckedChanged(object sender, EventArgs e)
         {
             if (radioButton1.Checked) MonForm1.TAAL = 1;
             if (radioButton2.Checked) MonForm1.TAAL = 2;
@@ -191,11 +191,11 @@ namespace Mon
 
         }
         
-        private void button1_Click(object sender, EventArgs e)
+        private void OkButton_Click(object sender, EventArgs e)
         {
             // Port, language and interface mode are stored before the folder check. They are kept
             // even when a too-short folder name keeps the form open.
-            MonForm1.CMPRT = comboBox1.Text;
+            MonForm1.CMPRT = PortComboBox.Text;
             if (radioButton1.Checked) MonForm1.TAAL = 1;
             if (radioButton2.Checked) MonForm1.TAAL = 2;
             if (radioButton3.Checked) MonForm1.TAAL = 3;
@@ -214,7 +214,7 @@ namespace Mon
             // form still closes.
             if (!Directory.Exists(DirComboBox.Text)) {
                 try { Directory.CreateDirectory(DirComboBox.Text); }
-                catch { MessageBox.Show("Directory " + DirComboBox.Text.ToString() + " could not be created"); }
+                catch { MessageBox.Show("Directory " + DirComboBox.Text + " could not be created"); }
             }
 
             MonForm1.SaveSettings();
@@ -226,7 +226,7 @@ namespace Mon
             // Activated fires each time the form regains focus, including after the child dialogs
             // close, so the port list is rebuilt every time.
             string[] names = SerialPort.GetPortNames();
-            comboBox1.Items.Clear();
+            PortComboBox.Items.Clear();
             foreach (string name in names)
             {
                 // Names longer than four characters that end in a non-digit lose their last
@@ -234,25 +234,25 @@ namespace Mon
                 // added unchanged.
                 if (name.Length > 4) {
                     if (char.IsNumber(name, name.Length - 1)) {
-                        comboBox1.Items.Add(name);
+                        PortComboBox.Items.Add(name);
                     }
                     else {
-                        comboBox1.Items.Add(name.Substring(0, name.Length - 1));
+                        PortComboBox.Items.Add(name.Substring(0, name.Length - 1));
                         }
                 }
                 else {
-                    comboBox1.Items.Add(name);
+                    PortComboBox.Items.Add(name);
                 }
                 
             }
 
         }
-        private void button2_Click(object sender, EventArgs e)
+        private void DetectButton_Click(object sender, EventArgs e)
         {
             String detectedPort = "";
             MessageBox.Show(MonForm1.S407);
             string[] names = SerialPort.GetPortNames();
-            if (SerialPort.GetPortNames().GetLength(0) < 1) {
+            if (names.Length < 1) {
                 MessageBox.Show(MonForm1.S882);
                 return; 
             }
@@ -285,13 +285,12 @@ namespace Mon
                     // A port that cannot be opened or read (in use, gone) is passed over.
                 }
                 serialPort1.Close();
-                int Index = -1;
                 // FindString matches the first item that starts with the text and ignores case, so
                 // "Com3" still finds "COM3".
-                Index = comboBox1.FindString(detectedPort);
+                int Index = PortComboBox.FindString(detectedPort);
                 if (Index > -1)
                 {
-                    comboBox1.SelectedIndex = Index;
+                    PortComboBox.SelectedIndex = Index;
                 }
 
             }
@@ -357,7 +356,7 @@ namespace Mon
             ScreenButton.BackColor = kleur;
             PlusButton.BackColor = kleur;
             MinButton.BackColor = kleur;
-            button1.BackColor = kleur;
+            OkButton.BackColor = kleur;
             CancelButton.BackColor = kleur;
 
         }
@@ -370,18 +369,18 @@ namespace Mon
             // constructor.
             DirComboBox.Items.Clear();
             
-            if (MonForm1.WorkDir1.ToString().Length > 1) DirComboBox.Items.Add(MonForm1.WorkDir1);
-            if (MonForm1.WorkDir2.ToString().Length > 1) DirComboBox.Items.Add(MonForm1.WorkDir2);
-            if (MonForm1.WorkDir3.ToString().Length > 1) DirComboBox.Items.Add(MonForm1.WorkDir3);
-            if (MonForm1.WorkDir4.ToString().Length > 1) DirComboBox.Items.Add(MonForm1.WorkDir4);
-            if (MonForm1.WorkDir5.ToString().Length > 1) DirComboBox.Items.Add(MonForm1.WorkDir5);
-            if (MonForm1.WorkDir6.ToString().Length > 1) DirComboBox.Items.Add(MonForm1.WorkDir6);
-            if (MonForm1.WorkDir7.ToString().Length > 1) DirComboBox.Items.Add(MonForm1.WorkDir7);
-            if (MonForm1.WorkDir8.ToString().Length > 1) DirComboBox.Items.Add(MonForm1.WorkDir8);
-            if (MonForm1.WorkDir9.ToString().Length > 1) DirComboBox.Items.Add(MonForm1.WorkDir9);
-            if (MonForm1.WorkDir10.ToString().Length > 1) DirComboBox.Items.Add(MonForm1.WorkDir10);
-            if (MonForm1.WorkDir11.ToString().Length > 1) DirComboBox.Items.Add(MonForm1.WorkDir11);
-            if (MonForm1.WorkDir12.ToString().Length > 1) DirComboBox.Items.Add(MonForm1.WorkDir12);
+            if (MonForm1.WorkDir1.Length > 1) DirComboBox.Items.Add(MonForm1.WorkDir1);
+            if (MonForm1.WorkDir2.Length > 1) DirComboBox.Items.Add(MonForm1.WorkDir2);
+            if (MonForm1.WorkDir3.Length > 1) DirComboBox.Items.Add(MonForm1.WorkDir3);
+            if (MonForm1.WorkDir4.Length > 1) DirComboBox.Items.Add(MonForm1.WorkDir4);
+            if (MonForm1.WorkDir5.Length > 1) DirComboBox.Items.Add(MonForm1.WorkDir5);
+            if (MonForm1.WorkDir6.Length > 1) DirComboBox.Items.Add(MonForm1.WorkDir6);
+            if (MonForm1.WorkDir7.Length > 1) DirComboBox.Items.Add(MonForm1.WorkDir7);
+            if (MonForm1.WorkDir8.Length > 1) DirComboBox.Items.Add(MonForm1.WorkDir8);
+            if (MonForm1.WorkDir9.Length > 1) DirComboBox.Items.Add(MonForm1.WorkDir9);
+            if (MonForm1.WorkDir10.Length > 1) DirComboBox.Items.Add(MonForm1.WorkDir10);
+            if (MonForm1.WorkDir11.Length > 1) DirComboBox.Items.Add(MonForm1.WorkDir11);
+            if (MonForm1.WorkDir12.Length > 1) DirComboBox.Items.Add(MonForm1.WorkDir12);
 
             // The cases count from 1, WorkDirIndex from 0 as everywhere else.
             switch (MonForm1.WorkDirIndex + 1)
@@ -462,18 +461,18 @@ namespace Mon
                 // On Enter the trimmed text is compared with every slot, ignoring case. New text
                 // goes into the first empty slot untrimmed. With all twelve slots in use it is not
                 // stored. The drop-down list is not refreshed here.
-                if ((DirComboBox.Text.Trim().ToString().ToUpper() != MonForm1.WorkDir1.ToString().ToUpper()) 
-                    && (DirComboBox.Text.Trim().ToString().ToUpper() != MonForm1.WorkDir2.ToString().ToUpper())
-                    && (DirComboBox.Text.Trim().ToString().ToUpper() != MonForm1.WorkDir3.ToString().ToUpper())
-                    && (DirComboBox.Text.Trim().ToString().ToUpper() != MonForm1.WorkDir4.ToString().ToUpper())
-                    && (DirComboBox.Text.Trim().ToString().ToUpper() != MonForm1.WorkDir5.ToString().ToUpper())
-                    && (DirComboBox.Text.Trim().ToString().ToUpper() != MonForm1.WorkDir6.ToString().ToUpper())
-                    && (DirComboBox.Text.Trim().ToString().ToUpper() != MonForm1.WorkDir7.ToString().ToUpper())
-                    && (DirComboBox.Text.Trim().ToString().ToUpper() != MonForm1.WorkDir8.ToString().ToUpper())
-                    && (DirComboBox.Text.Trim().ToString().ToUpper() != MonForm1.WorkDir9.ToString().ToUpper())
-                    && (DirComboBox.Text.Trim().ToString().ToUpper() != MonForm1.WorkDir10.ToString().ToUpper())
-                    && (DirComboBox.Text.Trim().ToString().ToUpper() != MonForm1.WorkDir11.ToString().ToUpper())
-                    && (DirComboBox.Text.Trim().ToString().ToUpper() != MonForm1.WorkDir12.ToString().ToUpper())
+                if ((DirComboBox.Text.Trim().ToUpper() != MonForm1.WorkDir1.ToUpper()) 
+                    && (DirComboBox.Text.Trim().ToUpper() != MonForm1.WorkDir2.ToUpper())
+                    && (DirComboBox.Text.Trim().ToUpper() != MonForm1.WorkDir3.ToUpper())
+                    && (DirComboBox.Text.Trim().ToUpper() != MonForm1.WorkDir4.ToUpper())
+                    && (DirComboBox.Text.Trim().ToUpper() != MonForm1.WorkDir5.ToUpper())
+                    && (DirComboBox.Text.Trim().ToUpper() != MonForm1.WorkDir6.ToUpper())
+                    && (DirComboBox.Text.Trim().ToUpper() != MonForm1.WorkDir7.ToUpper())
+                    && (DirComboBox.Text.Trim().ToUpper() != MonForm1.WorkDir8.ToUpper())
+                    && (DirComboBox.Text.Trim().ToUpper() != MonForm1.WorkDir9.ToUpper())
+                    && (DirComboBox.Text.Trim().ToUpper() != MonForm1.WorkDir10.ToUpper())
+                    && (DirComboBox.Text.Trim().ToUpper() != MonForm1.WorkDir11.ToUpper())
+                    && (DirComboBox.Text.Trim().ToUpper() != MonForm1.WorkDir12.ToUpper())
                     ) {
 
                         
@@ -495,18 +494,18 @@ namespace Mon
 
                     // Known text sets WorkDirIndex to its 0-based slot. If several slots match,
                     // the last one wins.
-                    if (DirComboBox.Text.Trim().ToString().ToUpper() == MonForm1.WorkDir1.ToString().ToUpper()) MonForm1.WorkDirIndex = 0;
-                    if (DirComboBox.Text.Trim().ToString().ToUpper() == MonForm1.WorkDir2.ToString().ToUpper()) MonForm1.WorkDirIndex = 1;
-                    if (DirComboBox.Text.Trim().ToString().ToUpper() == MonForm1.WorkDir3.ToString().ToUpper()) MonForm1.WorkDirIndex = 2;
-                    if (DirComboBox.Text.Trim().ToString().ToUpper() == MonForm1.WorkDir4.ToString().ToUpper()) MonForm1.WorkDirIndex = 3;
-                    if (DirComboBox.Text.Trim().ToString().ToUpper() == MonForm1.WorkDir5.ToString().ToUpper()) MonForm1.WorkDirIndex = 4;
-                    if (DirComboBox.Text.Trim().ToString().ToUpper() == MonForm1.WorkDir6.ToString().ToUpper()) MonForm1.WorkDirIndex = 5;
-                    if (DirComboBox.Text.Trim().ToString().ToUpper() == MonForm1.WorkDir7.ToString().ToUpper()) MonForm1.WorkDirIndex = 6;
-                    if (DirComboBox.Text.Trim().ToString().ToUpper() == MonForm1.WorkDir8.ToString().ToUpper()) MonForm1.WorkDirIndex = 7;
-                    if (DirComboBox.Text.Trim().ToString().ToUpper() == MonForm1.WorkDir9.ToString().ToUpper()) MonForm1.WorkDirIndex = 8;
-                    if (DirComboBox.Text.Trim().ToString().ToUpper() == MonForm1.WorkDir10.ToString().ToUpper()) MonForm1.WorkDirIndex = 9;
-                    if (DirComboBox.Text.Trim().ToString().ToUpper() == MonForm1.WorkDir11.ToString().ToUpper()) MonForm1.WorkDirIndex = 10;
-                    if (DirComboBox.Text.Trim().ToString().ToUpper() == MonForm1.WorkDir12.ToString().ToUpper()) MonForm1.WorkDirIndex = 11;
+                    if (DirComboBox.Text.Trim().ToUpper() == MonForm1.WorkDir1.ToUpper()) MonForm1.WorkDirIndex = 0;
+                    if (DirComboBox.Text.Trim().ToUpper() == MonForm1.WorkDir2.ToUpper()) MonForm1.WorkDirIndex = 1;
+                    if (DirComboBox.Text.Trim().ToUpper() == MonForm1.WorkDir3.ToUpper()) MonForm1.WorkDirIndex = 2;
+                    if (DirComboBox.Text.Trim().ToUpper() == MonForm1.WorkDir4.ToUpper()) MonForm1.WorkDirIndex = 3;
+                    if (DirComboBox.Text.Trim().ToUpper() == MonForm1.WorkDir5.ToUpper()) MonForm1.WorkDirIndex = 4;
+                    if (DirComboBox.Text.Trim().ToUpper() == MonForm1.WorkDir6.ToUpper()) MonForm1.WorkDirIndex = 5;
+                    if (DirComboBox.Text.Trim().ToUpper() == MonForm1.WorkDir7.ToUpper()) MonForm1.WorkDirIndex = 6;
+                    if (DirComboBox.Text.Trim().ToUpper() == MonForm1.WorkDir8.ToUpper()) MonForm1.WorkDirIndex = 7;
+                    if (DirComboBox.Text.Trim().ToUpper() == MonForm1.WorkDir9.ToUpper()) MonForm1.WorkDirIndex = 8;
+                    if (DirComboBox.Text.Trim().ToUpper() == MonForm1.WorkDir10.ToUpper()) MonForm1.WorkDirIndex = 9;
+                    if (DirComboBox.Text.Trim().ToUpper() == MonForm1.WorkDir11.ToUpper()) MonForm1.WorkDirIndex = 10;
+                    if (DirComboBox.Text.Trim().ToUpper() == MonForm1.WorkDir12.ToUpper()) MonForm1.WorkDirIndex = 11;
                 }
 
             }
@@ -516,18 +515,18 @@ namespace Mon
         {
             // Same rule as pressing Enter, applied when focus leaves the box, so a typed folder is
             // stored even without Enter.
-            if ((DirComboBox.Text.Trim().ToString().ToUpper() != MonForm1.WorkDir1.ToString().ToUpper())
-                    && (DirComboBox.Text.Trim().ToString().ToUpper() != MonForm1.WorkDir2.ToString().ToUpper())
-                    && (DirComboBox.Text.Trim().ToString().ToUpper() != MonForm1.WorkDir3.ToString().ToUpper())
-                    && (DirComboBox.Text.Trim().ToString().ToUpper() != MonForm1.WorkDir4.ToString().ToUpper())
-                    && (DirComboBox.Text.Trim().ToString().ToUpper() != MonForm1.WorkDir5.ToString().ToUpper())
-                    && (DirComboBox.Text.Trim().ToString().ToUpper() != MonForm1.WorkDir6.ToString().ToUpper())
-                    && (DirComboBox.Text.Trim().ToString().ToUpper() != MonForm1.WorkDir7.ToString().ToUpper())
-                    && (DirComboBox.Text.Trim().ToString().ToUpper() != MonForm1.WorkDir8.ToString().ToUpper())
-                    && (DirComboBox.Text.Trim().ToString().ToUpper() != MonForm1.WorkDir9.ToString().ToUpper())
-                    && (DirComboBox.Text.Trim().ToString().ToUpper() != MonForm1.WorkDir10.ToString().ToUpper())
-                    && (DirComboBox.Text.Trim().ToString().ToUpper() != MonForm1.WorkDir11.ToString().ToUpper())
-                    && (DirComboBox.Text.Trim().ToString().ToUpper() != MonForm1.WorkDir12.ToString().ToUpper())
+            if ((DirComboBox.Text.Trim().ToUpper() != MonForm1.WorkDir1.ToUpper())
+                    && (DirComboBox.Text.Trim().ToUpper() != MonForm1.WorkDir2.ToUpper())
+                    && (DirComboBox.Text.Trim().ToUpper() != MonForm1.WorkDir3.ToUpper())
+                    && (DirComboBox.Text.Trim().ToUpper() != MonForm1.WorkDir4.ToUpper())
+                    && (DirComboBox.Text.Trim().ToUpper() != MonForm1.WorkDir5.ToUpper())
+                    && (DirComboBox.Text.Trim().ToUpper() != MonForm1.WorkDir6.ToUpper())
+                    && (DirComboBox.Text.Trim().ToUpper() != MonForm1.WorkDir7.ToUpper())
+                    && (DirComboBox.Text.Trim().ToUpper() != MonForm1.WorkDir8.ToUpper())
+                    && (DirComboBox.Text.Trim().ToUpper() != MonForm1.WorkDir9.ToUpper())
+                    && (DirComboBox.Text.Trim().ToUpper() != MonForm1.WorkDir10.ToUpper())
+                    && (DirComboBox.Text.Trim().ToUpper() != MonForm1.WorkDir11.ToUpper())
+                    && (DirComboBox.Text.Trim().ToUpper() != MonForm1.WorkDir12.ToUpper())
                     ) {
 
                 // The first empty slot takes the untrimmed text. Nothing is stored when all twelve
@@ -550,18 +549,18 @@ namespace Mon
             {
 
                 // If several slots match, the highest slot number sets WorkDirIndex.
-                if (DirComboBox.Text.Trim().ToString().ToUpper() == MonForm1.WorkDir1.ToString().ToUpper()) MonForm1.WorkDirIndex = 0;
-                if (DirComboBox.Text.Trim().ToString().ToUpper() == MonForm1.WorkDir2.ToString().ToUpper()) MonForm1.WorkDirIndex = 1;
-                if (DirComboBox.Text.Trim().ToString().ToUpper() == MonForm1.WorkDir3.ToString().ToUpper()) MonForm1.WorkDirIndex = 2;
-                if (DirComboBox.Text.Trim().ToString().ToUpper() == MonForm1.WorkDir4.ToString().ToUpper()) MonForm1.WorkDirIndex = 3;
-                if (DirComboBox.Text.Trim().ToString().ToUpper() == MonForm1.WorkDir5.ToString().ToUpper()) MonForm1.WorkDirIndex = 4;
-                if (DirComboBox.Text.Trim().ToString().ToUpper() == MonForm1.WorkDir6.ToString().ToUpper()) MonForm1.WorkDirIndex = 5;
-                if (DirComboBox.Text.Trim().ToString().ToUpper() == MonForm1.WorkDir7.ToString().ToUpper()) MonForm1.WorkDirIndex = 6;
-                if (DirComboBox.Text.Trim().ToString().ToUpper() == MonForm1.WorkDir8.ToString().ToUpper()) MonForm1.WorkDirIndex = 7;
-                if (DirComboBox.Text.Trim().ToString().ToUpper() == MonForm1.WorkDir9.ToString().ToUpper()) MonForm1.WorkDirIndex = 8;
-                if (DirComboBox.Text.Trim().ToString().ToUpper() == MonForm1.WorkDir10.ToString().ToUpper()) MonForm1.WorkDirIndex = 9;
-                if (DirComboBox.Text.Trim().ToString().ToUpper() == MonForm1.WorkDir11.ToString().ToUpper()) MonForm1.WorkDirIndex = 10;
-                if (DirComboBox.Text.Trim().ToString().ToUpper() == MonForm1.WorkDir12.ToString().ToUpper()) MonForm1.WorkDirIndex = 11;
+                if (DirComboBox.Text.Trim().ToUpper() == MonForm1.WorkDir1.ToUpper()) MonForm1.WorkDirIndex = 0;
+                if (DirComboBox.Text.Trim().ToUpper() == MonForm1.WorkDir2.ToUpper()) MonForm1.WorkDirIndex = 1;
+                if (DirComboBox.Text.Trim().ToUpper() == MonForm1.WorkDir3.ToUpper()) MonForm1.WorkDirIndex = 2;
+                if (DirComboBox.Text.Trim().ToUpper() == MonForm1.WorkDir4.ToUpper()) MonForm1.WorkDirIndex = 3;
+                if (DirComboBox.Text.Trim().ToUpper() == MonForm1.WorkDir5.ToUpper()) MonForm1.WorkDirIndex = 4;
+                if (DirComboBox.Text.Trim().ToUpper() == MonForm1.WorkDir6.ToUpper()) MonForm1.WorkDirIndex = 5;
+                if (DirComboBox.Text.Trim().ToUpper() == MonForm1.WorkDir7.ToUpper()) MonForm1.WorkDirIndex = 6;
+                if (DirComboBox.Text.Trim().ToUpper() == MonForm1.WorkDir8.ToUpper()) MonForm1.WorkDirIndex = 7;
+                if (DirComboBox.Text.Trim().ToUpper() == MonForm1.WorkDir9.ToUpper()) MonForm1.WorkDirIndex = 8;
+                if (DirComboBox.Text.Trim().ToUpper() == MonForm1.WorkDir10.ToUpper()) MonForm1.WorkDirIndex = 9;
+                if (DirComboBox.Text.Trim().ToUpper() == MonForm1.WorkDir11.ToUpper()) MonForm1.WorkDirIndex = 10;
+                if (DirComboBox.Text.Trim().ToUpper() == MonForm1.WorkDir12.ToUpper()) MonForm1.WorkDirIndex = 11;
             }
 
 

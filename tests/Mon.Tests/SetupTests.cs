@@ -75,9 +75,9 @@ namespace Mon.Tests
 				{
 					Ecg.Call(setup, "SetupForm_Activated", null, EventArgs.Empty);
 					// The message that detection starts.
-					Ecg.During<Form>(() => Ecg.Call(setup, "button2_Click", null, EventArgs.Empty),
+					Ecg.During<Form>(() => Ecg.Call(setup, "DetectButton_Click", null, EventArgs.Empty),
 						m => { if (m is SetupForm) return false; m.Close(); return true; });
-					Assert.Equal("/dev/ttyUSB9", Ecg.Get<ComboBox>(setup, "comboBox1").Text);
+					Assert.Equal("/dev/ttyUSB9", Ecg.Get<ComboBox>(setup, "PortComboBox").Text);
 				}
 				finally
 				{
@@ -130,13 +130,13 @@ namespace Mon.Tests
 			Assert.Equal("Benutzer", Ecg.Get<Button>(setup, "UserButton").Text);
 			// A folder name under two characters is refused and Setup stays open.
 			Ecg.Get<ComboBox>(setup, "DirComboBox").Text = "x";
-			Ecg.During<Form>(() => Ecg.Call(setup, "button1_Click", null, EventArgs.Empty),
+			Ecg.During<Form>(() => Ecg.Call(setup, "OkButton_Click", null, EventArgs.Empty),
 				m => { if (m is SetupForm) return false; m.Close(); return true; });
 			Assert.True(setup.Visible);
 			Assert.False(File.Exists(MonForm1.SettingsFile));
 			string dir = Path.Combine(Path.GetTempPath(), "monwork3");
 			Ecg.Get<ComboBox>(setup, "DirComboBox").Text = dir;
-			Ecg.Call(setup, "button1_Click", null, EventArgs.Empty);
+			Ecg.Call(setup, "OkButton_Click", null, EventArgs.Empty);
 			Assert.True(Directory.Exists(dir));
 
 			MonForm1.TAAL = 3;
