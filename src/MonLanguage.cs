@@ -1,9 +1,3 @@
-using dbAutoTrack;
-using dbAutoTrack.PDFWriter;
-using System.Drawing;
-using System.IO.Ports;
-using System.Windows.Forms;
-
 namespace Mon
 {
     /// <summary>
