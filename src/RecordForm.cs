@@ -8,7 +8,6 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
-using dbAutoTrack.PDFWriter;
 
 namespace Mon
 {
