@@ -611,7 +611,7 @@ namespace Mon
 			this.Margin = new System.Windows.Forms.Padding(4);
 			this.Name = "PrintForm";
 			this.Text = "Print";
-			this.Shown += new System.EventHandler(this.Paint);
+			this.Shown += new System.EventHandler(this.DrawPreview);
 			this.groupBox1.ResumeLayout(false);
 			this.groupBox1.PerformLayout();
 			this.groupBox2.ResumeLayout(false);
@@ -632,11 +632,11 @@ namespace Mon
 		private void OkButton_Click(object sender, System.EventArgs e)
 		{
 			// The wait cursor covers the whole synchronous call to Print().
-			this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
+			this.Cursor = Cursors.WaitCursor;
 			PrintReport();
 
 			MonForm1.PrinterKeuze=listBox1.SelectedIndex;
-			this.Cursor = System.Windows.Forms.Cursors.Default;
+			this.Cursor = Cursors.Default;
 			Close();
 		}
 		private void PrintReport()
@@ -710,7 +710,7 @@ namespace Mon
 			float x = 0;
 
 			Graphics f = e.Graphics;
-			IntPtr hdc=System.IntPtr.Zero;
+			IntPtr hdc=IntPtr.Zero;
 
 			try
 			{
@@ -722,8 +722,6 @@ namespace Mon
 
 				xStart=xPage/(60);
 				yLijn=yPage/28;
-
-				MonFuncties.intkleur(MonForm1.PrintSignalColor);
 
 				// A text colour of 0 is black in COLORREF.
 				SetTextColor(hdc, 00);
@@ -748,7 +746,7 @@ namespace Mon
 				if(MonForm1.AIP[0]>10)
 				{
 					int dx=MonFuncties.WaardeVoorAs(1,MonForm1.AIP[0],MonForm1.AIP[1]);
-					hoek = Math.Atan2((double)(MonFuncties.WaardeVoorAs(6,MonForm1.AIP[0],MonForm1.AIP[1])), (double)dx)*(57.0);
+					hoek = Math.Atan2(MonFuncties.WaardeVoorAs(6,MonForm1.AIP[0],MonForm1.AIP[1]), dx)*57.0;
 					MonForm1.Paxis=hoek;
 					// The "###" format prints no digits when the angle rounds to 0.
 					s="P "+hoek.ToString("###")+"°";
@@ -756,13 +754,13 @@ namespace Mon
 				}
 
 				int dx1=MonFuncties.WaardeVoorAs(1,MonForm1.AIP[2],MonForm1.AIP[3]);
-				hoek = Math.Atan2((double)(MonFuncties.WaardeVoorAs(6,MonForm1.AIP[2],MonForm1.AIP[3])), (double)dx1)*(57.0);
+				hoek = Math.Atan2(MonFuncties.WaardeVoorAs(6,MonForm1.AIP[2],MonForm1.AIP[3]), dx1)*57.0;
 				MonForm1.QRSaxis=hoek;
 				string s0="  QRS "+hoek.ToString("###")+"°";
 				if(hoek<-30 || hoek >90){s0+=" * ";}
 
 				int dx2=MonFuncties.WaardeVoorAs(1,MonForm1.AIP[4],MonForm1.AIP[5]);
-				hoek = Math.Atan2((double)(MonFuncties.WaardeVoorAs(6,MonForm1.AIP[4],MonForm1.AIP[5])), (double)dx2)*(57.0);
+				hoek = Math.Atan2(MonFuncties.WaardeVoorAs(6,MonForm1.AIP[4],MonForm1.AIP[5]), dx2)*57.0;
 				MonForm1.Taxis=hoek;
 				string s1="  T "+hoek.ToString("###")+"°";
 				if(hoek<-30 || hoek >90){s1+=" * ";}
@@ -783,21 +781,21 @@ namespace Mon
 					// division truncates toward zero.
 					tam=(MonForm1.AIP[2]-MonForm1.AIP[0])*10/3;
 					MonForm1.PQtime=tam;
-					s="PQ "+(tam).ToString()+" msec";
+					s="PQ "+tam.ToString()+" msec";
 					if(tam< 120 || tam>200){s+=" *";}
 					TextOut(hdc, 100, yPage*28/34, s, s.Length);
 				}
 
 				tam=(MonForm1.AIP[3]-MonForm1.AIP[2])*10/3;
 				MonForm1.QRStime=tam;
-				s="QRS "+(tam).ToString()+" msec";
+				s="QRS "+tam.ToString()+" msec";
 				if(tam>115){s+=" *";}
 				TextOut(hdc, 100, yPage*29/34, s, s.Length);
 			
 
 				tam=(MonForm1.AIP[5]-MonForm1.AIP[2])*10/3;
 				MonForm1.QTtime=tam;
-				s="QT "+(tam).ToString()+" msec";
+				s="QT "+tam.ToString()+" msec";
 				if(tam>440 || tam< 320){s+=" *";}
 				TextOut(hdc, 100, yPage*30/34, s, s.Length);
 			
@@ -806,8 +804,8 @@ namespace Mon
 				// sqrt(RR). For example, a = 90 gives RR = 0.667 and sqrt = 0.816, so QT 360 ms
 				// becomes QTc 441 ms. At a = 60 the QTc equals the QT. The a==0 fallback above
 				// keeps this division defined.
-				double dFreq=(double)(60)/a;
-				double dQTc=(double)tam/Math.Sqrt(dFreq);
+				double dFreq=60.0/a;
+				double dQTc=tam/Math.Sqrt(dFreq);
 
 				s="QTc "+dQTc.ToString("###")+" msec";
 				if(dQTc>460){s+=" * ";}
@@ -860,7 +858,7 @@ namespace Mon
 				// This is horizontal placement. Sample i lands (i-i0)*xPage/3360 to the right of
 				// xStart = xPage/60. The 3000 samples therefore fill about 3000/3360 of the width,
 				// and the vector loops are left room at the right.
-				x = (float) (xStart + 2*xPage/3360);
+				x = xStart + 2*xPage/3360;
 				// The offset is taken over samples i0+50..ef-50, which leaves out 50 samples at
 				// each end of the record.
 				int offset=MonFuncties.MeanBepalen(ref MonForm1.A1, i0+50,ef-50,2);
@@ -870,59 +868,59 @@ namespace Mon
 				MoveToEx(hdc, (int)x, yLijn+(MonForm1.A1[i0]-offset)*yPage/channel, IntPtr.Zero);
 				for(i = i0+2; i < ef; i++)
 				{
-					x = (float) (xStart + (i-i0)*xPage/3360);
+					x = xStart + (i-i0)*xPage/3360;
 					LineTo(hdc, (int)x, yLijn+(MonForm1.A1[i]-offset)*yPage/channel);
 				}
 
 
 
 				yLijn=yPage*47/280;
-				x = (float) (xStart + 2*xPage/3360);
+				x = xStart + 2*xPage/3360;
 				offset=MonFuncties.MeanBepalen(ref MonForm1.A2, i0+50,ef-50,2);
 				MoveToEx(hdc, (int)x, yLijn+(MonForm1.A2[i0]-offset)*yPage/channel, IntPtr.Zero);
 				for(i = i0+2; i < ef; i++)
 				{
-					x = (float) (xStart + (i-i0)*xPage/3360);
+					x = xStart + (i-i0)*xPage/3360;
 					LineTo(hdc, (int)x, yLijn+(MonForm1.A2[i]-offset)*yPage/channel);
 				}
 
 				yLijn=yPage*79/280;
-				x = (float) (xStart + 2*xPage/3360);
+				x = xStart + 2*xPage/3360;
 				offset=MonFuncties.MeanBepalen(ref MonForm1.A3, i0+50,ef-50,2);
 				MoveToEx(hdc, (int)x, yLijn+(MonForm1.A3[i0]-offset)*yPage/channel, IntPtr.Zero);
 				for(i = i0+2; i < ef; i++)
 				{
-					x = (float) (xStart + (i-i0)*xPage/3360);
+					x = xStart + (i-i0)*xPage/3360;
 					LineTo(hdc, (int)x, yLijn+(MonForm1.A3[i]-offset)*yPage/channel);
 				}
 
 				yLijn=yPage*115/280;
-				x = (float) (xStart + 2*xPage/3360);
+				x = xStart + 2*xPage/3360;
 				offset=MonFuncties.MeanBepalen(ref MonForm1.A4, i0+50,ef-50,2);
 				MoveToEx(hdc, (int)x, yLijn+(MonForm1.A4[i0]-offset)*yPage/channel, IntPtr.Zero);
 				for(i = i0+2; i < ef; i++)
 				{
-					x = (float) (xStart + (i-i0)*xPage/3360);
+					x = xStart + (i-i0)*xPage/3360;
 					LineTo(hdc, (int)x, yLijn+(MonForm1.A4[i]-offset)*yPage/channel);
 				}
 
 				yLijn=yPage*147/280;
-				x = (float) (xStart + 2*xPage/3360);
+				x = xStart + 2*xPage/3360;
 				offset=MonFuncties.MeanBepalen(ref MonForm1.A5, i0+50,ef-50,2);
 				MoveToEx(hdc, (int)x, yLijn+(MonForm1.A5[i0]-offset)*yPage/channel, IntPtr.Zero);
 				for(i = i0+2; i < ef; i++)
 				{
-					x = (float) (xStart + (i-i0)*xPage/3360);
+					x = xStart + (i-i0)*xPage/3360;
 					LineTo(hdc, (int)x, yLijn+(MonForm1.A5[i]-offset)*yPage/channel);
 				}
 
 				yLijn=yPage*179/280;
-				x = (float) (xStart + 2*xPage/3360);
+				x = xStart + 2*xPage/3360;
 				offset=MonFuncties.MeanBepalen(ref MonForm1.A6, i0+50,ef-50,2);
 				MoveToEx(hdc, (int)x, yLijn+(MonForm1.A6[i0]-offset)*yPage/channel, IntPtr.Zero);
 				for(i = i0+2; i < ef; i++)
 				{
-					x = (float) (xStart + (i-i0)*xPage/3360);
+					x = xStart + (i-i0)*xPage/3360;
 					LineTo(hdc, (int)x, yLijn+(MonForm1.A6[i]-offset)*yPage/channel);
 				}
 
@@ -943,7 +941,7 @@ namespace Mon
 					MoveToEx(hdc, xVector, MonForm1.A14[6]*yPage/channel+tam*j, IntPtr.Zero);
 					for(i = 7; i < 150; i++)
 					{
-						x = (float) (xVector + i*xPage/3360);
+						x = xVector + i*xPage/3360;
 						LineTo(hdc, (int)x, MonForm1.A14[i]*yPage/channel+tam*j);
 					}
 				}
@@ -981,7 +979,7 @@ namespace Mon
 			float x = 0;
 
 			Graphics f = e.Graphics;
-			IntPtr hdc=System.IntPtr.Zero;
+			IntPtr hdc=IntPtr.Zero;
 
 			try
 			{
@@ -993,8 +991,6 @@ namespace Mon
 
 				xStart=1;
 				yLijn=yPage/28;
-
-				MonFuncties.intkleur(MonForm1.PrintSignalColor);
 
 				SetTextColor(hdc, 00);
 
@@ -1016,20 +1012,20 @@ namespace Mon
 				if(MonForm1.AIP[0]>10)
 				{
 					int dx=MonFuncties.WaardeVoorAs(1,MonForm1.AIP[0],MonForm1.AIP[1]);
-					hoek = Math.Atan2((double)(MonFuncties.WaardeVoorAs(6,MonForm1.AIP[0],MonForm1.AIP[1])), (double)dx)*(57.0);
+					hoek = Math.Atan2(MonFuncties.WaardeVoorAs(6,MonForm1.AIP[0],MonForm1.AIP[1]), dx)*57.0;
 					MonForm1.Paxis=hoek;
 					s="P "+hoek.ToString("###")+"°";
 					if(hoek<-30 || hoek >90){s+=" * ";}
 				}
 
 				int dx1=MonFuncties.WaardeVoorAs(1,MonForm1.AIP[2],MonForm1.AIP[3]);
-				hoek = Math.Atan2((double)(MonFuncties.WaardeVoorAs(6,MonForm1.AIP[2],MonForm1.AIP[3])), (double)dx1)*(57.0);
+				hoek = Math.Atan2(MonFuncties.WaardeVoorAs(6,MonForm1.AIP[2],MonForm1.AIP[3]), dx1)*57.0;
 				MonForm1.QRSaxis=hoek;
 				string s0="  QRS "+hoek.ToString("###")+"°";
 				if(hoek<-30 || hoek >90){s0+=" * ";}
 
 				int dx2=MonFuncties.WaardeVoorAs(1,MonForm1.AIP[4],MonForm1.AIP[5]);
-				hoek = Math.Atan2((double)(MonFuncties.WaardeVoorAs(6,MonForm1.AIP[4],MonForm1.AIP[5])), (double)dx2)*(57.0);
+				hoek = Math.Atan2(MonFuncties.WaardeVoorAs(6,MonForm1.AIP[4],MonForm1.AIP[5]), dx2)*57.0;
 				MonForm1.Taxis=hoek;
 				string s1="  T "+hoek.ToString("###")+"°";
 				if(hoek<-30 || hoek >90){s1+=" * ";}
@@ -1045,27 +1041,27 @@ namespace Mon
 				{
 					tam=(MonForm1.AIP[2]-MonForm1.AIP[0])*10/3;
 					MonForm1.PQtime=tam;
-					s="PQ "+(tam).ToString()+" msec";
+					s="PQ "+tam.ToString()+" msec";
 					if(tam< 120 || tam>200){s+=" *";}
 					TextOut(hdc, 100, yPage*28/34, s, s.Length);
 				}
 
 				tam=(MonForm1.AIP[3]-MonForm1.AIP[2])*10/3;
 				MonForm1.QRStime=tam;
-				s="QRS "+(tam).ToString()+" msec";
+				s="QRS "+tam.ToString()+" msec";
 				if(tam>115){s+=" *";}
 				TextOut(hdc, 100, yPage*29/34, s, s.Length);
 			
 
 				tam=(MonForm1.AIP[5]-MonForm1.AIP[2])*10/3;
 				MonForm1.QTtime=tam;
-				s="QT "+(tam).ToString()+" msec";
+				s="QT "+tam.ToString()+" msec";
 				if(tam>440 || tam< 320){s+=" *";}
 				TextOut(hdc, 100, yPage*30/34, s, s.Length);
 			
 
-				double dFreq=(double)(60)/a;
-				double dQTc=(double)tam/Math.Sqrt(dFreq);
+				double dFreq=60.0/a;
+				double dQTc=tam/Math.Sqrt(dFreq);
 
 				s="QTc "+dQTc.ToString("###")+" msec";
 				if(dQTc>460){s+=" * ";}
@@ -1112,7 +1108,7 @@ namespace Mon
 				IntPtr pen=CreatePen(PenStyles.PS_SOLID, MonForm1.PrintSignalThickness, kleur);
 				IntPtr old=SelectObject(hdc, pen);
 
-				x = (float) (xStart + 2*xPage/3360);
+				x = xStart + 2*xPage/3360;
 				int offset=MonFuncties.MeanBepalen(ref MonForm1.A1, i0+50,ef-50,2);
 				yLijn=yPage*15/280;
 				MoveToEx(hdc, (int)x, yLijn+(MonForm1.A1[i0]-offset)*yPage/channel, IntPtr.Zero);
@@ -1120,57 +1116,57 @@ namespace Mon
 				{
 					// Here the scale is xPage/(ef+120) = xPage/9120, so all 9000 samples fit
 					// within about 98.7% of the width.
-					x = (float) (xStart + (i-i0)*xPage/(ef+120));
+					x = xStart + (i-i0)*xPage/(ef+120);
 					LineTo(hdc, (int)x, yLijn+(MonForm1.A1[i]-offset)*yPage/channel);
 				}
 
 				yLijn=yPage*47/280;
-				x = (float) (xStart + 2*xPage/3360);
+				x = xStart + 2*xPage/3360;
 				offset=MonFuncties.MeanBepalen(ref MonForm1.A2, i0+50,ef-50,2);
 				MoveToEx(hdc, (int)x, yLijn+(MonForm1.A2[i0]-offset)*yPage/channel, IntPtr.Zero);
 				for(i = i0+2; i < ef; i++)
 				{
-					x = (float) (xStart + (i-i0)*xPage/(ef+120));
+					x = xStart + (i-i0)*xPage/(ef+120);
 					LineTo(hdc, (int)x, yLijn+(MonForm1.A2[i]-offset)*yPage/channel);
 				}
 
 				yLijn=yPage*79/280;
-				x = (float) (xStart + 2*xPage/3360);
+				x = xStart + 2*xPage/3360;
 				offset=MonFuncties.MeanBepalen(ref MonForm1.A3, i0+50,ef-50,2);
 				MoveToEx(hdc, (int)x, yLijn+(MonForm1.A3[i0]-offset)*yPage/channel, IntPtr.Zero);
 				for(i = i0+2; i < ef; i++)
 				{
-					x = (float) (xStart + (i-i0)*xPage/(ef+120));
+					x = xStart + (i-i0)*xPage/(ef+120);
 					LineTo(hdc, (int)x, yLijn+(MonForm1.A3[i]-offset)*yPage/channel);
 				}
 
 				yLijn=yPage*115/280;
-				x = (float) (xStart + 2*xPage/3360);
+				x = xStart + 2*xPage/3360;
 				offset=MonFuncties.MeanBepalen(ref MonForm1.A4, i0+50,ef-50,2);
 				MoveToEx(hdc, (int)x, yLijn+(MonForm1.A4[i0]-offset)*yPage/channel, IntPtr.Zero);
 				for(i = i0+2; i < ef; i++)
 				{
-					x = (float) (xStart + (i-i0)*xPage/(ef+120));
+					x = xStart + (i-i0)*xPage/(ef+120);
 					LineTo(hdc, (int)x, yLijn+(MonForm1.A4[i]-offset)*yPage/channel);
 				}
 
 				yLijn=yPage*147/280;
-				x = (float) (xStart + 2*xPage/3360);
+				x = xStart + 2*xPage/3360;
 				offset=MonFuncties.MeanBepalen(ref MonForm1.A5, i0+50,ef-50,2);
 				MoveToEx(hdc, (int)x, yLijn+(MonForm1.A5[i0]-offset)*yPage/channel, IntPtr.Zero);
 				for(i = i0+2; i < ef; i++)
 				{
-					x = (float) (xStart + (i-i0)*xPage/(ef+120));
+					x = xStart + (i-i0)*xPage/(ef+120);
 					LineTo(hdc, (int)x, yLijn+(MonForm1.A5[i]-offset)*yPage/channel);
 				}
 
 				yLijn=yPage*179/280;
-				x = (float) (xStart + 2*xPage/3360);
+				x = xStart + 2*xPage/3360;
 				offset=MonFuncties.MeanBepalen(ref MonForm1.A6, i0+50,ef-50,2);
 				MoveToEx(hdc, (int)x, yLijn+(MonForm1.A6[i0]-offset)*yPage/channel, IntPtr.Zero);
 				for(i = i0+2; i < ef; i++)
 				{
-					x = (float) (xStart + (i-i0)*xPage/(ef+120));
+					x = xStart + (i-i0)*xPage/(ef+120);
 					LineTo(hdc, (int)x, yLijn+(MonForm1.A6[i]-offset)*yPage/channel);
 				}
 
@@ -1179,11 +1175,11 @@ namespace Mon
 				// A14 is drawn from mid-page. 4500 points at xPage/9120 each cover about half the
 				// width. yLijn still holds the AVF row, so this trace sits yPage/20 below that
 				// row.
-				x=(float) (xPage/2);
+				x = xPage/2;
 				MoveToEx(hdc, (int)x, yLijn+(MonForm1.A14[1])*yPage/channel+yPage/20, IntPtr.Zero);
 				for(i = 2; i < 4500; i++)
 				{
-					x = (float) (xPage/2 + i*xPage/9120);
+					x = xPage/2 + i*xPage/9120;
 					LineTo(hdc, (int)x, yLijn+(MonForm1.A14[i])*yPage/channel+yPage/20);
 				}
 
@@ -1433,11 +1429,11 @@ namespace Mon
 			// GlobalVerticalDivider must not be zero. A larger divider gives a larger factor and a
 			// flatter trace. For example, a divider of 32 gives 3600, so a deviation of 3600
 			// counts spans the full page height.
-			int HorizontalDivedingFactor=115200/MonForm1.GlobalVerticalDivider;
+			int VerticalDividingFactor=115200/MonForm1.GlobalVerticalDivider;
 
 			//Label instellingen
 			Graphics f = e.Graphics;
-			System.Drawing.Font newFont = new System.Drawing.Font("Arial", 12);
+			Font newFont = new Font("Arial", 12);
 			f.DrawString(@" Condens - 30 min / A4", newFont, Brushes.Black, 10,10);
 			// Bounds comes from PageSettings and is in hundredths of an inch. The 10- and
 			// 30-second layouts instead use device pixels from GetDeviceCaps, so their constants
@@ -1456,7 +1452,7 @@ namespace Mon
 			{	f.DrawString("Freq "+a.ToString(), newFont, Brushes.Black, 10,yPage*32/34);}
 			f.DrawString(MonForm1.SG15, newFont, Brushes.Black, 10,yPage*33/34);
 			newFont.Dispose();
-			newFont = new System.Drawing.Font("Arial", 8);
+			newFont = new Font("Arial", 8);
 			f.DrawString(@"WEB  http://www.sytatix.com", newFont, Brushes.Black, xPage*4/5,yPage*35/36);
 
 
@@ -1518,7 +1514,7 @@ namespace Mon
 						// width. The right half starts at xPage/2.
 						x2 = count + (i1-1) * xPage / 18000;
 						x22 = count + i1 * xPage / 18000;
-						f.DrawLine(Penn1, x2, (float)(Spacer+tracebuffer[i1-1]*yPage/HorizontalDivedingFactor), x22, (float)(Spacer+tracebuffer[i1]*yPage/HorizontalDivedingFactor));
+						f.DrawLine(Penn1, x2, Spacer+tracebuffer[i1-1]*yPage/VerticalDividingFactor, x22, Spacer+tracebuffer[i1]*yPage/VerticalDividingFactor);
 					}
 
 					if(MonForm1.LoadMon(MonForm1.MonFileName,2*j+1)==1)
@@ -1529,7 +1525,7 @@ namespace Mon
 						{
 							x2 = count + xPage/2 + (i1-9001) * xPage / 18000;
 							x22 = count + xPage/2 + (i1-9000) * xPage / 18000;
-							f.DrawLine(Penn1, x2, (float)(Spacer+tracebuffer[i1-9001]*yPage/HorizontalDivedingFactor), x22, (float)(Spacer+tracebuffer[i1-9000]*yPage/HorizontalDivedingFactor));
+							f.DrawLine(Penn1, x2, Spacer+tracebuffer[i1-9001]*yPage/VerticalDividingFactor, x22, Spacer+tracebuffer[i1-9000]*yPage/VerticalDividingFactor);
 						}
 					}
 				
@@ -1579,7 +1575,7 @@ namespace Mon
 					break;
 			}
 	
-			Pen Penn = new System.Drawing.Pen(System.Drawing.Color.FromArgb(0,0,0), 1);
+			Pen Penn = new Pen(Color.FromArgb(0,0,0), 1);
 			// The separators at each sixth of the width mark the 10-second blocks, since half a
 			// page holds 30 seconds.
 			f.DrawLine(Penn, xPage/6-1,0,xPage/6-1,yPage*90/100);
@@ -1594,7 +1590,7 @@ namespace Mon
 		}
 
 
-		private void Paint(object sender, System.EventArgs e)
+		private void DrawPreview(object sender, System.EventArgs e)
 		{
 			Application.DoEvents();
 			int i, j;
@@ -1614,10 +1610,7 @@ namespace Mon
 
 			backb.Dispose();
 
-			Pen p = new Pen(MonFuncties.kleur(MonForm1.PrintSignalColor), MonForm1.PrintSignalThickness);
-
-			p.Dispose();
-			p = new Pen(MonFuncties.kleur(MonForm1.PrintGridColor), MonForm1.PrintGridThickness+1);
+			Pen p = new Pen(MonFuncties.kleur(MonForm1.PrintGridColor), MonForm1.PrintGridThickness+1);
 
 			if(this.GridRadioButtonB.Checked==true)
 			{
@@ -1726,7 +1719,7 @@ namespace Mon
 
 		private void VectorPrinten(IntPtr hdc, int xPage, int yPage)
 		{
-			Font newFont = new System.Drawing.Font("Arial", 8);
+			Font newFont = new Font("Arial", 8);
 			int j;
 
 			// The axes cross at 7/8 of the width and 17/20 of the height. Each arm is yPage/12
@@ -1823,9 +1816,9 @@ namespace Mon
 			colorDialog1.Color=Color.FromArgb(MonForm1.PrintGridColor);
 			if(colorDialog1.ShowDialog()==DialogResult.OK)
 			{
-				byte r=(byte)colorDialog1.Color.R;
-				int  g=(int)colorDialog1.Color.G;
-				int  b=(int)colorDialog1.Color.B;
+				byte r=colorDialog1.Color.R;
+				int  g=colorDialog1.Color.G;
+				int  b=colorDialog1.Color.B;
 
 				// The colour is packed as 0xRRGGBB, which is the layout Color.FromArgb(int) reads
 				// back when the dialog is next opened.
@@ -1833,7 +1826,7 @@ namespace Mon
 			}
 
 			MonForm1.PrintGridColor=Math.Abs(MonForm1.PrintGridColor);
-			Paint(sender, e);
+			DrawPreview(sender, e);
 		}
 
 		private void vScrollBar1_ValueChanged(object sender, System.EventArgs e)
@@ -1841,15 +1834,15 @@ namespace Mon
 			label1.Text=(20-vScrollBar1.Value).ToString();
 			// The value goes through label1's text, so the label and the stored thickness always
 			// match.
-			MonForm1.PrintSignalThickness=int.Parse(label1.Text.ToString());
-			Paint(sender, e);
+			MonForm1.PrintSignalThickness=int.Parse(label1.Text);
+			DrawPreview(sender, e);
 
 		}
 		private void vScrollBar2_ValueChanged(object sender, System.EventArgs e)
 		{
 			label2.Text=(20-vScrollBar2.Value).ToString();
-			MonForm1.PrintGridThickness=int.Parse(label2.Text.ToString());
-			Paint(sender, e);
+			MonForm1.PrintGridThickness=int.Parse(label2.Text);
+			DrawPreview(sender, e);
 
 		}
 		private void SignalButton_Click(object sender, System.EventArgs e)
@@ -1858,15 +1851,15 @@ namespace Mon
 			colorDialog1.Color=Color.FromArgb(MonForm1.PrintSignalColor);
 			if(colorDialog1.ShowDialog()==DialogResult.OK)
 			{
-				byte r=(byte)colorDialog1.Color.R;
-				int  g=(int)colorDialog1.Color.G;
-				int  b=(int)colorDialog1.Color.B;
+				byte r=colorDialog1.Color.R;
+				int  g=colorDialog1.Color.G;
+				int  b=colorDialog1.Color.B;
 
 				MonForm1.PrintSignalColor=(r<<16)+(g<<8)+b;
 			}
 
 			MonForm1.PrintSignalColor=Math.Abs(MonForm1.PrintSignalColor);
-			Paint(sender, e);
+			DrawPreview(sender, e);
 		}
 
 		private void GridRadioButtonA_CheckedChanged(object sender, System.EventArgs e)
@@ -1878,7 +1871,7 @@ namespace Mon
 				GridRadioButtonC.Checked=false;
 				GridRadioButtonD.Checked=false;
 				GridRadioButtonE.Checked=false;
-				Paint(sender, e);
+				DrawPreview(sender, e);
 			}
 		}
 
@@ -1891,7 +1884,7 @@ namespace Mon
 				GridRadioButtonC.Checked=false;
 				GridRadioButtonD.Checked=false;
 				GridRadioButtonE.Checked=false;
-				Paint(sender, e);
+				DrawPreview(sender, e);
 			}
 		}
 
@@ -1904,7 +1897,7 @@ namespace Mon
 				GridRadioButtonB.Checked=false;
 				GridRadioButtonD.Checked=false;
 				GridRadioButtonE.Checked=false;
-				Paint(sender, e);
+				DrawPreview(sender, e);
 			}
 		}
 
@@ -1917,7 +1910,7 @@ namespace Mon
 				GridRadioButtonB.Checked=false;
 				GridRadioButtonC.Checked=false;
 				GridRadioButtonE.Checked=false;
-				Paint(sender, e);
+				DrawPreview(sender, e);
 			}
 		}
 
@@ -1930,7 +1923,7 @@ namespace Mon
 				GridRadioButtonB.Checked=false;
 				GridRadioButtonC.Checked=false;
 				GridRadioButtonD.Checked=false;
-				Paint(sender, e);
+				DrawPreview(sender, e);
 			}
 		}
 
