@@ -94,7 +94,7 @@ namespace Mon
   /// One canvas is reused for every export, so StartButton_Click has to clear it to white before
   /// each render. All the fixed coordinates below assume this 3000 x 2000 size.
   /// </summary>
-  private System.Drawing.Bitmap VirtualBitmap = new System.Drawing.Bitmap(3000, 2000);
+  private Bitmap VirtualBitmap = new Bitmap(3000, 2000);
   private int Extension = 1;
 
   public MonImageForm(){
@@ -105,7 +105,7 @@ namespace Mon
     // Assigning Checked, Value or SelectedIndex in this constructor fires the wired handlers.
     // Those handlers redraw the preview, rebuild the file name and write the settings back.
     this.BackColor = MonFuncties.kleur(MonForm1.FondColor);
-    System.Drawing.Color IColor = MonFuncties.kleur(MonForm1.IconColor);
+    Color IColor = MonFuncties.kleur(MonForm1.IconColor);
     label3.BackColor = IColor;
     QuitButton.BackColor = IColor;
     StartButton.BackColor = IColor;
@@ -295,65 +295,64 @@ namespace Mon
     
     // The dialog opens on the stored colour. Cancelling leaves that colour unchanged, but the
     // preview is redrawn either way.
-    colorDialog1.Color = System.Drawing.Color.FromArgb(MonForm1.ImageGridColor);
+    colorDialog1.Color = Color.FromArgb(MonForm1.ImageGridColor);
     if(colorDialog1.ShowDialog() == DialogResult.OK){
 	    
       MonForm1.ImageGridColor = colorDialog1.Color.ToArgb();
     }
-    this.Paint(sender,e);
+    this.DrawPreview(sender,e);
     
   }
   
   private void ImageSignalColorButton_Click(object sender, System.EventArgs e)
   {
     
-    colorDialog1.Color = System.Drawing.Color.FromArgb(MonForm1.ImageSignalColor);
+    colorDialog1.Color = Color.FromArgb(MonForm1.ImageSignalColor);
     if(colorDialog1.ShowDialog() == DialogResult.OK){
 	    
       MonForm1.ImageSignalColor = colorDialog1.Color.ToArgb();
     }
-    this.Paint(sender,e);
+    this.DrawPreview(sender,e);
     
   }
   
   /// <summary>
-  /// This method hides the inherited Control.Paint event, so this.Paint(...) here calls this
-  /// method. It draws the preview of grid style, colours and thicknesses straight onto panel1.
+  /// Draws the preview of grid style, colours and thicknesses straight onto panel1.
   /// </summary>
-  private void Paint (object sender, System.EventArgs e)
+  private void DrawPreview (object sender, System.EventArgs e)
   {
     Application.DoEvents();
     int I=0,J=0;
     float X=0, Y=0;
-    float H = panel1.Width;
-    float W = panel1.Height;
+    float PW = panel1.Width;
+    float PH = panel1.Height;
 
     // The thicknesses are read back from the label text, so label1 and label2 must always hold
     // plain integers or int.Parse throws.
-    MonForm1.ImageSignalThickness = int.Parse(label1.Text.ToString());
-    MonForm1.ImageGridThickness = int.Parse(label2.Text.ToString());
+    MonForm1.ImageSignalThickness = int.Parse(label1.Text);
+    MonForm1.ImageGridThickness = int.Parse(label2.Text);
 
-    System.Drawing.Graphics graphics = this.panel1.CreateGraphics();
+    Graphics graphics = this.panel1.CreateGraphics();
 
-    System.Drawing.SolidBrush B = new SolidBrush(this.panel1.BackColor);
-    Rectangle rect = new Rectangle(0,0,(int)H,(int)W);
+    SolidBrush B = new SolidBrush(this.panel1.BackColor);
+    Rectangle rect = new Rectangle(0,0,(int)PW,(int)PH);
     graphics.FillRectangle(B,rect);
     B.Dispose();
 
-    System.Drawing.Pen P = new System.Drawing.Pen(System.Drawing.Color.FromArgb(MonForm1.ImageGridColor), (float)MonForm1.ImageGridThickness);
-    System.Drawing.Pen P2 = new System.Drawing.Pen(System.Drawing.Color.FromArgb(MonForm1.ImageSignalColor),(float)MonForm1.ImageSignalThickness);
+    Pen P = new Pen(Color.FromArgb(MonForm1.ImageGridColor), MonForm1.ImageGridThickness);
+    Pen P2 = new Pen(Color.FromArgb(MonForm1.ImageSignalColor), MonForm1.ImageSignalThickness);
     
     // Style B is a full lattice of 60 columns by 20 rows. Style A falls through both branches and
     // shows no grid.
     if(GridRadioButtonB.Checked){
       
       for(I=0;I<60;I++){
-	X = I * H / 60;
-	graphics.DrawLine(P,X,0,X,W);
+	X = I * PW / 60;
+	graphics.DrawLine(P,X,0,X,PH);
       }
       for(J=0;J<20;J++){
-	Y = J * W / 20;
-	graphics.DrawLine(P,0,Y,H,Y);
+	Y = J * PH / 20;
+	graphics.DrawLine(P,0,Y,PW,Y);
       }
     }
     
@@ -364,8 +363,8 @@ namespace Mon
       
       for(I=0;I<60;I++){
 	for(J=0;J<20;J++){
-	  X = I * H / 60;
-	  Y = J * W / 20 + 1;
+	  X = I * PW / 60;
+	  Y = J * PH / 20 + 1;
 	  if(I%5 == 0 && J % 5 == 0){
 	    
 	    int Len = 1;
@@ -375,8 +374,8 @@ namespace Mon
 
 	      Len *= 2;
             if(GridRadioButtonD.Checked || GridRadioButtonE.Checked){
-              graphics.DrawLine(P,0,J * W / 20 + 1,H,J * W / 20 + 1);
-              graphics.DrawLine(P,I * H / 60,0,I * H / 60,W);
+              graphics.DrawLine(P,0,J * PH / 20 + 1,PW,J * PH / 20 + 1);
+              graphics.DrawLine(P,I * PW / 60,0,I * PW / 60,PH);
             }
 	    }
 	    graphics.DrawLine(P,X,Y - 3*Len,X,Y + 3*Len);
@@ -391,7 +390,7 @@ namespace Mon
     
     P.Dispose();
 
-    // A fixed 25-point preview shape in units of W/21. It is only a sample curve for showing
+    // A fixed 25-point preview shape in units of PH/21. It is only a sample curve for showing
     // colour and thickness.
     int[] AC = new int[25];
     AC[0] = 18;
@@ -421,13 +420,13 @@ namespace Mon
     AC[24] = 18;
     
 
-    // The 24 segments step by H/48, so this copy fills the left half of the panel.
+    // The 24 segments step by PW/48, so this copy fills the left half of the panel.
     for(I=1;I<25;I++)
-      graphics.DrawLine(P2,(I-1)*H/48,AC[I-1] * W/21,I*H/48,AC[I]*W/21);
+      graphics.DrawLine(P2,(I-1)*PW/48,AC[I-1] * PH/21,I*PW/48,AC[I]*PH/21);
 
     // The same shape shifted by 24 steps fills the right half.
     for(I=1;I<25;I++)
-      graphics.DrawLine(P2,(I+23)*H/48,AC[I-1] * W/21,(I+24)*H/48,AC[I]*W/21);
+      graphics.DrawLine(P2,(I+23)*PW/48,AC[I-1] * PH/21,(I+24)*PW/48,AC[I]*PH/21);
     
     P2.Dispose();
     
@@ -443,18 +442,18 @@ namespace Mon
   private void vScrollBar1_ValueChanged(object sender, System.EventArgs e)
   {
     label1.Text = (20-vScrollBar1.Value).ToString();
-    MonForm1.ImageSignalThickness = int.Parse(label1.Text.ToString());
+    MonForm1.ImageSignalThickness = int.Parse(label1.Text);
 
-    this.Paint(sender,e);
+    this.DrawPreview(sender,e);
   }
   
   private void vScrollBar2_ValueChanged(object sender, System.EventArgs e)
   {
     
     label2.Text = (20-vScrollBar2.Value).ToString();
-    MonForm1.ImageGridThickness = int.Parse(label2.Text.ToString());
+    MonForm1.ImageGridThickness = int.Parse(label2.Text);
     
-    this.Paint(sender,e);
+    this.DrawPreview(sender,e);
   }
   
   /// <summary>
@@ -466,7 +465,7 @@ namespace Mon
     string S="";
     System.IO.FileInfo  Input  = new System.IO.FileInfo(MonForm1.MonFileName);
     S = Input.Name;
-    if(RbPNG.Checked)MonForm1.ImgType = 0;;
+    if(RbPNG.Checked)MonForm1.ImgType = 0;
     if(RbJPG.Checked)MonForm1.ImgType = 1;
     if(RbBMP.Checked)MonForm1.ImgType = 2;
     if(RbTIFF.Checked)MonForm1.ImgType = 3;
@@ -484,8 +483,8 @@ namespace Mon
   private void StartButton_Click(object sender, System.EventArgs e)
   {
     // The canvas is filled white first because the bitmap keeps whatever the previous export drew.
-    System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(this.VirtualBitmap);
-    System.Drawing.SolidBrush B = new SolidBrush(Color.White);
+    Graphics graphics = Graphics.FromImage(this.VirtualBitmap);
+    SolidBrush B = new SolidBrush(Color.White);
     Rectangle rect = new Rectangle(0,0,VirtualBitmap.Width,VirtualBitmap.Height);
     graphics.FillRectangle(B,rect);
     B.Dispose();
@@ -526,7 +525,7 @@ namespace Mon
       SizeLabel.Visible = true;
       // Process.Start on the file path opens it in the viewer associated with its extension.
       if(checkBoxLaunch.Checked){
-	System.Diagnostics.Process.Start(FN);
+	Process.Start(FN);
       }else{
 	ReadyLabel.Text = "File: " + FN + " is ready.";
 	ReadyLabel.Visible = true;
@@ -543,14 +542,14 @@ namespace Mon
     if(this.GridRadioButtonD.Checked)MonForm1.ImageGridStyle = 3;
     if(this.GridRadioButtonE.Checked)MonForm1.ImageGridStyle = 4;
     
-    this.Paint(sender,e);
+    this.DrawPreview(sender,e);
   }
   
   /// <summary>
   /// Draws the 10-second layout: grid, then the frontal loop, then six lead traces, then the six
   /// small strips from A7, then text. Each later step draws over the earlier ones.
   /// </summary>
-  unsafe private void PrintImage10(IntPtr hdc)
+  private void PrintImage10(IntPtr hdc)
   {
     
     int I, J;
@@ -565,9 +564,7 @@ namespace Mon
     // FrontalVector.
     int Frame = ( 3420 - X ) / 4;
     int HC=0;
-    int XG = X / 60;
     int YG =  Y / 28;
-    int  IcolorG= MonFuncties.intkleur(MonForm1.ImageSignalColor);
 
     ImageGrid10(hdc);
     FrontalVector(hdc);
@@ -650,7 +647,7 @@ namespace Mon
     DeleteObject(pen1);
   }
   
-  unsafe private void PrintImage30(IntPtr hdc)
+  private void PrintImage30(IntPtr hdc)
   {
     
     int I, J;
@@ -663,9 +660,7 @@ namespace Mon
 
     int Frame = ( 3420 - X ) / 4;
     int HC=0;
-    int XG = X / 60;
     int YG =  Y / 28;
-    int  IcolorG= MonFuncties.intkleur(MonForm1.ImageSignalColor);
 
     ImageGrid30(hdc);
     FrontalVector(hdc);
@@ -751,8 +746,8 @@ namespace Mon
     string S = "";
     int xl = 120;
 
-    int H = 3000;
-    int W = 2000;
+    int X = 3000;
+    int Y = 2000;
 
     // Height 40 and width 20 in device units, which here are pixels of the 3000 x 2000 bitmap.
     IntPtr HFont = CreateFont( 40, 20, 0, 0, FW_HEAVY, 0, 0, 0, ANSI_CHARSET, OUT_DEFAULT_PRECIS, CLIP_DEFAULT_PRECIS, DEFAULT_QUALITY,
@@ -772,7 +767,7 @@ namespace Mon
     if( Freq == 0 )Freq = 72;
     if( Freq > 100 || Freq < 60 )S = "Freq " + Freq.ToString() + " *";
     else S = "Freq " + Freq.ToString();
-    TextOut(hdc,xl,W * 55/70,S,S.Length);
+    TextOut(hdc,xl,Y * 55/70,S,S.Length);
 
     S = "";
     string S4 = "";
@@ -786,7 +781,7 @@ namespace Mon
       delta_y = MonFuncties.WaardeVoorAs(6,MonForm1.AIP[0],MonForm1.AIP[1]);
       // Multiplying by 57 converts radians to degrees (180/π is about 57.3). For example, π/2
       // gives 89.5. Axes outside -30..90 get " * ".
-      Axis = System.Math.Atan2((double) delta_y,(double) delta_x ) * 57.0;
+      Axis = Math.Atan2(delta_y, delta_x) * 57.0;
       MonForm1.Paxis = Axis;
       S = "P " + Axis.ToString("###") + "°";
       if(Axis < -30.0 || Axis > 90.0)S += " * ";
@@ -794,20 +789,20 @@ namespace Mon
     
     delta_x = MonFuncties.WaardeVoorAs(1,MonForm1.AIP[2],MonForm1.AIP[3]);
     delta_y = MonFuncties.WaardeVoorAs(6,MonForm1.AIP[2],MonForm1.AIP[3]);
-    Axis = System.Math.Atan2((double) delta_y,(double) delta_x ) * 57.0;
+    Axis = Math.Atan2(delta_y, delta_x) * 57.0;
     MonForm1.QRSaxis = Axis;
     S4 = "  QRS " + Axis.ToString("###") + "°";
     if(Axis < -30.0 || Axis > 90.0)S4 += " * ";
     
     delta_x = MonFuncties.WaardeVoorAs(1,MonForm1.AIP[4],MonForm1.AIP[5]);
     delta_y = MonFuncties.WaardeVoorAs(6,MonForm1.AIP[4],MonForm1.AIP[5]);
-    Axis = System.Math.Atan2((double) delta_y,(double) delta_x ) * 57.0;
+    Axis = Math.Atan2(delta_y, delta_x) * 57.0;
     MonForm1.Taxis = Axis;
     S5 = "  T " + Axis.ToString("###") + "°";
     if(Axis < -30.0 || Axis > 90.0)S5 += " * ";
 
     S = "Axe " + S + S4 + S5;
-    TextOut(hdc,xl,W * 57/70,S,S.Length);
+    TextOut(hdc,xl,Y * 57/70,S,S.Length);
 
     int delta;
     if(MonForm1.AIP[0] > 10){
@@ -817,7 +812,7 @@ namespace Mon
       MonForm1.PQtime = delta;
       S = "PQ " + delta.ToString() + " msec";
       if(delta < 120 || delta > 200)S += " *";
-      TextOut(hdc,(int)xl,W * 59/70,S,S.Length);
+      TextOut(hdc,xl,Y * 59/70,S,S.Length);
     }
     
     delta = (MonForm1.AIP[3]-MonForm1.AIP[2]) * 10 / 3;
@@ -826,25 +821,25 @@ namespace Mon
 
     // Flag thresholds: PQ outside 120..200, QRS above 115, QT outside 320..440, QTc above 460.
     if(delta > 115 )S += " *";
-    TextOut(hdc,(int)xl,W * 61/70,S,S.Length);
+    TextOut(hdc,xl,Y * 61/70,S,S.Length);
 
     delta = (MonForm1.AIP[5]-MonForm1.AIP[2]) * 10 / 3;
     MonForm1.QTtime = delta;
     S = "QT " + delta.ToString() + " msec";
 
     if(delta > 440 || delta < 320)S += " *";
-    TextOut(hdc,xl,W * 63/70,S,S.Length);
+    TextOut(hdc,xl,Y * 63/70,S,S.Length);
     
     // Frequentie 0 makes RR infinite. QTc then becomes 0 without an exception.
-    double RR = (double) 60.0 / (double) MonForm1.Frequentie;
+    double RR = 60.0 / MonForm1.Frequentie;
     
     // QTc = QT / √RR. For example, QT 400 at 75 beats/min gives RR 0.8 and a QTc of about 447.
-    double Bazett = (double) delta / System.Math.Sqrt(RR);
+    double Bazett = delta / Math.Sqrt(RR);
     S = "QTc " + Bazett.ToString("###") + " msec";
     if(Bazett > 460 )S += " * ";
     MonForm1.QTcTime = Bazett;
 
-    TextOut(hdc,xl,W * 65/70,S,S.Length);
+    TextOut(hdc,xl,Y * 65/70,S,S.Length);
 
 
     S = "";
@@ -856,38 +851,38 @@ namespace Mon
     if(MonForm1.GlobalFilter == 1 && MonForm1.GlobalDriftFilter == 0)S += MonForm1.StrFilter1;
     if(MonForm1.GlobalFilter == 1 && MonForm1.GlobalDriftFilter == 1)S += MonForm1.StrFilter2;
     if(MonForm1.GlobalFilter == 2 && MonForm1.GlobalDriftFilter == 1)S += MonForm1.StrFilter3;
-    TextOut(hdc,xl,W * 67/70,S,S.Length);
+    TextOut(hdc,xl,Y * 67/70,S,S.Length);
 
-    int xp = H * 2 / 5;
+    int xp = X * 2 / 5;
     S = MonForm1.S750 + " " + MonForm1.SG15;
-    TextOut(hdc,xp,W *67/70,S,S.Length);
+    TextOut(hdc,xp,Y *67/70,S,S.Length);
     
     // Lines SG9..SG14 are skipped when they are empty or contain "temp".
     if(MonForm1.SG9.Length > 0 && MonForm1.SG9.Contains("temp") == false)
-      TextOut(hdc,xp,W * 53 / 70,MonForm1.SG9,MonForm1.SG9.Length);
+      TextOut(hdc,xp,Y * 53 / 70,MonForm1.SG9,MonForm1.SG9.Length);
     if(MonForm1.SG10.Length > 0 && MonForm1.SG10.Contains("temp") == false)
-      TextOut(hdc,xp,W * 55 / 70,MonForm1.SG10,MonForm1.SG10.Length);
+      TextOut(hdc,xp,Y * 55 / 70,MonForm1.SG10,MonForm1.SG10.Length);
     if(MonForm1.SG11.Length > 0 && MonForm1.SG11.Contains("temp") == false)
-      TextOut(hdc,xp,W * 57 / 70,MonForm1.SG11,MonForm1.SG11.Length);
+      TextOut(hdc,xp,Y * 57 / 70,MonForm1.SG11,MonForm1.SG11.Length);
     if(MonForm1.SG12.Length > 0 && MonForm1.SG12.Contains("temp") == false)
-      TextOut(hdc,xp,W * 59 / 70,MonForm1.SG12,MonForm1.SG12.Length);
+      TextOut(hdc,xp,Y * 59 / 70,MonForm1.SG12,MonForm1.SG12.Length);
     if(MonForm1.SG13.Length > 0 && MonForm1.SG13.Contains("temp") == false)
-      TextOut(hdc,xp,W * 61 / 70,MonForm1.SG13,MonForm1.SG13.Length);
+      TextOut(hdc,xp,Y * 61 / 70,MonForm1.SG13,MonForm1.SG13.Length);
     if(MonForm1.SG14.Length > 0 && MonForm1.SG14.Contains("temp") == false)
-      TextOut(hdc,xp,W * 63 / 70,MonForm1.SG14,MonForm1.SG14.Length);
+      TextOut(hdc,xp,Y * 63 / 70,MonForm1.SG14,MonForm1.SG14.Length);
 
     S = "http://www.ecgviewer.example";
-    TextOut(hdc,H*16/20,W * 35 / 36,S,S.Length);
+    TextOut(hdc,X*16/20,Y * 35 / 36,S,S.Length);
     S = MonForm1.S755;
-    TextOut(hdc,H*16/20,W * 33 / 35,S,S.Length);
+    TextOut(hdc,X*16/20,Y * 33 / 35,S,S.Length);
 
     // Lead labels sit at a fixed x of 1480, matched by hand to the row lines in PrintImage10/30.
-    TextOut(hdc,(int)1480,42,"I",1);
-    TextOut(hdc,(int)1480,292,"II",2);
-    TextOut(hdc,(int)1480,514,"III",3);
-    TextOut(hdc,(int)1480,735,"AVR",3);
-    TextOut(hdc,(int)1480,957,"AVL",3);
-    TextOut(hdc,(int)1480,1178,"AVF",3);
+    TextOut(hdc,1480,42,"I",1);
+    TextOut(hdc,1480,292,"II",2);
+    TextOut(hdc,1480,514,"III",3);
+    TextOut(hdc,1480,735,"AVR",3);
+    TextOut(hdc,1480,957,"AVL",3);
+    TextOut(hdc,1480,1178,"AVF",3);
     
     SelectObject(hdc,ptd2);
     DeleteObject(HFont);
@@ -922,16 +917,16 @@ namespace Mon
       for(J=0;J<146;J++){
 	y = ( J * Y ) / 200;
         MoveToEx(hdc,0,y,IntPtr.Zero);
-        LineTo(hdc,3000,y);
+        LineTo(hdc,X,y);
       }
       SelectObject(hdc, old);
       DeleteObject(pen1);
       // This draws a 300 px wide white band centred on y 1460 across the full width.
       Icolor = 0xFFFFFF;
-      pen1 = CreatePen(PenStyles.PS_SOLID,FW_HEAVY, Icolor);
+      pen1 = CreatePen(PenStyles.PS_SOLID,300, Icolor);
       SelectObject(hdc, pen1);
       MoveToEx(hdc,0,1460,IntPtr.Zero);
-      LineTo(hdc,3000,1460);
+      LineTo(hdc,X,1460);
       SelectObject(hdc, old);
       DeleteObject(pen1);
     }
@@ -978,14 +973,14 @@ namespace Mon
       Icolor = 0xFFFFFF;
       pen1 = CreatePen(PenStyles.PS_SOLID,20, Icolor);
       SelectObject(hdc, pen1);
-      MoveToEx(hdc,(int)0,1466,IntPtr.Zero);
-      LineTo(hdc,(int)3000,1466);
+      MoveToEx(hdc,0,1466,IntPtr.Zero);
+      LineTo(hdc,X,1466);
       // Five 20 px white vertical lines at x 85, 65, 45, 25 and 5 blank the left margin left of
       // Frame.
       for(I=1;I<6;I++)
       { 
-	MoveToEx(hdc,(int)Frame-20*I,(int)0,IntPtr.Zero);
-        LineTo(hdc,(int)Frame-20*I,(int)2000);
+	MoveToEx(hdc,Frame-20*I,0,IntPtr.Zero);
+        LineTo(hdc,Frame-20*I,Y);
       }
     }
     SelectObject(hdc, old);
@@ -1172,11 +1167,10 @@ namespace Mon
   
   private void FrontalVector(IntPtr hdc){
     int M=0, N=2625, P=1700, Q;
-    int Frame = ( 3420 - 3000 ) / 4;
-    int Y = MonFuncties.intkleur(0);
+    int icolor = MonFuncties.intkleur(0);
     Q=166;
 
-    IntPtr pen1 = CreatePen(PenStyles.PS_SOLID, 2, Y);
+    IntPtr pen1 = CreatePen(PenStyles.PS_SOLID, 2, icolor);
     IntPtr old = SelectObject(hdc, pen1);
 
     MoveToEx(hdc,N-Q+10,P,IntPtr.Zero);
@@ -1188,8 +1182,8 @@ namespace Mon
 
     SelectObject(hdc, old);
     DeleteObject(pen1);
-    Y = MonFuncties.intkleur(0xFF);
-    pen1 = CreatePen(PenStyles.PS_SOLID, 2, Y);
+    icolor = MonFuncties.intkleur(0xFF);
+    pen1 = CreatePen(PenStyles.PS_SOLID, 2, icolor);
     SelectObject(hdc, pen1);
 
     for(M=MonForm1.AIP[2];M<MonForm1.AIP[3];M++){
@@ -1201,8 +1195,8 @@ namespace Mon
     }
     SelectObject(hdc, old);
     DeleteObject(pen1);
-    Y = MonFuncties.intkleur(0xFF0000);
-    pen1 = CreatePen(PenStyles.PS_SOLID, 2, Y);
+    icolor = MonFuncties.intkleur(0xFF0000);
+    pen1 = CreatePen(PenStyles.PS_SOLID, 2, icolor);
     SelectObject(hdc, pen1);
 
     for(M=MonForm1.AIP[4];M<MonForm1.AIP[5];M++){
@@ -1784,7 +1778,7 @@ namespace Mon
     this.Margin = new System.Windows.Forms.Padding(4);
     this.Name = "MonImageForm";
     this.Text = "MonImageForm";
-    this.Shown += new System.EventHandler(this.Paint);
+    this.Shown += new System.EventHandler(this.DrawPreview);
     this.groupBox2.ResumeLayout(false);
     this.groupBox2.PerformLayout();
     this.groupBox1.ResumeLayout(false);
