@@ -9,7 +9,7 @@ namespace Mon
 	/// <summary>
 	/// PDF report of the loaded strip (the viewer's PDF button), in the manner of MonImageForm:
 	/// the file name follows PDFIndex (recording name, patient name, or both) and Start writes it
-	/// in InstallationDir; Quit hides the form.
+	/// in InstallationDir; Quit closes the form.
 	/// </summary>
 	public class PDFForm : Form
 	{
@@ -32,7 +32,7 @@ namespace Mon
 			Button QuitButton = new Button { Text = MonForm1.S70, Left = 405, Top = 80, Width = 85, BackColor = ic };
 			ReadyLabel = new Label { Left = 10, Top = 120, Width = 480, Height = 30 };
 			StartButton.Click += StartButton_Click;
-			QuitButton.Click += (s, e) => Hide();
+			QuitButton.Click += (s, e) => Close();
 			Controls.AddRange(new Control[] { NameComboBox, FileNameTextBox, StartButton, QuitButton, ReadyLabel });
 			NameComboBox.SelectedIndex = Math.Max(0, Math.Min(2, MonForm1.PDFIndex));
 		}

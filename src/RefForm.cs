@@ -8,7 +8,7 @@ namespace Mon
 	/// <summary>
 	/// Reference points (the viewer's Ref button): shows one beat of lead II with the six AIP
 	/// points (P, QRS and T onset and end). Choose a point, click on the trace to move it; OK
-	/// writes the points into the recording at offset 36600 and hides, Cancel hides.
+	/// writes the points into the recording at offset 36600 and closes, Cancel closes.
 	/// </summary>
 	public class RefForm : Form
 	{
@@ -36,7 +36,7 @@ namespace Mon
 			Button OkButton = new Button { Name = "OkButton", Text = "OK", Left = 740, Top = 8, Width = 90, BackColor = MonFuncties.kleur(MonForm1.IconColor) };
 			Button CancelButton = new Button { Text = MonForm1.S850, Left = 840, Top = 8, Width = 90, BackColor = OkButton.BackColor };
 			OkButton.Click += OkButton_Click;
-			CancelButton.Click += (s, e) => Hide();
+			CancelButton.Click += (s, e) => Close();
 			Controls.AddRange(new Control[] { PointComboBox, OkButton, CancelButton, BeatPanel });
 		}
 
@@ -77,7 +77,7 @@ namespace Mon
 				for (int i = 0; i < 6; i++)
 					f.Write(MonForm1.AIP[i]);
 			}
-			Hide();
+			Close();
 		}
 	}
 }

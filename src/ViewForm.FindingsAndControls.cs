@@ -711,7 +711,7 @@ namespace Mon
             MonForm1.AutoRefDone = false;
             if (MonForm1.AIP[3] > 100) MonForm1.AutoRefDone = true;
             RefForm F = new RefForm();
-            F.Show();
+            F.ShowDialog();
             // Pumps messages until RefForm hides. Afterwards the file is reloaded and the findings
             // are recomputed with the new reference.
             while (F.Visible == true)
@@ -781,7 +781,7 @@ namespace Mon
             MonFuncties.Filteren(ref MonForm1.A14, MonForm1.GlobalFilter, 0, N);
             // Waits, pumping messages, until the print form hides.
             PrintForm P=new PrintForm(); 
-            P.Show();
+            P.ShowDialog();
             while (P.Visible == true)
             {
                 Application.DoEvents();

@@ -267,7 +267,7 @@ namespace Mon
 			MonFuncties.Filteren(ref MonForm1.A14, MonForm1.GlobalFilter, 0, 3000);
 			
 			PDFForm PdfF = new PDFForm();
-			PdfF.Show();
+			PdfF.ShowDialog();
 
 			while (PdfF.Visible)
 				Application.DoEvents();
@@ -302,7 +302,7 @@ namespace Mon
 			MonFuncties.Filteren(ref MonForm1.A14, MonForm1.GlobalFilter, 0, e1);
 			
 			MonImageForm MonImF = new MonImageForm();
-			MonImF.Show();
+			MonImF.ShowDialog();
 
 			while (MonImF.Visible)
 				Application.DoEvents();
@@ -473,7 +473,7 @@ namespace Mon
 		private void Vals(object sender, EventArgs e)
 		{
 		    ValForm ValuesForm = new ValForm();
-		    ValuesForm.Show();
+		    ValuesForm.ShowDialog();
 		}
 		
 		private void CancelButton_Click(object sender, EventArgs e)

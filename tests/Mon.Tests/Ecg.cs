@@ -122,7 +122,7 @@ namespace Mon.Tests
 					if (f is T && f.Visible) form = (T)f;
 				if (form == null || k >= steps.Length) return;
 				timer.Stop();
-				try { if (steps[k](form)) k++; } catch (Exception ex) { fout = fout ?? ex; k = steps.Length; form.Close(); }
+				try { if (steps[k](form)) k++; } catch (Exception ex) { fout = fout ?? ex; k = steps.Length; form.Hide(); }
 				timer.Start();
 			};
 			timer.Start();

@@ -134,9 +134,11 @@ namespace Mon.Tests
 					{
 						Ecg.Call(p, "StartButton_Click", null, EventArgs.Empty);
 						file = Path.Combine(MonForm1.InstallationDir, Ecg.Get<TextBox>(p, "FileNameTextBox").Text);
-						p.Hide();
+						p.Controls.OfType<Button>().Single(b => b.Text == MonForm1.S70).PerformClick();
 						return true;
 					});
+				// Quit hands the viewer back, usable.
+				Assert.True(v.Enabled);
 			});
 			Assert.Contains("Pages:           1", Run("pdfinfo", file));
 			string text = Run("pdftotext", file + " -");

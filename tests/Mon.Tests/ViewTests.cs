@@ -172,6 +172,7 @@ namespace Mon.Tests
 			int fond = MonForm1.FondColor;
 			MonForm1 main = Ecg.Main();
 			DateTime chosen = DateTime.MaxValue;
+			bool valuesActive = false;
 			try
 			{
 				Ecg.During<Form>(() => main.View(file),
@@ -206,12 +207,31 @@ namespace Mon.Tests
 						}
 						Assert.True(fondPixels > r.Width * r.Height / 8, fondPixels + " pixels of the new colour");
 						Assert.True(dark > 200, dark + " trace pixels");
+						v.BeginInvoke(new Action(() => Ecg.Call(v, "Vals", null, EventArgs.Empty)));
+						return true;
+					},
+					Ecg.Wait<Form>(1),
+					v =>
+					{
+						ValForm f = Application.OpenForms.OfType<ValForm>().SingleOrDefault();
+						if (f == null) return false;
+						valuesActive = Form.ActiveForm == f;
+						f.Close();
+						// Close is refused while the modal viewer is the active window.
+						f.Hide();
+						return true;
+					},
+					v =>
+					{
+						if (!(v is ViewForm)) return false;
 						Ecg.Call(v, "CancelButton_Click", null, EventArgs.Empty);
 						return true;
 					});
 			}
 			finally { MonForm1.FondColor = fond; }
 			main.Close();
+			// After a colour choice, Values still opens in front of the viewer and keeps the focus.
+			Assert.True(valuesActive, "Values is the active window");
 		}
 
 		[Fact]
@@ -268,6 +288,8 @@ namespace Mon.Tests
 						return true;
 					});
 				Assert.Equal("QRS193", Ecg.Get<Label>(v, "QRSLabel").Text);
+				// OK hands the viewer back, usable.
+				Assert.True(v.Enabled);
 			});
 			MonForm1.LoadMon(file, 0);
 			Assert.Equal(new[] { 90, 114, 136, 194, 210, 258 }, MonForm1.AIP);
@@ -279,13 +301,16 @@ namespace Mon.Tests
 			string file = Ecg.Write(Path.Combine(Ecg.TempDir(), "val.MON"), 1, 72, Points);
 			Ecg.Viewing(file, v =>
 			{
-				Ecg.Call(v, "Vals", null, EventArgs.Empty);
-				ValForm f = Application.OpenForms.OfType<ValForm>().Single();
-				MonFuncties.LocalProtocol();
-				string text = Ecg.Get<TextBox>(f, "ValuesBox").Text;
-				Assert.Contains(string.Format("{0,-5}{1,7}{2,7}{3,7}{4,9}{5,7}", "II", MonForm1.QQQQ2, MonForm1.RRRR2, MonForm1.SSSS2, MonForm1.SSST2, MonForm1.TTTT2), text);
-				Assert.Contains("QRS 93 msec", text);
-				f.Close();
+				Ecg.During<ValForm>(() => Ecg.Call(v, "Vals", null, EventArgs.Empty),
+					f =>
+					{
+						MonFuncties.LocalProtocol();
+						string text = Ecg.Get<TextBox>(f, "ValuesBox").Text;
+						Assert.Contains(string.Format("{0,-5}{1,7}{2,7}{3,7}{4,9}{5,7}", "II", MonForm1.QQQQ2, MonForm1.RRRR2, MonForm1.SSSS2, MonForm1.SSST2, MonForm1.TTTT2), text);
+						Assert.Contains("QRS 93 msec", text);
+						f.Close();
+						return true;
+					});
 			});
 		}
 	}
