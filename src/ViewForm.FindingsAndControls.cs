@@ -721,6 +721,16 @@ namespace Mon
             MonForm1.LoadMon(MonForm1.MonFileName, 0);
             RefDependent(sender, e);
             Hints(sender, e);
+            // The dialog's close repaints the viewer blank; Done = 0 redraws the view it showed.
+            Done = 0;
+            if (GlobalOne == 0)
+            {
+                ViewOrientation(sender, e);
+            }
+            else
+            {
+                FlowCanvasEen(sender, e);
+            }
         }
         private void hScrollBar1_ValueChanged(object sender, EventArgs e)
         {
@@ -786,6 +796,9 @@ namespace Mon
             {
                 Application.DoEvents();
             }
+            // Redraws the multi-lead view, which the dialog's close left blank.
+            Done = 0;
+            ViewOrientation(sender, e);
         }
         private void VectorButton_Click(object sender, EventArgs e)
         {

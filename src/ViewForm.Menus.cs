@@ -271,6 +271,10 @@ namespace Mon
 
 			while (PdfF.Visible)
 				Application.DoEvents();
+
+			// Redraws the multi-lead view, which the dialog's close left blank.
+			Done = 0;
+			ViewOrientation(sender, e);
 		}
 		
 		// Make monimage report
@@ -306,6 +310,10 @@ namespace Mon
 
 			while (MonImF.Visible)
 				Application.DoEvents();
+
+			// Redraws the multi-lead view, which the dialog's close left blank.
+			Done = 0;
+			ViewOrientation(sender, e);
 		}
 		
 		// Contextmenu click
@@ -474,6 +482,13 @@ namespace Mon
 		{
 		    ValForm ValuesForm = new ValForm();
 		    ValuesForm.ShowDialog();
+
+			// The dialog's close repaints the viewer blank; Done = 0 redraws the view it showed.
+			Done = 0;
+			if (GlobalOne == 0)
+				ViewOrientation(sender, e);
+			else
+				FlowCanvasEen(sender, e);
 		}
 		
 		private void CancelButton_Click(object sender, EventArgs e)

@@ -173,6 +173,7 @@ namespace Mon.Tests
 			MonForm1 main = Ecg.Main();
 			DateTime chosen = DateTime.MaxValue;
 			bool valuesActive = false;
+			int tracesAfterValues = 0;
 			try
 			{
 				Ecg.During<Form>(() => main.View(file),
@@ -221,9 +222,12 @@ namespace Mon.Tests
 						f.Hide();
 						return true;
 					},
+					Ecg.Wait<Form>(1),
 					v =>
 					{
 						if (!(v is ViewForm)) return false;
+						// Once Values has closed, the lead panel shows the traces again.
+						tracesAfterValues = Ecg.Pixels(Ecg.Get<SplitContainer>(v, "splitContainer1").Panel1, c => c.R < 80 && c.G < 80 && c.B < 80);
 						Ecg.Call(v, "CancelButton_Click", null, EventArgs.Empty);
 						return true;
 					});
@@ -232,6 +236,8 @@ namespace Mon.Tests
 			main.Close();
 			// After a colour choice, Values still opens in front of the viewer and keeps the focus.
 			Assert.True(valuesActive, "Values is the active window");
+			// A blank panel still shows about 200 dark pixels of the scale and its labels.
+			Assert.True(tracesAfterValues > 1000, tracesAfterValues + " dark pixels after Values");
 		}
 
 		[Fact]
